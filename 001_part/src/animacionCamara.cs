@@ -1,0 +1,31 @@
+[System.Serializable]
+public class animacionCamara : UnityEngine.MonoBehaviour {
+public UnityEngine.Vector3 endPoint = new UnityEngine.Vector3(); //inicio y fin (recorrido) --->> animacion
+public UnityEngine.Vector3 startPoint = new UnityEngine.Vector3();
+public float duration = 1f;
+[System.NonSerialized]
+public static bool LerpVuelta = new bool();
+private float startTime;
+
+public void Start()
+{
+    this.startTime = UnityEngine.Time.time;
+}
+
+public void Update()
+{
+    if (LerpVuelta)
+    {
+        // Progress counts from Start, not from when the flag turns true, and Lerp clamps at
+        // endPoint once duration seconds have passed.
+        this.transform.position = UnityEngine.Vector3.Lerp(this.startPoint, this.endPoint, (UnityEngine.Time.time - this.startTime)/this.duration);
+    };
+}
+
+static animacionCamara()
+{
+    {
+        LerpVuelta = false; //inicia en falso (no anima)
+    }
+}
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class IrAComprarMonedasTiendaRevive : MonoBehaviour {
+	public GameObject pagina;
+	public AudioClip clickamos;
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		
+	}
+	/// <summary>
+	/// Jumps to the last three revive-shop entries. Only the first slot's posicion is set here.
+	/// </summary>
+	void OnMouseDown(){
+		audio.PlayOneShot(clickamos);
+		MostrarObjetoTiendaRevive.posicion=MostrarObjetoTiendaRevive.nombreObjetos.Length-3;
+		pagina.GetComponent<TextMesh> ().text = MostrarObjetoTiendaRevive.nombreObjetos.Length+"/30";
+	}
+}
