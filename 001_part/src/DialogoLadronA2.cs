@@ -163,13 +163,13 @@ public class DialogoLadronA2 : MonoBehaviour {
 			GameObject.Find ("Arriba").animation.Stop();
 			
 			PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-			movimientoO.desactivar();
+			PlayerScript.desactivar();
 			
 			startTime = Time.time;
 			LerpIda = true;
 			
 			PersonajeA0 mostrarTiempo		=	(PersonajeA0)GetComponent ("PersonajeA0");
-			mostrarTiempo.mostrarTiempo			=	false;
+			PersonajeA0.mostrarTiempo			=	false;
 			
 			
 			StartCoroutine(dialogo());
@@ -189,9 +189,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					
@@ -212,9 +212,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f,"speed",1500));
@@ -247,9 +247,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					
@@ -296,10 +296,10 @@ public class DialogoLadronA2 : MonoBehaviour {
 				botonDialogo2	=	false;
 				
 				objetoPausaA3 objetoPausa	=	(objetoPausaA3)GetComponent ("objetoPausaA3");
-				objetoPausa.mostrar			=	true;	
+				objetoPausaA3.mostrar			=	true;	
 				
 				PersonajeA3 mostrarTiempo	=	(PersonajeA3)GetComponent ("PersonajeA3");
-				mostrarTiempo.mostrarTiempo	=	true;			
+				PersonajeA3.mostrarTiempo	=	true;			
 			
 				iTween.MoveTo(referenciaBotonComenzar, iTween.Hash("x", ancho, "easeType", "easeInBack", "delay", 0.06f,"speed",1500));
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f,"speed",1500));
@@ -321,8 +321,8 @@ public class DialogoLadronA2 : MonoBehaviour {
 			
 			botonDialogo				=	false;
 			PersonajeA3 desbloquearGalrero	=	(PersonajeA3)GetComponent ("PersonajeA3");
-			desbloquearGalrero.controlDialogo			=	false;
-			ocultarPor.mostrarPor		=	false;
+			PersonajeA3.controlDialogo			=	false;
+			Porcentaje.mostrarPor		=	false;
 			iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0,"speed",1500));
 			iTween.MoveTo(referenciaSi, iTween.Hash("y", finalRefSi, "easeType", "easeOutBack", "delay", 0.03f,"speed",2000));
 			iTween.MoveTo(referenciaNo, iTween.Hash("y", finalRefNo, "easeType", "easeOutBack", "delay", 0.03f,"speed",2000));
@@ -357,13 +357,13 @@ public class DialogoLadronA2 : MonoBehaviour {
 			GameObject.Find ("Arriba").animation.Stop();
 			
 			PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-			movimientoO.desactivar();
+			PlayerScript.desactivar();
 			
 			startTime = Time.time;
 			LerpIda = true;
 			
 			PersonajeA0 mostrarTiempo		=	(PersonajeA0)GetComponent ("PersonajeA0");
-			mostrarTiempo.mostrarTiempo			=	false;
+			PersonajeA0.mostrarTiempo			=	false;
 			
 			
 			StartCoroutine(dialogo());
@@ -392,16 +392,16 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
 					
 					PersonajeA3 activarDialogo		=	(PersonajeA3)GetComponent ("PersonajeA3");
-					activarDialogo.controlDialogo			=	true;
+					PersonajeA3.controlDialogo			=	true;
 					
 					objetoPausaA0 objetoPausa		=	(objetoPausaA0)GetComponent ("objetoPausaA0");
-					objetoPausa.mostrar				=	true;
+					objetoPausaA0.mostrar				=	true;
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f,"speed",1500));
@@ -423,9 +423,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					
@@ -446,9 +446,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 					
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
-					movimientoO.activar();
+					PlayerScript.activar();
 					
-					ocultarPor.mostrarPor		=	true;
+					Porcentaje.mostrarPor		=	true;
 					
 					info	=	null;
 					iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f,"speed",1500));

@@ -108,7 +108,7 @@ public class DialogosGalreroSec11 : MonoBehaviour {
 						
 						botonDialogo = false;
 						
-						cherry.GetComponent<Animation>().Play(animacion);
+						cherry.GetComponent<UnityEngine.Animation>().Play(animacion);
 						Porcentaje.mostrarPor = true;
 						PlayerScript.activar();
 						
@@ -195,7 +195,7 @@ public class DialogosGalreroSec11 : MonoBehaviour {
 						
 						botonDialogo = false;
 
-						cherry.GetComponent<Animation>().Play(animacion);
+						cherry.GetComponent<UnityEngine.Animation>().Play(animacion);
 						Porcentaje.mostrarPor = true;
 						PlayerScript.activar();
 

@@ -199,7 +199,7 @@ public class DialogueScene : MonoBehaviour
         if (hit.gameObject.tag == "Player" && entrado)
         {
             // Stops the animated object before the character animation and the camera intro begin.
-            objetoAnimado.GetComponent<Animation>().Stop();
+            objetoAnimado.GetComponent<UnityEngine.Animation>().Stop();
             botonDialogo = true;
             objetoPausaA3 objetoPausaA3 = (objetoPausaA3)GetComponent("objetoPausaA3");
             objetoPausaA3.mostrar = false;
@@ -208,8 +208,8 @@ public class DialogueScene : MonoBehaviour
             entrado = false;
             Arriba.transform.rotation = Quaternion.Euler(0, 0, 0);
             cambiarCamara("juego2");
-            camaraJuego2.GetComponent<Animation>().Play();
-            kappa.GetComponent<Animation>().Play();
+            camaraJuego2.GetComponent<UnityEngine.Animation>().Play();
+            kappa.GetComponent<UnityEngine.Animation>().Play();
             GetComponent<AudioSource>().PlayOneShot(sonido_kappa);
             personaje = GameObject.FindWithTag("Player");
             PlayerMovement playerMovement = (PlayerMovement)personaje.GetComponent("PlayerMovement");
@@ -217,7 +217,7 @@ public class DialogueScene : MonoBehaviour
             // The camera animation is played again once this wait ends, just before the dialogue
             // starts.
             yield return new WaitForSeconds(1.5f);
-            camaraJuego2.GetComponent<Animation>().Play();
+            camaraJuego2.GetComponent<UnityEngine.Animation>().Play();
             StartCoroutine(dialogo());
         }
     }

@@ -131,7 +131,7 @@ public class Kappa : MonoBehaviour
             if (entrado)
             {
                 entrado = false;
-                kappa.GetComponent<Animation>().Play();
+                kappa.GetComponent<UnityEngine.Animation>().Play();
             }
 
             yield return new WaitForSeconds(0.3f);

@@ -50,7 +50,7 @@ public class KappaLevel8 : MonoBehaviour
         if (hit.gameObject.tag == "Player")
         {
             GetComponent<AudioSource>().PlayOneShot(sonido_kappa);
-            kappa.GetComponent<Animation>().Play();
+            kappa.GetComponent<UnityEngine.Animation>().Play();
             yield return new WaitForSeconds(0.3f);
             // Shown y is 650 px above the bottom edge, e.g. 430 on a 1080-high screen, and
             // negative on screens under 650 px high.

@@ -256,7 +256,7 @@ public class refMuerteA3 : MonoBehaviour
 		mataSalto = true;
 		
 		suena=true;
-		objetoAnimado.GetComponent<Animation>().Play("muerto");
+		objetoAnimado.GetComponent<UnityEngine.Animation>().Play("muerto");
 		// Spawned at MataMonstruoSaltoA3.posPj, which must already be set by that script.
 		Object.Instantiate(tormentaArena,MataMonstruoSaltoA3.posPj, Quaternion.Euler(0,0,0));
 		
@@ -325,7 +325,7 @@ public class refMuerteA3 : MonoBehaviour
   		PlayerScript mover= (PlayerScript)prota.GetComponent("PlayerScript");
   		PlayerScript.desactivar ();
 			//automatically play the animation
-  		arriba.GetComponent<Animation>().Play("muerto");
+  		arriba.GetComponent<UnityEngine.Animation>().Play("muerto");
   		yield return new WaitForSeconds(1);
 		prota.SetActive(false);
 		mata = true;

@@ -230,7 +230,7 @@ public class refMuerteA3L4 : MonoBehaviour
 		mataSalto = true;
 		
 		suena=true;
-		objetoAnimado.GetComponent<Animation>().Play("muerto");
+		objetoAnimado.GetComponent<UnityEngine.Animation>().Play("muerto");
 		Object.Instantiate(tormentaArena,MataMonstruoSaltoA3.posPj, Quaternion.Euler(0,0,0));
 		
 	}
@@ -298,7 +298,7 @@ public class refMuerteA3L4 : MonoBehaviour
   		PlayerScript mover= (PlayerScript)prota.GetComponent("PlayerScript");
   		PlayerScript.desactivar ();
 			//automatically play the animation
-  		arriba.GetComponent<Animation>().Play("muerto");
+  		arriba.GetComponent<UnityEngine.Animation>().Play("muerto");
   		yield return new WaitForSeconds(1);
 		prota.SetActive(false);
 		mata = true;

@@ -1,0 +1,371 @@
+// Stand-in for Unity 4's built-in components: audio, legacy Animation, Animator, colliders and
+// rigidbodies (no simulation; contacts come from the runner), Physics.Raycast over collider boxes,
+// renderers and materials, Camera, Light, TextMesh. Values are kept and sounds are printed;
+// nothing is drawn or heard. Not Unity's code.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine.StandIn;
+
+namespace UnityEngine
+{
+	public class AudioClip : Object
+	{
+		public float length;
+		public AudioClip () { name = "clip"; }
+	}
+
+	public class AudioListener : Behaviour { public static float volume = 1; }
+
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1, pitch = 1;
+		public bool loop, playOnAwake = true, mute;
+		float endsAt = -1;
+		void Awake () { if (playOnAwake && clip != null) Play (); }
+		public bool isPlaying { get { return endsAt >= 0 && (loop || Time.time < endsAt); } }
+		public void Play () { Engine.Print ("[sound] " + (clip == null ? "(no clip)" : clip.name) + " on " + name); endsAt = Time.time + (clip == null ? 0 : clip.length); }
+		public void Play (ulong delay) { Play (); }
+		public void Stop () { endsAt = -1; }
+		public void Pause () { endsAt = -1; }
+		public void PlayOneShot (AudioClip c) { PlayOneShot (c, 1); }
+		public void PlayOneShot (AudioClip c, float volumeScale) { Engine.Print ("[sound] " + (c == null ? "(no clip)" : c.name) + " on " + name); }
+		public static void PlayClipAtPoint (AudioClip c, Vector3 position) { Engine.Print ("[sound] " + (c == null ? "(no clip)" : c.name) + " at " + position); }
+		public static void PlayClipAtPoint (AudioClip c, Vector3 position, float volume) { PlayClipAtPoint (c, position); }
+	}
+
+	public enum PlayMode { StopSameLayer, StopAll }
+	public enum QueueMode { CompleteOthers, PlayNow }
+	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
+
+	public class AnimationClip : Object
+	{
+		public float length;
+		public WrapMode wrapMode;
+		public AnimationClip () { name = "clip"; }
+	}
+
+	public class AnimationState
+	{
+		public string name;
+		public float length, speed = 1, time, weight = 1;
+		public WrapMode wrapMode;
+		public bool enabled;
+		public AnimationClip clip;
+	}
+
+	/// <summary>Legacy Animation: Play starts a clip, which runs for its length (a blank clip ends at once).</summary>
+	public class Animation : Behaviour, IEnumerable
+	{
+		public AnimationClip clip;
+		public bool playAutomatically = true;
+		public WrapMode wrapMode;
+		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
+		string playing;
+		float startedAt;
+		readonly Queue<string> queued = new Queue<string> ();
+
+		internal override void Cloned () { states = states.ToDictionary (p => p.Key, p => new AnimationState { name = p.Value.name, length = p.Value.length, speed = p.Value.speed, clip = p.Value.clip }); }
+
+		public AnimationState this[string name]
+		{
+			get
+			{
+				if (!states.TryGetValue (name, out AnimationState s))
+					states[name] = s = new AnimationState { name = name };
+				return s;
+			}
+		}
+		public void AddClip (AnimationClip c, string name) { this[name].clip = c; this[name].length = c == null ? 0 : c.length; }
+		public int GetClipCount () { return states.Count; }
+		public IEnumerator GetEnumerator () { return states.Values.ToList ().GetEnumerator (); }
+
+		bool Running (string name)
+		{
+			if (playing != name || name == null) return false;
+			AnimationState s = this[name];
+			return s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop || Time.time - startedAt < s.length / Mathf.Max (Mathf.Abs (s.speed), 1e-4f);
+		}
+		public bool isPlaying { get { Pump (); return playing != null && Running (playing); } }
+		public bool IsPlaying (string name) { Pump (); return Running (name); }
+		void Pump ()
+		{
+			while (playing != null && !Running (playing) && queued.Count > 0) Start (queued.Dequeue ());
+		}
+		void Start (string name) { playing = name; startedAt = Time.time; this[name].enabled = true; }
+		public bool Play () { return Play (clip != null ? clip.name : states.Keys.FirstOrDefault ()); }
+		public bool Play (string name) { if (name == null) return false; queued.Clear (); Start (name); return true; }
+		public bool Play (string name, PlayMode mode) { return Play (name); }
+		public AnimationState PlayQueued (string name) { return PlayQueued (name, QueueMode.CompleteOthers); }
+		public AnimationState PlayQueued (string name, QueueMode mode)
+		{
+			if (mode == QueueMode.PlayNow || playing == null || !Running (playing)) Start (name); else queued.Enqueue (name);
+			return this[name];
+		}
+		public void CrossFade (string name) { Play (name); }
+		public void CrossFade (string name, float fade) { Play (name); }
+		public void Stop () { playing = null; queued.Clear (); }
+		public void Stop (string name) { if (playing == name) playing = null; }
+		public void Rewind () { startedAt = Time.time; }
+		public void Sample () { }
+	}
+
+	public class RuntimeAnimatorController : Object { }
+	/// <summary>Animator: triggers and parameters are recorded and printed; no state machine runs.</summary>
+	public class Animator : Behaviour
+	{
+		public readonly List<string> Triggers = new List<string> ();
+		readonly Dictionary<string, object> parameters = new Dictionary<string, object> ();
+		public RuntimeAnimatorController runtimeAnimatorController;
+		public float speed = 1;
+		public void SetTrigger (string name) { Triggers.Add (name); Engine.Print ("[animator] " + this.name + " trigger " + name); }
+		public void ResetTrigger (string name) { Triggers.Remove (name); }
+		public void SetBool (string name, bool v) { parameters[name] = v; }
+		public bool GetBool (string name) { return parameters.TryGetValue (name, out object v) && (bool)v; }
+		public void SetFloat (string name, float v) { parameters[name] = v; }
+		public float GetFloat (string name) { return parameters.TryGetValue (name, out object v) ? (float)v : 0; }
+		public void SetInteger (string name, int v) { parameters[name] = v; }
+		public int GetInteger (string name) { return parameters.TryGetValue (name, out object v) ? (int)v : 0; }
+		public void Play (string state) { Engine.Print ("[animator] " + name + " play " + state); }
+	}
+
+	// ---- physics ----
+	[Flags]
+	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
+	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
+
+	public class Collider : Component
+	{
+		public bool enabled = true, isTrigger;
+		public Rigidbody attachedRigidbody { get { return gameObject.GetComponent<Rigidbody> (); } }
+		internal virtual Bounds Box ()
+		{
+			Vector3 s = transform.lossyScale;
+			return new Bounds (transform.position, new Vector3 (Mathf.Abs (s.x), Mathf.Abs (s.y), Mathf.Abs (s.z)));
+		}
+	}
+	public class BoxCollider : Collider
+	{
+		public Vector3 center, size = Vector3.one;
+		internal override Bounds Box () { Vector3 s = Vector3.Scale (transform.lossyScale, size); return new Bounds (transform.TransformPoint (center), new Vector3 (Mathf.Abs (s.x), Mathf.Abs (s.y), Mathf.Abs (s.z))); }
+	}
+	public class SphereCollider : Collider { public float radius = 0.5f; public Vector3 center; }
+	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; public Vector3 center; }
+	public class MeshCollider : Collider { }
+	public class CharacterController : Collider
+	{
+		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
+		public Vector3 velocity, center;
+		public bool isGrounded;
+		public CollisionFlags collisionFlags;
+		public CollisionFlags Move (Vector3 motion)
+		{
+			transform.position += motion;
+			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
+			return collisionFlags;
+		}
+		public bool SimpleMove (Vector3 speed) { Move (speed * Time.deltaTime); return isGrounded; }
+	}
+	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+	public struct Bounds
+	{
+		public Vector3 center, size;
+		public Bounds (Vector3 center, Vector3 size) { this.center = center; this.size = size; }
+		public Vector3 min { get { return center - size / 2; } }
+		public Vector3 max { get { return center + size / 2; } }
+		public Vector3 extents { get { return size / 2; } }
+	}
+
+	public class Collider2D : Behaviour { public bool isTrigger; }
+	public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, center; }
+	public class Rigidbody2D : Component { public Vector2 velocity; public bool isKinematic; public float gravityScale = 1; }
+
+	public class Rigidbody : Component
+	{
+		public Vector3 velocity, angularVelocity;
+		public float mass = 1, drag, angularDrag = 0.05f;
+		public bool useGravity = true, isKinematic, freezeRotation;
+		public RigidbodyConstraints constraints;
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
+		public void AddForce (float x, float y, float z) { AddForce (new Vector3 (x, y, z), ForceMode.Force); }
+		public void AddForce (float x, float y, float z, ForceMode mode) { AddForce (new Vector3 (x, y, z), mode); }
+		public void AddForce (Vector3 force, ForceMode mode)
+		{
+			velocity += mode == ForceMode.Force ? force / mass * Time.fixedDeltaTime : mode == ForceMode.Acceleration ? force * Time.fixedDeltaTime : mode == ForceMode.Impulse ? force / mass : force;
+		}
+		public void AddRelativeForce (Vector3 force) { AddForce (transform.TransformDirection (force)); }
+		public void MovePosition (Vector3 p) { transform.position = p; }
+		public void MoveRotation (Quaternion r) { transform.rotation = r; }
+		public void Sleep () { velocity = angularVelocity = Vector3.zero; }
+		public void WakeUp () { }
+	}
+
+	public class ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
+	public class Collision
+	{
+		public Collider collider;
+		public Vector3 relativeVelocity;
+		public ContactPoint[] contacts = new ContactPoint[0];
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+	}
+	public class ControllerColliderHit
+	{
+		public CharacterController controller;
+		public Collider collider;
+		public Vector3 point, normal, moveDirection;
+		public float moveLength;
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+	}
+
+	public struct RaycastHit
+	{
+		public Collider collider;
+		public Vector3 point, normal;
+		public float distance;
+		public Transform transform { get { return collider == null ? null : collider.transform; } }
+		public Rigidbody rigidbody { get { return collider == null ? null : collider.attachedRigidbody; } }
+	}
+
+	public static class Physics
+	{
+		public static Vector3 gravity = new Vector3 (0, -9.81f, 0);
+		public static bool Raycast (Vector3 origin, Vector3 direction) { return Raycast (origin, direction, out RaycastHit h, Mathf.Infinity); }
+		public static bool Raycast (Vector3 origin, Vector3 direction, float distance) { return Raycast (origin, direction, out RaycastHit h, distance); }
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast (origin, direction, out hit, Mathf.Infinity); }
+		public static bool Raycast (Ray ray) { return Raycast (ray.origin, ray.direction, out RaycastHit h, Mathf.Infinity); }
+		public static bool Raycast (Ray ray, out RaycastHit hit) { return Raycast (ray.origin, ray.direction, out hit, Mathf.Infinity); }
+		public static bool Raycast (Ray ray, out RaycastHit hit, float distance) { return Raycast (ray.origin, ray.direction, out hit, distance); }
+		/// <summary>Hits the nearest active collider whose box the ray crosses within the distance
+		/// (a ray that starts inside a box does not hit that box).</summary>
+		public static bool Raycast (Vector3 origin, Vector3 direction, out RaycastHit hit, float distance)
+		{
+			hit = new RaycastHit ();
+			Vector3 d = direction.normalized;
+			float best = Mathf.Infinity;
+			foreach (Collider c in Engine.Live ().Where (g => g.activeInHierarchy).SelectMany (g => g.GetComponents<Collider> ()).Where (c => c.enabled))
+			{
+				Bounds b = c.Box ();
+				float near = 0, far = Mathf.Infinity;
+				bool miss = false;
+				for (int i = 0; i < 3 && !miss; i++)
+				{
+					float lo = b.min[i], hi = b.max[i];
+					if (Mathf.Abs (d[i]) < 1e-6f) { miss = origin[i] < lo || origin[i] > hi; continue; }
+					float t1 = (lo - origin[i]) / d[i], t2 = (hi - origin[i]) / d[i];
+					near = Mathf.Max (near, Mathf.Min (t1, t2)); far = Mathf.Min (far, Mathf.Max (t1, t2));
+					miss = near > far;
+				}
+				bool inside = near <= 0 && !miss;
+				if (miss || inside || near > distance || near >= best) continue;
+				best = near;
+				hit = new RaycastHit { collider = c, distance = near, point = origin + d * near, normal = -d };
+			}
+			return hit.collider != null;
+		}
+	}
+
+	// ---- rendering ----
+	public class Shader : Object { public static Shader Find (string name) { return new Shader { name = name }; } }
+	public class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
+		public Shader shader;
+		internal Renderer owner;
+		readonly Dictionary<string, object> props = new Dictionary<string, object> ();
+		public Material () { name = "material"; }
+		public Material (Material source)
+		{
+			name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader;
+			mainTextureOffset = source.mainTextureOffset; mainTextureScale = source.mainTextureScale;
+			foreach (var p in source.props) props[p.Key] = p.Value;
+		}
+		public Material (Shader shader) { this.shader = shader; name = "material"; }
+		public void SetTexture (string prop, Texture t) { if (prop == "_MainTex") mainTexture = t; else props[prop] = t; }
+		public Texture GetTexture (string prop) { return prop == "_MainTex" ? mainTexture : props.TryGetValue (prop, out object v) ? v as Texture : null; }
+		public void SetFloat (string prop, float v) { props[prop] = v; }
+		public float GetFloat (string prop) { return props.TryGetValue (prop, out object v) && v is float f ? f : 0; }
+		public void SetColor (string prop, Color c) { if (prop == "_Color") color = c; else props[prop] = c; }
+		public Color GetColor (string prop) { return prop == "_Color" ? color : props.TryGetValue (prop, out object v) && v is Color c ? c : Color.white; }
+		public void SetTextureOffset (string prop, Vector2 o) { if (prop == "_MainTex") mainTextureOffset = o; else props[prop + "_ST"] = o; }
+		public Vector2 GetTextureOffset (string prop) { return prop == "_MainTex" ? mainTextureOffset : props.TryGetValue (prop + "_ST", out object v) ? (Vector2)v : Vector2.zero; }
+		public void SetTextureScale (string prop, Vector2 s) { if (prop == "_MainTex") mainTextureScale = s; }
+		public bool HasProperty (string prop) { return true; }
+	}
+
+	public class Renderer : Component
+	{
+		public bool enabled = true, castShadows, receiveShadows;
+		public int sortingOrder;
+		public string sortingLayerName = "Default";
+		Material mat;
+		public Material sharedMaterial { get { return mat ?? (mat = new Material { owner = this }); } set { mat = value; } }
+		/// <summary>The renderer's own material (copied on first use, as in Unity).</summary>
+		public Material material
+		{
+			get { if (mat == null || mat.owner != this) mat = mat == null ? new Material () : new Material (mat); mat.owner = this; return mat; }
+			set { mat = value; }
+		}
+		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) mat = value[0]; } }
+		public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { if (value.Length > 0) mat = value[0]; } }
+		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+	}
+	public class MeshRenderer : Renderer { }
+	public class SkinnedMeshRenderer : Renderer { }
+	public class LineRenderer : Renderer { }
+	public class Sprite : Object { }
+	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
+	public class ParticleSystem : Component
+	{
+		public bool isPlaying, loop = true;
+		public float emissionRate, startSpeed, startSize;
+		public void Play () { isPlaying = true; }
+		public void Stop () { isPlaying = false; }
+		public void Emit (int count) { }
+	}
+
+	public class TextMesh : Component
+	{
+		public string text = "";
+		public Font font;
+		public Color color = Color.white;
+		public int fontSize;
+		public float characterSize = 1;
+		public TextAnchor anchor;
+		public TextAlignment alignment;
+	}
+	public enum TextAlignment { Left, Center, Right }
+
+	public class Light : Behaviour
+	{
+		public float intensity = 1, range = 10;
+		public Color color = Color.white;
+	}
+
+	public class Camera : Behaviour
+	{
+		public float fieldOfView = 60, orthographicSize = 5, depth, nearClipPlane = 0.3f, farClipPlane = 1000;
+		public bool orthographic;
+		public Color backgroundColor;
+		public Rect rect = new Rect (0, 0, 1, 1);
+		public static Camera main { get { return Engine.Live ().Where (g => g.tag == "MainCamera" && g.activeInHierarchy).Select (g => g.GetComponent<Camera> ()).FirstOrDefault (c => c != null && c.enabled); } }
+		public static Camera current { get { return main; } }
+		public static Camera[] allCameras { get { return Object.FindObjectsOfType (typeof (Camera)).Cast<Camera> ().Where (c => c.enabled).ToArray (); } }
+		public float pixelWidth { get { return Screen.width; } }
+		public float pixelHeight { get { return Screen.height; } }
+		/// <summary>A plain projection: one world unit a pixel around the camera's position.</summary>
+		public Vector3 ScreenToWorldPoint (Vector3 p) { return transform.position + new Vector3 (p.x - Screen.width / 2f, p.y - Screen.height / 2f, p.z); }
+		public Vector3 WorldToScreenPoint (Vector3 p) { Vector3 d = p - transform.position; return new Vector3 (d.x + Screen.width / 2f, d.y + Screen.height / 2f, d.z); }
+		public Ray ScreenPointToRay (Vector3 p) { return new Ray (ScreenToWorldPoint (new Vector3 (p.x, p.y, 0)), transform.forward); }
+	}
+}
