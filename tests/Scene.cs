@@ -1,0 +1,42 @@
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.StandIn;
+using Xunit;
+
+[assembly: CollectionBehavior (DisableTestParallelization = true)]
+
+/// <summary>Builds a test's scene on the engine stand-in, as the runner does: objects, components,
+/// fields, then frames. Each test starts from a fresh engine and empty PlayerPrefs.</summary>
+public abstract class Scene
+{
+	protected Scene ()
+	{
+		Engine.Reset ();
+		Engine.Output = null;
+		PlayerPrefs.DeleteAll ();
+		Application.systemLanguage = SystemLanguage.English;
+	}
+
+	protected static GameObject Obj (string name, string tag = "Untagged", GameObject parent = null)
+	{
+		GameObject g = new GameObject (name) { tag = tag };
+		if (parent != null) g.transform.parent = parent.transform;
+		return g;
+	}
+
+	protected static void Set (object target, string field, object value)
+	{
+		for (System.Type t = target.GetType (); t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField (field, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly);
+			if (f != null) { f.SetValue (target, value); return; }
+		}
+		throw new System.ArgumentException (field);
+	}
+
+	/// <summary>Calls a method by name, as an animation event or a message would.</summary>
+	protected static void Call (Component c, string method, object arg = null) { Engine.Send (c, method, arg); }
+	protected static void Run (int frames = 1) { Engine.Run (frames); }
+	protected static void Seconds (float s) { Engine.RunSeconds (s); }
+	protected static bool Printed (string line) { return Engine.Events.Contains (line); }
+}
