@@ -38,5 +38,13 @@ public abstract class Scene
 	protected static void Call (Component c, string method, object arg = null) { Engine.Send (c, method, arg); }
 	protected static void Run (int frames = 1) { Engine.Run (frames); }
 	protected static void Seconds (float s) { Engine.RunSeconds (s); }
+	/// <summary>A trigger contact, sent to both objects as the engine does.</summary>
+	protected static void Enter (GameObject a, GameObject b, string message = "OnTriggerEnter")
+	{
+		Collider ca = a.GetComponent<Collider> () ?? a.AddComponent<BoxCollider> ();
+		Collider cb = b.GetComponent<Collider> () ?? b.AddComponent<BoxCollider> ();
+		foreach (Component c in a.GetComponents<Component> ()) Engine.Send (c, message, cb);
+		foreach (Component c in b.GetComponents<Component> ()) Engine.Send (c, message, ca);
+	}
 	protected static bool Printed (string line) { return Engine.Events.Contains (line); }
 }

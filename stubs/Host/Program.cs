@@ -217,7 +217,13 @@ static class Program
 		foreach (Component c in targets.Where (x => x != null).ToList ())
 		{
 			MethodInfo m = Engine.Method (c.GetType (), name);
-			if (m == null) continue;
+			if (m == null)
+			{
+				MethodInfo sm = c.GetType ().GetMethod (name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.FlattenHierarchy);
+				if (sm == null) continue;
+				sm.Invoke (null, sm.GetParameters ().Length == 0 ? null : new[] { Value (sm.GetParameters ()[0].ParameterType, arg) });
+				return;
+			}
 			found = true;
 			object a = arg == null || m.GetParameters ().Length == 0 ? null : Value (m.GetParameters ()[0].ParameterType, arg);
 			Engine.Send (c, name, a);
