@@ -361,7 +361,8 @@ namespace UnityEngine.StandIn
 			StepCoroutines ();
 			Each ("LateUpdate");
 			GUI.BeginPass ();
-			Each ("OnGUI");
+			foreach (Behaviour b in Behaviours ())
+				if (b.isActiveAndEnabled && b.awoken && b.started && Method (b.GetType (), "OnGUI") != null) { GUI.ResetState (); Send (b, "OnGUI"); }
 			GUI.EndPass ();
 			foreach (KeyValuePair<Object, float> d in destroys.ToList ())
 				if (Time.time >= d.Value - 1e-5f) { destroys.Remove (d); DestroyNow (d.Key); }

@@ -93,6 +93,8 @@ namespace UnityEngine
 		public static bool enabled = true, changed;
 
 		internal static void Reset () { pass.Clear (); Drawn.Clear (); nextClicks.Clear (); clicks.Clear (); color = Color.white; depth = 0; current = defaultSkin; }
+		/// <summary>Each script's OnGUI starts from the default skin, white colours and depth 0.</summary>
+		internal static void ResetState () { current = defaultSkin; color = backgroundColor = contentColor = Color.white; depth = 0; enabled = true; }
 		/// <summary>Queues a click at a GUI point for the next OnGUI pass.</summary>
 		public static void Click (Vector2 point) { nextClicks.Add (point); }
 		internal static void BeginPass () { pass = new List<Item> (); clicks = nextClicks.ToList (); nextClicks.Clear (); }
