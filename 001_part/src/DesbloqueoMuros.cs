@@ -41,8 +41,8 @@ public class DesbloqueoMuros : MonoBehaviour
 	{
 		
 		if(comenzarDestruir){
-			// The comparison has an empty body; the call is made for its side effects, rebuilding
-			// rubble or removing walls each frame the flag is on.
+			// The comparison has an empty body; the call is made for its side effects, starting
+			// the rubble or removing walls each frame the flag is on.
 			if(estrellasRequeridas <=estrellasTotales()){
 				
 			}
@@ -198,6 +198,9 @@ public class DesbloqueoMuros : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator romper ()
 	{
+		// primeraVez keeps the per-frame restarts from breaking the wall again.
+		if(!primeraVez) yield break;
+		primeraVez = false;
 		Transform objetoPiedra;
 		Vector3 objetoPos;
 		alphaMurito alphaMu;

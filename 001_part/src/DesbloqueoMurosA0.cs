@@ -141,6 +141,9 @@ public class DesbloqueoMurosA0 : MonoBehaviour
 	
 	public virtual IEnumerator romper ()
 	{
+		// primeraVez keeps the per-frame restarts from breaking the wall again.
+		if(!primeraVez) yield break;
+		primeraVez = false;
 		Transform objetoPiedra;
 		Vector3 objetoPos;
 		alphaMurito alphaMu;

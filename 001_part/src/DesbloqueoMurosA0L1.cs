@@ -330,6 +330,9 @@ public virtual IEnumerator secuencia3 ()
 /// </summary>
 public virtual IEnumerator romper ()
 {
+	// primeraVez keeps the per-frame restarts from breaking the wall again.
+	if(!primeraVez) yield break;
+	primeraVez = false;
 	Transform objetoPiedra;
 	Vector3 objetoPos;
 	alphaMurito alphaMu;

@@ -74,8 +74,8 @@ public class DesbloqueoMurosA2 : MonoBehaviour
 		// by every instance in the scene.
 		if (comenzarDestruir)
 		{
-			// Called every frame while the flag is set, so each frame the completion key reads 1 a
-			// new romper coroutine is started.
+			// Called every frame while the flag is set, so romper is called each frame the completion
+			// key reads 1; it breaks the wall only the first time.
 			estrellasTotales();
 			if (LerpIda)
 			{
@@ -199,6 +199,12 @@ public class DesbloqueoMurosA2 : MonoBehaviour
 
 	public virtual IEnumerator romper()
 	{
+		// primeraVez keeps the per-frame restarts from breaking the wall again.
+		if (!primeraVez)
+		{
+			yield break;
+		}
+		primeraVez = false;
 		// Up to 200 by 199 iterations, each waiting 0.01 s, so one run lasts many seconds; roughly
 		// half the inner steps spawn a fragment, and each overwrites slot i.
 		for (int i = 0; i < arrayMuritos.Length; i++)

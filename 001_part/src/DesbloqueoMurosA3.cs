@@ -78,7 +78,8 @@ public class DesbloqueoMurosA3 : MonoBehaviour
 		// sets it.
 		if (comenzarDestruir)
 		{
-			// Runs every frame, so romper is restarted on every frame its completion key is 1.
+			// Runs every frame, so romper is called on every frame its completion key is 1; it breaks
+			// the wall only the first time.
 			estrellasTotales();
 			if (LerpIda)
 			{
@@ -251,6 +252,12 @@ public class DesbloqueoMurosA3 : MonoBehaviour
 
 	public virtual IEnumerator romper()
 	{
+		// primeraVez keeps the per-frame restarts from breaking the wall again.
+		if (!primeraVez)
+		{
+			yield break;
+		}
+		primeraVez = false;
 		// 200 outer by 199 inner steps, each waiting 0.01 s; about half the steps spawn a fragment
 		// into slot i, replacing the previous one.
 		for (int i = 0; i < arrayMuritos.Length; i++)
