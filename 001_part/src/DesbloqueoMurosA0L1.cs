@@ -202,6 +202,7 @@ public virtual void Update (){
 			Debug.Log("j " + j);
 			textos[j]=string.Empty;
 			Porcentaje.mostrarPor = true;
+			PlayerScript.activar();
 			iTween.MoveTo(referenciaMuerte,iTween.Hash("y",-alto,"easeType","easeInBack","delay",.09f,"speed",2000));
 			iTween.MoveTo(referenciaMensajeEmergente,iTween.Hash("y",-alto, "delay",.1f,"speed",3000));
 			StartCoroutine(this.romper());
@@ -380,6 +381,7 @@ public virtual void OnGUI (){
 			// Empties the shown line so it does not reappear while the panels slide away.
 			textos[j]=string.Empty;
 			Porcentaje.mostrarPor = true;
+			PlayerScript.activar();
 			iTween.MoveTo(referenciaMuerte,iTween.Hash("y",-alto,"easeType","easeInBack","delay",.09f,"speed",2000));
 			iTween.MoveTo(referenciaMensajeEmergente,iTween.Hash("y",-alto, "delay",.1f,"speed",3000));
 			StartCoroutine(this.romper());
