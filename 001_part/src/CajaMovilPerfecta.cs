@@ -34,9 +34,8 @@ public class CajaMovilPerfecta : MonoBehaviour
 
 	public virtual void OnTriggerEnter(Collider hit)
 	{
-		// A collider is checked for direction tags only inside the "Player" tag test, and one tag
-		// cannot match both, so these direction branches never run.
-		if (hit.gameObject.tag == "Player")
+		// The direction tags are on the Player's own child colliders, so the Player is their root.
+		if (hit.transform.root.tag == "Player")
 		{
 			if (hit.gameObject.tag == "Este" || hit.gameObject.tag == "Oeste")
 			{
@@ -56,7 +55,7 @@ public class CajaMovilPerfecta : MonoBehaviour
 	}
 	public virtual void OnTriggerStay(Collider hit)
 	{
-		if (hit.gameObject.tag == "Player")
+		if (hit.transform.root.tag == "Player")
 		{
 			if (hit.gameObject.tag == "Este")
 			{
@@ -100,7 +99,7 @@ public class CajaMovilPerfecta : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider hit)
 	{
-		if (hit.gameObject.tag == "Player")
+		if (hit.transform.root.tag == "Player")
 		{
 			if (hit.gameObject.tag == "Este" || hit.gameObject.tag == "Oeste")
 			{

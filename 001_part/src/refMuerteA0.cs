@@ -266,6 +266,7 @@ public class refMuerteA0 : MonoBehaviour
 		{
 			control=false;
 			PlayerSeen=true;
+			global::tutorialTeVen.ventanaTutorial=true;
 		}
 	}
 	public static void teHanDado()
@@ -275,6 +276,7 @@ public class refMuerteA0 : MonoBehaviour
 		{
 			control2=false;
 			PlayerHit=true;
+			tutorialTeDan.ventanaTutorial=true;
 			
 		}
 	}
@@ -285,6 +287,7 @@ public class refMuerteA0 : MonoBehaviour
 		{
 			control3=false;
 			teAhogas=true;
+			tutorialTeAhogas.ventanaTutorial=true;
 			
 		}
 	}
