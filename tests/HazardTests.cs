@@ -122,7 +122,9 @@ public class HazardTests : Scene
 	[Fact]
 	public void ABombBoxExplodesAfterItsTimer ()
 	{
-		Obj ("Camara", "MainCamera").AddComponent<ManagerSonidoA1> ();
+		GameObject cam = Obj ("Camara", "MainCamera");
+		cam.AddComponent<AudioSource> ();
+		cam.AddComponent<ManagerSonidoA1> ();
 		GameObject box = Obj ("CajaBomba");
 		box.AddComponent<Rigidbody> ();
 		CajaBombaO bomb = Obj ("LadoO", parent: box).AddComponent<CajaBombaO> ();
@@ -156,4 +158,112 @@ public class HazardTests : Scene
 		Assert.Equal (-50 * 0.02f, button.barrera.transform.position.y, 3);
 		Assert.True (button.camaraJuego.gameObject.activeSelf);
 	}
+
+	// Vigilante waits for refMuerte, MuroCajas* (and so the projectiles) for PersonajeA0, TrampaA0 and
+	// AguaA0 for refMuerteA0 and the tutorial windows; drop the #if once they are in the build.
+#if LEFT_OUT_CLASSES_IN
+	Vigilante Guard ()
+	{
+		GameObject cam = Obj ("Camara", "MainCamera");
+		cam.AddComponent<AudioSource> ();
+		cam.AddComponent<ManagerSonidoA1> ();
+		GameObject player = Obj ("Galrero", "Player");
+		player.AddComponent<BoxCollider> ();
+		player.transform.position = new Vector3 (3, 0, 0);
+		refMuerte death = Obj ("Muerte", "referenciaRocas").AddComponent<refMuerte> ();
+		death.texturaMuerte = death.retry = death.mainMenu = new Texture2D (100, 50);
+		death.referenciaMuerte = Obj ("RM");
+		death.referenciaMainMenu = Obj ("RMM");
+		death.referenciaRetry = Obj ("RR");
+		death.referenciaResucitar = Obj ("RRes");
+		death.referenciaComprar = Obj ("RC");
+		death.disparo = (Rigidbody)Resources.Load ("Rayo", typeof (Rigidbody));
+		Vigilante guard = Obj ("Vigilante", "Vigilante").AddComponent<Vigilante> ();
+		guard.gameObject.AddComponent<AudioSource> ();
+		guard.gameObject.AddComponent<PlayMakerFSM> ();
+		guard.referenciaMuerte = Obj ("GRM");
+		guard.referenciaTeViArriba = Obj ("TeViA");
+		guard.referenciaTeViArriba.AddComponent<MeshRenderer> ();
+		guard.referenciaTeViAbajo = Obj ("TeViB");
+		guard.referenciaTeViAbajo.AddComponent<MeshRenderer> ();
+		refMuerte.matame = false;
+		return guard;
+	}
+
+	[Fact]
+	public void AGuardThatSeesThePlayerShootsHimAndLeaves ()
+	{
+		Vigilante guard = Guard ();
+		Run ();
+		Assert.False (guard.GetComponent<PlayMakerFSM> ().enabled);
+		Seconds (1.1f);
+		Assert.True (refMuerte.matame);
+		Assert.Equal (1, Count ("Rayo(Clone)"));
+		Seconds (2);
+		Assert.Equal (0, Count ("Vigilante"));
+	}
+
+	[Fact]
+	public void AGuardDoesNotKillAnInvisiblePlayer ()
+	{
+		Vigilante guard = Guard ();
+		Obj ("Invisible", "Invisible");
+		Seconds (2);
+		Assert.False (refMuerte.matame);
+		Assert.Equal (1, Count ("Vigilante"));
+	}
+
+	[Fact]
+	public void BreakingAWallsTargetsOpensIt ()
+	{
+		MuroCajasBallesta wall = Obj ("Muro").AddComponent<MuroCajasBallesta> ();
+		wall.gameObject.AddComponent<AudioSource> ();
+		wall.barrera = Obj ("Barrera");
+		GameObject d1 = Obj ("D1", "diana"), d2 = Obj ("D2", "diana");
+		Obj ("Muro2").AddComponent<MuroCajasCuchillo> ().barrera = Obj ("B2");
+		GameObject sack = Obj ("Saco", "SacoRoto");
+		Obj ("Muro3").AddComponent<MuroCajasFuego> ().barrera = Obj ("B3");
+		GameObject dummy = Obj ("Shinobi", "shinobiMadera");
+		Run ();
+		GameObject bolts = Obj ("Ballesta", "missile");
+		ViroteNorte north = Obj ("VN", "missile", bolts).AddComponent<ViroteNorte> ();
+		ViroteSur south = Obj ("VS", "missile", bolts).AddComponent<ViroteSur> ();
+		Run (10);
+		Assert.Equal (2, north.transform.position.z, 3);
+		Assert.Equal (-2, south.transform.position.z, 3);
+		Enter (north.gameObject, d1);
+		Run (10);
+		Assert.Equal (0, wall.barrera.transform.position.y);
+		Enter (south.gameObject, d2);
+		Run (60);
+		Assert.Equal (-50 * 0.02f, wall.barrera.transform.position.y, 3);
+		Enter (Obj ("Cuchillo", "cuchillo").AddComponent<Cuchillo> ().gameObject, sack);
+		Enter (Obj ("Explosion", "fuego").AddComponent<Explosion> ().gameObject, dummy);
+		Assert.Equal (0, MuroCajasCuchillo.sacosRotos);
+		Assert.Equal (0, MuroCajasFuego.sacosRotos);
+	}
+
+	[Fact]
+	public void TheA0TrapAndWaterOpenTheirTutorialsOnce ()
+	{
+		GameObject player = Obj ("Galrero", "Player");
+		refMuerteA0.control2 = refMuerteA0.control3 = true;
+		tutorialTeDan.ventanaTutorial = tutorialTeAhogas.ventanaTutorial = false;
+		TrampaA0.teDispara = AguaA0.ahogate = true;
+		triggerReferencias.referenciaCaida = new Vector3 (1, 2, 3);
+		GameObject trap = Obj ("Trampa");
+		trap.AddComponent<TrampaA0> ();
+		GameObject water = Obj ("Agua");
+		water.AddComponent<AguaA0> ();
+		Run ();
+		Enter (trap, player);
+		Assert.True (tutorialTeDan.ventanaTutorial && tutorialTeDan.botonDialogo);
+		tutorialTeDan.ventanaTutorial = false;
+		Enter (trap, player);
+		Assert.False (tutorialTeDan.ventanaTutorial);
+		Enter (water, player);
+		Assert.True (tutorialTeAhogas.ventanaTutorial);
+		Assert.Equal (new Vector3 (1, 2, 3), player.transform.position);
+	}
+#endif
 }
