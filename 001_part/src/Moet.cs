@@ -88,8 +88,7 @@ public void OnTriggerExit(UnityEngine.Collider hit)
 public void matar() //muerte y creciacion del cuerpo muerto
 {
     UnityEngine.Rigidbody personajeMuerto1 = (UnityEngine.Rigidbody)UnityEngine.Object.Instantiate(this.muerte, this.transform.position, this.transform.rotation);
-    // Destroy on a Rigidbody removes only that component, not the object that carries it.
-    UnityEngine.Object.Destroy(this.personaje);
+    UnityEngine.Object.Destroy(this.personaje.gameObject);
 }
 
 public void OnControllerColliderHit(UnityEngine.ControllerColliderHit hit)
