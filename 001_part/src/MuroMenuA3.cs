@@ -25,29 +25,27 @@ public class MuroMenuA3: MonoBehaviour
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 3){
-			// The middle key here and in the later checks uses the digit 1 where the other two
-			// keys use the letter l.
-			if(PlayerPrefs.GetInt("a3l2t") == 1 || PlayerPrefs.GetInt("a312a") == 1 || PlayerPrefs.GetInt("a3l2c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l2t") == 1 || PlayerPrefs.GetInt("a3l2a") == 1 || PlayerPrefs.GetInt("a3l2c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 4){
-			if(PlayerPrefs.GetInt("a3l3t") == 1 || PlayerPrefs.GetInt("a313a") == 1 || PlayerPrefs.GetInt("a3l3c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l3t") == 1 || PlayerPrefs.GetInt("a3l3a") == 1 || PlayerPrefs.GetInt("a3l3c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 5){
-			if(PlayerPrefs.GetInt("a3l4t") == 1 || PlayerPrefs.GetInt("a314a") == 1 || PlayerPrefs.GetInt("a3l4c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l4t") == 1 || PlayerPrefs.GetInt("a3l4a") == 1 || PlayerPrefs.GetInt("a3l4c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 6){
-			if(PlayerPrefs.GetInt("a3l5t") == 1 || PlayerPrefs.GetInt("a315a") == 1 || PlayerPrefs.GetInt("a3l5c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l5t") == 1 || PlayerPrefs.GetInt("a3l5a") == 1 || PlayerPrefs.GetInt("a3l5c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 7){
-			if(PlayerPrefs.GetInt("a3l6t") == 1 || PlayerPrefs.GetInt("a316a") == 1 || PlayerPrefs.GetInt("a3l6c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l6t") == 1 || PlayerPrefs.GetInt("a3l6a") == 1 || PlayerPrefs.GetInt("a3l6c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		if(nivel == 8){
-			if(PlayerPrefs.GetInt("a3l7t") == 1 || PlayerPrefs.GetInt("a317a") == 1 || PlayerPrefs.GetInt("a3l7c") == 1) //PERSEGUIDOR
+			if(PlayerPrefs.GetInt("a3l7t") == 1 || PlayerPrefs.GetInt("a3l7a") == 1 || PlayerPrefs.GetInt("a3l7c") == 1) //PERSEGUIDOR
 				estrellas = 3*67;//Primera estrella altura
 		}
 		return estrellas;
