@@ -119,6 +119,14 @@ static class Program
 			case "call": Call (Find (w[1]), w[2], w.Count > 3 ? Text (w[3]) : null); break;
 			case "activate": Find (w[1]).SetActive (w[2] != "off"); break;
 			case "show": Show (w[1]); break;
+			case "wait":
+				for (System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew (); clock.Elapsed.TotalSeconds < F (w[1].TrimEnd ('s'));)
+				{ Engine.Step (); System.Threading.Thread.Sleep ((int)(Time.frameStep * 1000)); }
+				break;
+			case "content-server":
+				if (w.Count > 1 && w[1] == "off") ContentServer.Stop ();
+				else ContentServer.Start (ContentServer.ProxyPort () is int port && port > 0 ? port : throw new Exception ("http_proxy names no loopback port"));
+				break;
 			default: throw new Exception ("unknown command " + c);
 		}
 	}

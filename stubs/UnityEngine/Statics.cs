@@ -109,7 +109,7 @@ namespace UnityEngine
 		public static List<string> levels = new List<string> ();
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
 		public static RuntimePlatform platform = RuntimePlatform.Android;
-		public static string persistentDataPath = Path.Combine (Path.GetTempPath (), "standin-persistent");
+		public static string persistentDataPath = Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "standin-persistent")).FullName;
 		public static string dataPath = Path.Combine (Path.GetTempPath (), "standin-data");
 		public static bool isPlaying = true, isEditor = false;
 		public static int loadedLevel { get { return levels.IndexOf (loadedLevelName); } }
