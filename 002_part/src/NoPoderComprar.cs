@@ -32,7 +32,7 @@ public class NoPoderComprar : MonoBehaviour {
 			string errorActual=PlayerPrefs.GetString("errorActualCompra");
 			
 			// This must match the error string stored under "errorActualCompra" exactly.
-			if(errorActual.Equals("Monedas insuficientes")){
+			if(errorActual.Equals("Monedas insuficientes") || errorActual.Equals("Not enough currencies")){
 				
 				// Sets three consecutive slots. With 30 names per table they become 27, 28 and 29,
 				// and the page reads "30/30".
@@ -77,7 +77,7 @@ public class NoPoderComprar : MonoBehaviour {
 	
 		string errorActual=PlayerPrefs.GetString("errorActualCompra");
 		
-		if(errorActual.Equals("Monedas insuficientes")){
+		if(errorActual.Equals("Monedas insuficientes") || errorActual.Equals("Not enough currencies")){
 			
 			MostrarObjeto.posicion=MostrarObjeto.nombreObjetos.Length-3;
 			
