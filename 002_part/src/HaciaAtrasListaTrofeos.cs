@@ -27,7 +27,7 @@ public class HaciaAtrasListaTrofeos : MonoBehaviour {
 				MostrarTrofeo.posicion=MostrarTrofeo.longitudObjetos-3;
 				MostrarTrofeo2.posicion=MostrarTrofeo2.longitudObjetos-2;
 				MostrarTrofeo3.posicion=MostrarTrofeo3.longitudObjetos-1;
-				pagina.GetComponent<TextMesh> ().text = "3/6";
+				pagina.GetComponent<TextMesh> ().text = "6/6";
 				
 			}
 		}
@@ -45,7 +45,7 @@ public class HaciaAtrasListaTrofeos : MonoBehaviour {
 			MostrarTrofeo.posicion=MostrarTrofeo.longitudObjetos-3;
 			MostrarTrofeo2.posicion=MostrarTrofeo2.longitudObjetos-2;
 			MostrarTrofeo3.posicion=MostrarTrofeo3.longitudObjetos-1;
-			pagina.GetComponent<TextMesh> ().text = "3/6";
+			pagina.GetComponent<TextMesh> ().text = "6/6";
 			
 		}
 	}

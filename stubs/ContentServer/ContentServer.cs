@@ -65,9 +65,9 @@ namespace UnityEngine.StandIn
 				bool get = parts[0] == "GET";
 				string head = (get ? "HTTP/1.1 200 OK" : "HTTP/1.1 405 Method Not Allowed") + "\r\nContent-Type: application/octet-stream\r\nContent-Length: " + (get ? body.Length : 0) + "\r\nConnection: close\r\n\r\n";
 				byte[] h = Encoding.ASCII.GetBytes (head);
+				Engine.Print ("[server] " + request);
 				s.Write (h, 0, h.Length);
 				if (get) s.Write (body, 0, body.Length);
-				Engine.Print ("[server] " + request);
 			}
 		}
 	}
