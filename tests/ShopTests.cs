@@ -146,7 +146,7 @@ public class ShopTests : Scene
 		Press ("Jump", 2);
 		Assert.True (error.activeSelf);
 		Assert.Equal (20000, PlayerPrefs.GetInt ("monedas"));
-		Assert.Equal ("Nivel aún no superado", PlayerPrefs.GetString ("errorActualCompra"));
+		Assert.Equal ("you haven´t exceeded this level yet.", PlayerPrefs.GetString ("errorActualCompra"));
 		Assert.False (compra.activeSelf);
 	}
 
