@@ -1,25 +1,25 @@
 using UnityEngine;
 
-// A coin: DestruirMoneda's timed coin that the player can also pick up. totalMonedas counts the
-// coins taken in the level being played; the level's Personaje class adds it to "monedas" at the
-// exit.
+// On the player, beside the level's Personaje class: counts the coins he picks up in this level.
+// A coin is an object with DestruirMoneda (it vanishes by itself if nobody takes it). The
+// Personaje class adds totalMonedas to the saved "monedas" at the exit.
 [System.Serializable]
-public class managerMonedas : DestruirMoneda {
+public class managerMonedas : MonoBehaviour {
 	
 	static public int totalMonedas;
-	static string nivel;
+	
+	public virtual void  Start () {
+		
+		// Each level (and each retry) counts from zero.
+		totalMonedas = 0;
+	}
 	
 	public virtual void  OnTriggerEnter (Collider other) {
 		
-		if (other.gameObject.tag == "Player") {
-			// A new level starts its own count.
-			if (nivel != Application.loadedLevelName) {
-				nivel = Application.loadedLevelName;
-				totalMonedas = 0;
-			}
+		if (other.GetComponent("DestruirMoneda") != null) {
 			totalMonedas++;
 			ManagerSonidoA1.sonarMoneda = true;
-			Destroy(gameObject);
+			Destroy(other.gameObject);
 		}
 	}
 }
