@@ -293,7 +293,7 @@ public partial class refMuerte : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class LoseSoundGenerator : GenericGenerator<WaitForSeconds>
+	internal sealed partial class LoseSoundGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal refMuerte owner;
 

@@ -3,7 +3,7 @@ using System.Collections;
 using Boo.Lang.Runtime;
 
 [System.Serializable]
-public class refMuerteA0 : MonoBehaviour
+public partial class refMuerteA0 : MonoBehaviour
 {
 	//Esto es lo que se verá en pantalla
 	public Texture texturaMuerte;

@@ -3,7 +3,7 @@ using System.Collections;
 using Boo.Lang.Runtime;
 
 [System.Serializable]
-public class refMuerteA2 : MonoBehaviour
+public partial class refMuerteA2 : MonoBehaviour
 {
 	//Esto es lo que se verá en pantalla
 	public Texture texturaMuerte;

@@ -6,7 +6,7 @@ using System.Collections;
 /// without holding an instance, so only one of these should be alive per scene.
 /// </summary>
 [System.Serializable]
-public class refMuerteA3 : MonoBehaviour
+public partial class refMuerteA3 : MonoBehaviour
 {
 	public Texture texturaMuerte;
 	public string esteNivel;

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 [System.Serializable]
-public class refMuerteA3L4 : MonoBehaviour
+public partial class refMuerteA3L4 : MonoBehaviour
 {
 	public Texture texturaMuerte;
 	public string esteNivel;

@@ -3,7 +3,7 @@ using System.Collections;
 using Boo.Lang.Runtime;
 
 [System.Serializable]
-public class refMuerteA3L6: MonoBehaviour {
+public partial class refMuerteA3L6: MonoBehaviour {
 
 	public Texture texturaMuerte;
 	public string esteNivel;

@@ -3,7 +3,7 @@ using Boo.Lang.Runtime;
 
 
 [System.Serializable]
-public class refMuerteShuriken: MonoBehaviour {
+public partial class refMuerteShuriken: MonoBehaviour {
 
 	public Texture texturaMuerte;
 	public string esteNivel;
