@@ -114,7 +114,7 @@ namespace UnityEngine.StandIn
 		{
 			string key = type.FullName + "::" + name;
 			if (methods.TryGetValue (key, out MethodInfo m)) return m;
-			for (Type t = type; t != null && t.Assembly != typeof (Object).Assembly && m == null; t = t.BaseType)
+			for (Type t = type; t != null && (t.Assembly != typeof (Object).Assembly || t.Namespace == null) && m == null; t = t.BaseType)
 				m = t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault (x => x.Name == name);
 			methods[key] = m;
 			return m;
