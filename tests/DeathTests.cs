@@ -3,10 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>J13: a kill slides the lost panel in, Retry reloads the level, Main Menu loads the area,
-/// an owned revive is spent and the level goes on, without one the buy button leads to the shop.
-/// The tests under LEVEL_CHARACTERS need refMuerte, refMuerteA2, refMuerteA3L6, VigilanteA2 and
-/// MataMonstruoSalto, which wait in the build for the Personaje* classes (they wait for
-/// DuracionInvisible, managerMonedas, objetoPausa*): drop the #if once those are in.</summary>
+/// an owned revive is spent and the level goes on, without one the buy button leads to the shop.</summary>
 public class DeathTests : Scene
 {
 	static Texture2D Tex (string name) { return new Texture2D (200, 100) { name = name }; }
@@ -59,7 +56,6 @@ public class DeathTests : Scene
 		Assert.Equal ("Area", Application.loadedLevelName);
 	}
 
-#if LEVEL_CHARACTERS
 	protected static refMuerteA2 ScreenA2 ()
 	{
 		refMuerteA2 screen = Obj ("Muerte", "referenciaRocas").AddComponent<refMuerteA2> ();
@@ -228,5 +224,4 @@ public class DeathTests : Scene
 		Run ();
 		Assert.Equal ("Area", Application.loadedLevelName);
 	}
-#endif
 }

@@ -159,9 +159,6 @@ public class HazardTests : Scene
 		Assert.True (button.camaraJuego.gameObject.activeSelf);
 	}
 
-	// Vigilante waits for refMuerte, MuroCajas* (and so the projectiles) for PersonajeA0, TrampaA0 and
-	// AguaA0 for refMuerteA0 and the tutorial windows; drop the #if once they are in the build.
-#if LEFT_OUT_CLASSES_IN
 	Vigilante Guard ()
 	{
 		GameObject cam = Obj ("Camara", "MainCamera");
@@ -197,7 +194,7 @@ public class HazardTests : Scene
 		Run ();
 		Assert.False (guard.GetComponent<PlayMakerFSM> ().enabled);
 		Seconds (1.1f);
-		Assert.True (refMuerte.matame);
+		Assert.True (refMuerte.mostrarPerdido);
 		Assert.Equal (1, Count ("Rayo(Clone)"));
 		Seconds (2);
 		Assert.Equal (0, Count ("Vigilante"));
@@ -209,7 +206,7 @@ public class HazardTests : Scene
 		Vigilante guard = Guard ();
 		Obj ("Invisible", "Invisible");
 		Seconds (2);
-		Assert.False (refMuerte.matame);
+		Assert.False (refMuerte.mostrarPerdido);
 		Assert.Equal (1, Count ("Vigilante"));
 	}
 
@@ -265,5 +262,4 @@ public class HazardTests : Scene
 		Assert.True (tutorialTeAhogas.ventanaTutorial);
 		Assert.Equal (new Vector3 (1, 2, 3), player.transform.position);
 	}
-#endif
 }

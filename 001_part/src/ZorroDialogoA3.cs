@@ -73,11 +73,11 @@ public class ZorroDialogoA3 : MonoBehaviour
         this.tamFondoy = this.alto * 3 / 16;
         float num = this.ancho / 4 - this.ancho / 8;
         Vector3 position;
-        float x = (position = this.referenciaFondo.transform.position).x = num;
+        position = this.referenciaFondo.transform.position; float x = position.x = num;
         Vector3 vector = this.referenciaFondo.transform.position = position;
         float num2 = -this.tamFondoy;
         Vector3 position2;
-        float y = (position2 = this.referenciaFondo.transform.position).y = num2;
+        position2 = this.referenciaFondo.transform.position; float y = position2.y = num2;
         Vector3 vector2 = this.referenciaFondo.transform.position = position2;
         this.entrarFondo = this.alto / 16;
         this.salirFondo = -this.tamFondoy;
@@ -95,7 +95,7 @@ public class ZorroDialogoA3 : MonoBehaviour
         {
             float num3 = this.ancho / 4 - this.ancho / 8 - this.ancho / 64;
             Vector3 position3;
-            float x2 = (position3 = this.referenciaFondo.transform.position).x = num3;
+            position3 = this.referenciaFondo.transform.position; float x2 = position3.x = num3;
             Vector3 vector3 = this.referenciaFondo.transform.position = position3;
             this.tamFontInfo = 36;
         }
