@@ -121,7 +121,7 @@ public class LevelTests : Scene
 	}
 
 	[Fact]
-	public void TutorialCratesGiveTheirPowerTheBombExplodesAndTheCatEmptiesTheSlots ()
+	public void TutorialCratesGiveTheirPowerItsUseRearmsTheA0PauseAndTheCatEmptiesTheSlots ()
 	{
 		PersonajeA0 p = TutorialPlayer ();
 		Rigidbody explosion = (Rigidbody)Resources.Load ("Explosion", typeof (Rigidbody));
@@ -135,8 +135,10 @@ public class LevelTests : Scene
 		Assert.NotNull (Drawn ("bomba"));
 		Assert.True (tutoriales[1].activeSelf && tutoriales[3].activeSelf);
 
+		pausarA0.espero = false;
 		Input.Press ("Jump");
 		Run ();
+		Assert.True (pausarA0.espero);
 		Assert.Null (Drawn ("bomba"));
 		Assert.True (Exists ("Bomba(Clone)"));
 		Run (25);

@@ -1034,17 +1034,17 @@ public class PersonajeA0 : MonoBehaviour {
      //CONTROLES PARA USAR PODERES	 
 	 if (usarPoderes){
 		 if (Input.GetButtonDown("Fire3")){
-		   pausarA2.espero = true;
+		   pausarA0.espero = true;
 		   UsarSkill(slot1Cont);
 		   BorrarSkill(1);}
 		 
 		 if (Input.GetButtonDown("Jump")){
-		   pausarA2.espero = true;
+		   pausarA0.espero = true;
 		   UsarSkill(slot2Cont);	
 		   BorrarSkill(2);}
 		   
 		 if (Input.GetButtonDown("Fire2")){
-		   pausarA2.espero = true;
+		   pausarA0.espero = true;
 		   UsarSkill(slot3Cont);
 		   BorrarSkill(3);}
 		   
