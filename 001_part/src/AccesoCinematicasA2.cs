@@ -283,7 +283,7 @@ public class AccesoCinematicasA2 : MonoBehaviour
 					"speed",
 					1000
 				}));
-				StartCoroutine(cambiarNivel2(posicionado));
+				StartCoroutine(cambiarNivel2(nivel));
 			}
 		}
 	}
