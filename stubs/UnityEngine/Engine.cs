@@ -43,6 +43,8 @@ namespace UnityEngine.StandIn
 			Errors.Clear ();
 			pendingLevel = null; Building = true; Frame = 0;
 			Time.Reset ();
+			Random.Seed (1);
+			Screen.width = 1280; Screen.height = 800;
 			Input.Reset ();
 			GUI.Reset ();
 			Application.loadedLevelName = "";
