@@ -276,6 +276,7 @@ public class triggerTori : MonoBehaviour
 			{
 				camTutorial.transform.parent = personaje.transform;		//Le pongo de padre al player la camara (para que la camara se mueva con el player)
 				PlayerScript mover = (PlayerScript)personaje.GetComponent("PlayerScript");	//Activar Script del Personaje
+				PlayerScript.activar();
 				camaraTori.active = true;
 				Destroy(this);
 			}

@@ -125,6 +125,7 @@ public class tutorialTeAhogas : MonoBehaviour {
 		if(ManagerIdioma.idioma != "Spanish"){
 			// The first page is cached here because closing the window blanks textos[0]. The
 			// cached copy is put back each time the window opens again.
+			textos = textosIngles;
 			mensaje = textosIngles[0];
 		}else
 		{
@@ -445,8 +446,7 @@ public class tutorialTeAhogas : MonoBehaviour {
 		GUI.DrawTexture(new Rect(referenciaMuerte.transform.position.x, referenciaMuerte.transform.position.y, tamx, tamy), texturaMuerte, ScaleMode.ScaleToFit);
 		
 		
-		// The language is chosen only once, in Awake, and only for page 0. Later pages always come
-		// from textos.
+		// The language is chosen only once, in Awake.
 		GUI.Label(new Rect(referenciaMuerte.transform.position.x + ancho/4 + ancho/32, referenciaMuerte.transform.position.y, tamx, tamy), textos[i]);
 
 

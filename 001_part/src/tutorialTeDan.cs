@@ -88,12 +88,11 @@ public class tutorialTeDan : MonoBehaviour
 	public virtual void Awake ()
 	{
 
-		// Any language other than "Spanish" falls back to English; only the first page is swapped
-		// here, later pages keep the textos entries.
+		// Any language other than "Spanish" falls back to English.
 		if(ManagerIdioma.idioma != "Spanish") 
 		{
 			//Idioma Ingles
-			textos[0] = textosIngles[0];
+			textos = textosIngles;
 			// mensaje keeps the first page because closing the dialog blanks textos[0]; it is
 			// written back when the window opens again.
 			mensaje = textosIngles[0];

@@ -87,11 +87,11 @@ public class tutorialTeVen : MonoBehaviour
 	
 	public virtual void Awake ()
 	{
-		// Any language other than "Spanish" uses English; only the first page is replaced.
+		// Any language other than "Spanish" uses English.
 		if(ManagerIdioma.idioma != "Spanish") 
 		{
 			//Idioma Ingles
-			textos[0] = textosIngles[0];
+			textos = textosIngles;
 			// Saved copy of the first page, which is blanked on close and restored on the next
 			// opening.
 			mensaje = textosIngles[0];
