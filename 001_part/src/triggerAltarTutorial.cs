@@ -222,6 +222,7 @@ public class triggerAltarTutorial : MonoBehaviour {
 		{
 			barrera.gameObject.transform.Translate(0, -1*Time.deltaTime, 0);	
 			recorrido0++;
+			reproducirAbrir();
 		}
 		
 		if(!bajar && recorrido0 > 0)

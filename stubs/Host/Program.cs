@@ -117,7 +117,7 @@ static class Program
 			case "mousedown": Call (Find (w[1]), "OnMouseDown", null); break;
 			case "trigger": case "collision": Contact (c, w[1], Find (w[2]), Find (w[3])); break;
 			case "call": Call (Find (w[1]), w[2], w.Count > 3 ? Text (w[3]) : null); break;
-			case "activate": Find (w[1]).SetActive (w[2] != "off"); break;
+			case "activate": Find (w[1]).SetActive (w.Count < 3 || w[2] != "off"); break;
 			case "show": Show (w[1]); break;
 			case "wait":
 				for (System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew (); clock.Elapsed.TotalSeconds < F (w[1].TrimEnd ('s'));)
