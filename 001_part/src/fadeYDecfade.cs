@@ -4,11 +4,13 @@ using System.Collections;
 /// <summary>
 /// Decfade plus a dip to black between the lines of DialogoGalreroCae: transparentar darkens the
 /// screen, espero holds it black for tiempoEspera, then decfade brings it back and the dialogue's
-/// text shows again.
+/// text shows again. Its decfade is its own: a Decfade on the same map must not clear it.
 /// </summary>
 public class fadeYDecfade : Decfade {
 	
 	public float tiempoEspera=0.5f;
+	[System.NonSerialized]
+	public static new bool decfade=false;
 	[System.NonSerialized]
 	public static bool transparentar=false;
 	[System.NonSerialized]
