@@ -224,4 +224,64 @@ public class DeathTests : Scene
 		Run ();
 		Assert.Equal ("Area", Application.loadedLevelName);
 	}
+
+	[Fact]
+	public void TheTutorialGuardOpensItsLessonNotTheLostPanelAndTheLevelsOwnKillDoes ()
+	{
+		refMuerteA0.control = true;
+		VigilanteA0.unaVez = true;
+		VigilanteA0.vigilanteMeVe = true;
+		GameObject player = Player ();
+		player.transform.position = new Vector3 (-3, 0, 0);
+		refMuerteA0 screen = Obj ("Muerte", "referenciaRocas").AddComponent<refMuerteA0> ();
+		Panel (screen);
+		Obj ("Arriba").AddComponent<UnityEngine.Animation> ();
+		VigilanteA0 guard = Obj ("Vigilante").AddComponent<VigilanteA0> ();
+		guard.gameObject.AddComponent<AudioSource> ();
+		guard.gameObject.AddComponent<PlayMakerFSM> ();
+		guard.referenciaMuerte = Obj ("refVigilante");
+		guard.referenciaTeViArriba = Obj ("TeViArriba");
+		guard.referenciaTeViArriba.AddComponent<MeshRenderer> ();
+		guard.referenciaTeViAbajo = Obj ("TeViAbajo");
+		guard.referenciaTeViAbajo.AddComponent<MeshRenderer> ();
+		Run ();
+		Assert.False (tutorialTeVen.ventanaTutorial);
+		Seconds (2.1f);
+		Assert.True (tutorialTeVen.ventanaTutorial && refMuerteA0.PlayerSeen);
+		Assert.False (refMuerteA0.control);
+		Seconds (2);
+		Assert.True (screen.referenciaMuerte.transform.position.y < 0);
+
+		Obj ("Nivel", "home0");
+		Call (screen, "matar2");
+		Seconds (2);
+		Assert.Equal (Screen.height / 16f, screen.referenciaMuerte.transform.position.y, 2);
+		Click ("retry");
+		Run ();
+		Assert.Equal ("Nivel", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void AShurikenThrownInAnA1LevelKillsThroughRefMuerte ()
+	{
+		PlayerPrefs.SetInt ("Resucitar", 0);
+		GameObject player = Player ();
+		refMuerte screen = Obj ("Muerte", "referenciaRocas").AddComponent<refMuerte> ();
+		Panel (screen);
+		screen.texturaResucitar = Tex ("resucitar");
+		screen.getRevive = Tex ("getRevive");
+		screen.referenciaResucitar = Obj ("referenciaResucitar");
+		screen.referenciaComprar = Obj ("referenciaComprar");
+		GameObject shuriken = (GameObject)Resources.Load ("ShurikenA1", typeof (GameObject));
+		shuriken.AddComponent<ShurikenA1> ().referenciaMuerte = Obj ("refShuriken");
+		shuriken.GetComponent<ShurikenA1> ().Muerte = ((GameObject)Resources.Load ("Cuerpo", typeof (GameObject))).AddComponent<Rigidbody> ();
+		ShinobitoLvl2 shinobito = Obj ("Shinobito").AddComponent<ShinobitoLvl2> ();
+		shinobito.shuriken = shuriken.AddComponent<Rigidbody> ();
+		Seconds (5.1f);
+		Enter (GameObject.Find ("ShurikenA1(Clone)"), player);
+		Run ();
+		Assert.True (player == null);
+		Seconds (2.5f);
+		Assert.True (Shown ("retry") && Shown ("mainMenu") && Shown ("getRevive"));
+	}
 }
