@@ -122,6 +122,19 @@ public class PauseTests : Scene
 		Assert.True (Drawn ("pausita"));
 	}
 
+	[Fact]
+	public void AResumeBeforeTheFreezeKeepsTimeRunning ()
+	{
+		objetoPausaA3.mostrar = true;
+		Level ("PersonajeA3", "objetoPausaA3", "pausarA3", "A3");
+		Run (2);
+		Click ("pausa");
+		Seconds (0.6f);
+		Click ("retry");
+		Seconds (1);
+		Assert.Equal (1, Time.timeScale);
+	}
+
 	GameObject Invisible ()
 	{
 		DuracionInvisible.contar = true;

@@ -197,7 +197,7 @@ public class pausarA0 : MonoBehaviour{
 		iTween.MoveTo(referenciaMainMenu, iTween.Hash ("y",finalRefMainMenu, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000));
 		// Time is frozen only after a one second wait, because iTween moves with scaled time and
 		// would stop halfway if the scale were zero at once.
-		StartCoroutine(pausarJuego());
+		StartCoroutine("pausarJuego");
 		// Clearing parar makes the slide-in fire once per pausando call instead of restarting the
 		// tweens every frame.
 		parar = false;
@@ -206,6 +206,7 @@ public class pausarA0 : MonoBehaviour{
 		
 		
 		if (prota != null && parar == false && playPulsado == true) {
+		StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 		// Time must be running again before the slide-out tweens start, or they would not move
 		// while timeScale is zero.
 		Time.timeScale = 1f;

@@ -178,7 +178,7 @@ public class pausarA1 : MonoBehaviour{
 		iTween.MoveTo(referenciaMainMenu, iTween.Hash ("y",finalRefMainMenu, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000));
 		// The freeze waits one second so the slide-in, which runs on scaled time, can finish
 		// first.
-		StartCoroutine(pausarJuego());
+		StartCoroutine("pausarJuego");
 		// Cleared so the slide-in tweens are started only once per request.
 		parar = false;
 		}
@@ -186,6 +186,7 @@ public class pausarA1 : MonoBehaviour{
 		
 		
 		if (prota != null && parar == false && playPulsado == true) {
+		StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 		// Time is restored before the slide-out, or the tweens would stay still at a scale of
 		// zero.
 		Time.timeScale = 1f;

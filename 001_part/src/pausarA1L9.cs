@@ -178,7 +178,7 @@ public class pausarA1L9 : MonoBehaviour{
 		iTween.MoveTo(referenciaMainMenu, iTween.Hash ("y",finalRefMainMenu, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000));
 		// The freeze is delayed by one second so the slide-in, running on scaled time, can
 		// complete.
-		StartCoroutine(pausarJuego());
+		StartCoroutine("pausarJuego");
 		// Consumed here so the tweens are started only once per request.
 		parar = false;
 		}
@@ -186,6 +186,7 @@ public class pausarA1L9 : MonoBehaviour{
 		
 		
 		if (prota != null && parar == false && playPulsado == true) {
+		StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 		// Time is unfrozen first so the slide-out tweens can move.
 		Time.timeScale = 1f;
 		iTween.MoveTo(referenciaMuerte, iTween.Hash ("y",-alto*16/16, "easeType", "easeInBack", "delay", 0.03f, "speed", 2000));

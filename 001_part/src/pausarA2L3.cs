@@ -128,11 +128,12 @@ public class pausarA2L3 : UnityEngine.MonoBehaviour
 			iTween.MoveTo(referenciaRetry, iTween.Hash("y", finalRefRetry, "easeType", "easeOutBack", "delay", 0.03F, "speed", 2000));
 			iTween.MoveTo(referenciaMainMenu, iTween.Hash("y", finalRefMainMenu, "easeType", "easeOutBack", "delay", 0.03F, "speed", 2000));
 			// Time stops one second later, giving the slide-in time to play before the freeze.
-			StartCoroutine( pausarJuego() );
+			StartCoroutine("pausarJuego");
 			parar = false;
 		}
 		if( prota != null && !(parar) && playPulsado )
 		{
+			StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 			// Time must be running again before the slide-out tweens can advance.
 			UnityEngine.Time.timeScale = 1;
 			iTween.MoveTo(referenciaMuerte, iTween.Hash("y", -(alto) * 16 / 16, "easeType", "easeInBack", "delay", 0.03F, "speed", 2000));

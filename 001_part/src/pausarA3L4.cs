@@ -175,12 +175,13 @@ public class pausarA3L4 : UnityEngine.MonoBehaviour
 			args3["delay"] = 0.03f;
 			args3["speed"] = 2000;
 			iTween.MoveTo(this.referenciaMainMenu, args3);
-			this.StartCoroutine(this.pausarJuego());
+			this.StartCoroutine("pausarJuego");
 			// Cleared at once so the tweens and the coroutine start only once per pause request.
 			pausarA3L4.parar = false;
 		}
 		if (this.prota != null && !pausarA3L4.parar && pausarA3L4.playPulsado)
 		{
+			this.StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 			// Time is restored before sliding out, so the tweens are not stuck at timeScale 0.
 			UnityEngine.Time.timeScale = 1;
 			Hashtable args4;

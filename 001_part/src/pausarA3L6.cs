@@ -152,7 +152,7 @@ public class pausarA3L6 : MonoBehaviour
 			iTween.MoveTo(this.referenciaMuerte, iTween.Hash(new object[] {"y", this.finalRefMuerte, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000}));
 			iTween.MoveTo(this.referenciaRetry, iTween.Hash(new object[] {"y", this.finalRefRetry, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000}));
 			iTween.MoveTo(this.referenciaMainMenu, iTween.Hash(new object[] {"y", this.finalRefMainMenu, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000}));
-			this.StartCoroutine(this.pausarJuego());
+			this.StartCoroutine("pausarJuego");
 			// Cleared straight away so the tweens and the pause coroutine start only once per
 			// pausando call.
 			parar = false;
@@ -161,6 +161,7 @@ public class pausarA3L6 : MonoBehaviour
 		//Comprobar si se pulsa para jugar
 		if ((this.prota != null) && (!parar) && (playPulsado))
 		{
+			this.StopCoroutine("pausarJuego"); // a resume within the second would freeze the game again
 			// Time must run again before the panels can tween back out, since iTween moves are
 			// driven by game time here.
 			Time.timeScale = 1;

@@ -193,7 +193,7 @@ namespace UnityEngine
 		{
 			MethodInfo m = Engine.Method (GetType (), methodName);
 			object r = m == null ? null : m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { value });
-			return r is IEnumerator e ? Engine.StartCoroutine (this, e) : null;
+			return r is IEnumerator e ? Engine.StartCoroutine (this, e, methodName) : null;
 		}
 		public void StopCoroutine (string methodName) { Engine.StopCoroutines (this, methodName); }
 		public void StopAllCoroutines () { Engine.StopCoroutines (this); }
