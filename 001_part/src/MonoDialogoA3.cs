@@ -146,7 +146,7 @@ public GUISkin aspecto, aspecto2;
 				info = "...";
 				
 			}
-			else{
+			else if(info == "..."){
 				PersonajeA3.usarPoderes = true;
 				PlayerPrefs.SetInt("secuencia", 21);
 				audio.PlayOneShot(sonidoFinal);
