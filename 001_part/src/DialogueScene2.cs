@@ -122,7 +122,7 @@ public class DialogueScene2 : MonoBehaviour
                 cambiarCamara("galrero");
                 info = "Lo haré.";
             }
-            else
+            else if (info == "Lo haré.")
             {
                 botonDialogo = false;
                 audio.PlayOneShot(sonidoFinal);

@@ -160,7 +160,6 @@ public GUISkin aspecto, aspecto2;
 				PersonajeA3 muestraTiempo2 = (PersonajeA3)GetComponent("PersonajeA3");
 				PersonajeA3.controlDialogo = true;
 				
-				// info is null here, so the next press lands in this branch again.
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y",salirFondo,"easeType","easeInBack","delay",.09f, "speed",1500));
 				cambiarCamara("juego");

@@ -169,7 +169,7 @@ public class ZorroDialogo : MonoBehaviour
                 base.audio.PlayOneShot(this.sonidoAvanzar);
                 this.cambiarCamara("kappa");
                 this.info = "Adiós, hijo del Dragón";
-            } else
+            } else if (this.info == "Adiós, hijo del Dragón")
             {
                 // Cleared first so further Fire2 presses do nothing until the next entry.
                 this.botonDialogo = false;

@@ -173,9 +173,9 @@ public class ZorroDialogoA3 : MonoBehaviour
                 {
                     this.info = "Te veo perdido. Búscame si necesitas ayuda.";
                 }
-            } else
+            } else if (this.info == "You look lost. Look for me if you need help." || this.info == "Te veo perdido. Búscame si necesitas ayuda.")
             {
-                // Closing branch, also reached when info is null or empty; it saves the "zorro"
+                // Closing branch; it saves the "zorro"
                 // flag so OnTriggerEnter will not start again.
                 this.botonDialogo = false;
                 PersonajeA3L3.usarPoderes = true;
