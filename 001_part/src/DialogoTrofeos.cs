@@ -182,12 +182,12 @@ public class DialogoTrofeos : MonoBehaviour
             {
                 audio.PlayOneShot(sonidoAvanzar);
                 i++;
-                // Unlike the Fire2 path, this path does not save the progress value.
                 if (i >= mensajes.Length)
                 {
                     PlayerScript.activar();
                     botonDialogo = false;
                     audio.PlayOneShot(sonidoAvanzar);
+                    PlayerPrefs.SetInt("secuencia", 7);
                     personaje = GameObject.FindWithTag("Player");
                     PlayerScript script = (PlayerScript)personaje.GetComponent("PlayerScript");
                     PlayerScript.activar();
