@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
@@ -9,8 +12,16 @@ using Xunit;
 /// fields, then frames. Each test starts from a fresh engine and empty PlayerPrefs.</summary>
 public abstract class Scene
 {
+	/// <summary>The game's statics as a fresh process has them, taken before any test runs.</summary>
+	static readonly List<KeyValuePair<FieldInfo, object>> freshStatics = typeof (Capas).Assembly.GetTypes ()
+		.Where (t => !t.IsGenericTypeDefinition)
+		.SelectMany (t => { RuntimeHelpers.RunClassConstructor (t.TypeHandle); return t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly); })
+		.Where (f => !f.IsLiteral && !f.IsInitOnly)
+		.Select (f => new KeyValuePair<FieldInfo, object> (f, f.GetValue (null))).ToList ();
+
 	protected Scene ()
 	{
+		foreach (KeyValuePair<FieldInfo, object> f in freshStatics) f.Key.SetValue (null, f.Value);
 		Engine.Reset ();
 		Engine.Output = null;
 		PlayerPrefs.DeleteAll ();
