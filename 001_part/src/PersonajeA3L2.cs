@@ -190,6 +190,7 @@ public class PersonajeA3L2 : MonoBehaviour
 	
 	public virtual void Awake()
 	{
+		habilitarBotonFire1 = false;
 		usarPoderes = true;
 		
 		Debug.Log("Huecos " + PlayerPrefs.GetInt("huecos"));
@@ -1607,6 +1608,7 @@ public class PersonajeA3L2 : MonoBehaviour
 		
 		iTween.MoveTo(referenciaMensajeEmergente, iTween.Hash("y", finalEmergente, "delay", 0.1f, "speed", 3000));
 		
+		habilitarBotonFire1 = true;
 		usarPoderes = false;
 	}
 }
