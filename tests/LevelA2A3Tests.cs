@@ -137,4 +137,146 @@ public class LevelA2A3Tests : Scene
 		Assert.Equal (1, PlayerPrefs.GetInt ("Ma3l1"));
 		Assert.Equal (2, PlayerPrefs.GetInt ("A3"));
 	}
+
+	[Fact]
+	public void PastTheTargetTheClockIsRedAndNextSavesNoTimeStar ()
+	{
+		PlayerPrefs.SetInt ("A2", 5);
+		GameObject mapa = Obj ("MapaA2", "A1");
+		GameObject salida = Obj ("Salida", "Salida");
+		PersonajeA2L3 p = Level<PersonajeA2L3> ();
+		p.tiempoObjetivo = 0; p.area = 2; p.areaT = "a2l3t"; p.areaA = "a2l3a"; p.areaC = "a2l3c"; p.nivel = "a2l3"; p.nivelSuperado = 3;
+		Run ();
+		Assert.Equal (Color.red, GUI.Drawn.Last (i => i.text == "0:00").color);
+		Enter (galrero, salida);
+		Seconds (1);
+		Assert.Equal (Color.white, GUI.Drawn.Last (i => i.text == "0:00").color);
+		GUI.Click (Drawn ("texturaSiguiente").rect.center);
+		Run ();
+		Assert.Equal ("A2", Application.loadedLevelName);
+		Assert.True (mapa == null);
+		Assert.False (PlayerPrefs.HasKey ("a2l3t"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("a2l3a"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("a2l3c"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("a2l3"));
+		Assert.Equal (5, PlayerPrefs.GetInt ("A2"));
+	}
+
+	[Fact]
+	public void BoughtItemsFillTheSlotsInOrderExtrasAreDroppedAndATouchUsesOne ()
+	{
+		PlayerPrefs.SetInt ("3Escudos", 2);
+		PlayerPrefs.SetInt ("Escudo5M", 1);
+		PlayerPrefs.SetInt ("Invisible5M", 1);
+		PlayerPrefs.SetInt ("Arsenal", 1);
+		PlayerPrefs.SetInt ("ArsenalBallesta", 1);
+		PersonajeA3L3 p = Level<PersonajeA3L3> ();
+		PersonajeA3L3.usarPoderes = true;
+		Run ();
+		Assert.Equal (new[] { "3Escudo", "3Escudo", "Escudo5" }, new[] { Slot (p, 1), Slot (p, 2), Slot (p, 3) });
+		Assert.Equal (0, PlayerPrefs.GetInt ("huecos"));
+
+		Touch (Drawn ("textEscudo5"));
+		Run ();
+		Assert.Equal (1, Clones ("escudo5M"));
+		Assert.Equal ("null", Slot (p, 3));
+		Assert.Equal (0, PlayerPrefs.GetInt ("Escudo5M"));
+		Assert.Equal (1, PlayerPrefs.GetInt ("huecos"));
+		Assert.Equal (new[] { 2, 1, 1 }, new[] { PlayerPrefs.GetInt ("3Escudos"), PlayerPrefs.GetInt ("Invisible5M"), PlayerPrefs.GetInt ("ArsenalBallesta") });
+	}
+
+	[Fact]
+	public void TheLastArsenalWeaponClosesTheArsenalAndTheCatEmptiesTheSlots ()
+	{
+		PlayerPrefs.SetInt ("Arsenal", 1);
+		PlayerPrefs.SetInt ("ArsenalCuchillo", 1);
+		PlayerPrefs.SetInt ("ArsenalBomba", 2);
+		GameObject caja = Obj ("Caja", "Caja");
+		PersonajeA2L5 p = Level<PersonajeA2L5> ();
+		PersonajeA2L5.usarPoderes = true;
+		Run ();
+		Assert.Equal ("ArsenalCuchillo", Slot (p, 1));
+		Assert.Equal ("null", Slot (p, 2));
+		PlayerPrefs.SetInt ("ArsenalBomba", 0);
+		Input.Press ("Fire3");
+		Run ();
+		Assert.Equal (-1.8f, Engine.Live ().Single (g => g.name == "cuchillo(Clone)").transform.position.y, 3);
+		Assert.Equal (0, PlayerPrefs.GetInt ("Arsenal"));
+
+		NextRoll (20, 25);
+		Enter (galrero, caja);
+		Assert.Equal ("Escudo", Slot (p, 1));
+		Enter (galrero, Obj ("Gato", "Gato"));
+		Input.Press ("Fire3");
+		Run ();
+		Assert.Equal ("null", Slot (p, 1));
+		Assert.Equal (0, Clones ("escudo"));
+	}
+
+	[Fact]
+	public void A3L2PowersAnswerOnlyTouchesAndFire2LeavesOnlyAfterTheExit ()
+	{
+		PlayerPrefs.SetInt ("3Escudos", 1);
+		GameObject salida = Obj ("Salida", "Salida");
+		PersonajeA3L2 p = Level<PersonajeA3L2> ();
+		p.area = 3;
+		PersonajeA3L2.usarPoderes = true;
+		Run ();
+		Input.Press ("Fire3");
+		Input.Press ("Fire2");
+		Run ();
+		Assert.Equal ("3Escudo", Slot (p, 1));
+		Assert.Equal ("", Application.loadedLevelName);
+
+		Enter (galrero, salida);
+		Seconds (1);
+		Input.Press ("Fire2");
+		Run ();
+		Assert.Equal ("A3", Application.loadedLevelName);
+
+		Level<PersonajeA3L2> ();
+		Run ();
+		Input.Press ("Fire2");
+		Run ();
+		Assert.Single (Engine.Events, e => e.StartsWith ("[load]"));
+	}
+
+	[Fact]
+	public void InvisibilityFromACrateIsTouchedOnAndEndsByItself ()
+	{
+		GameObject caja = Obj ("Caja", "Caja");
+		PersonajeA3L5 p = Level<PersonajeA3L5> ();
+		PersonajeA3L5.usarPoderes = true;
+		DuracionInvisible.contar = true;
+		Run ();
+		NextRoll (15, 20);
+		Enter (galrero, caja);
+		Run ();
+		Assert.Equal ("Invisible", Slot (p, 1));
+		Touch (Drawn ("textInvisible"));
+		Run ();
+		Assert.True (invisible.activeSelf);
+		Seconds (invisible.GetComponent<DuracionInvisible> ().duracion - 0.5f);
+		Assert.True (invisible.activeSelf);
+		Seconds (0.6f);
+		Assert.False (invisible.activeSelf);
+	}
+
+	[Fact]
+	public void AFiveDigitCoinTotalSpinsThenShowsUnpadded ()
+	{
+		PlayerPrefs.SetInt ("monedas", 99990);
+		GameObject salida = Obj ("Salida", "Salida");
+		Level<PersonajeA3L3> ();
+		Run ();
+		managerMonedas.totalMonedas = 2;
+		Enter (galrero, salida);
+		Assert.Equal (99992, PlayerPrefs.GetInt ("monedas"));
+		Seconds (3.5f);
+		string spin = GUI.Drawn.Last (i => i.style == "label" && i.rect.x > 300).text;
+		Assert.Equal (5, spin.Length);
+		Assert.True (Printed ("[sound] (no clip) on sourceCajas"));
+		Seconds (3);
+		Assert.Contains (GUI.Drawn, i => i.text == "99992");
+	}
 }
