@@ -186,15 +186,18 @@ public class LevelA2A3Tests : Scene
 	}
 
 	[Fact]
-	public void TheLastArsenalWeaponClosesTheArsenalAndTheCatEmptiesTheSlots ()
+	public void A2L5IconsFollowItsBossArsenalClosesAndTheCatEmptiesSlots ()
 	{
 		PlayerPrefs.SetInt ("Arsenal", 1);
 		PlayerPrefs.SetInt ("ArsenalCuchillo", 1);
 		PlayerPrefs.SetInt ("ArsenalBomba", 2);
 		GameObject caja = Obj ("Caja", "Caja");
+		Batalla.dialogoBatalla = false;
+		Batallaboss2.dialogoBatalla = true;
 		PersonajeA2L5 p = Level<PersonajeA2L5> ();
 		PersonajeA2L5.usarPoderes = true;
 		Run ();
+		Assert.NotNull (Drawn ("texturaIconoCaja"));
 		Assert.Equal ("ArsenalCuchillo", Slot (p, 1));
 		Assert.Equal ("null", Slot (p, 2));
 		PlayerPrefs.SetInt ("ArsenalBomba", 0);

@@ -831,7 +831,7 @@ public class PersonajeA2L5 : MonoBehaviour {
 				
 				Batalla auxBatalla = (Batalla) GetComponent("Batalla");
 			
-				if (Batalla.dialogoBatalla){
+				if (Batallaboss2.dialogoBatalla){
 			
 					//LLAVE
 					if(llavesNivel >0){
