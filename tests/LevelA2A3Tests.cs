@@ -65,7 +65,7 @@ public class LevelA2A3Tests : Scene
 		Obj ("Llave", "Llave");
 		GameObject caja = Obj ("Caja", "Caja");
 		PersonajeA2 p = Level<PersonajeA2> ();
-		PersonajeA2.usarPoderes = true;
+		PersonajeA2.usarPoderes = PersonajeA2.mostrarTiempo = true;
 		Run ();
 		Assert.Equal ("3Escudo", Slot (p, 1));
 		Assert.Equal (2, PlayerPrefs.GetInt ("huecos"));
@@ -145,6 +145,7 @@ public class LevelA2A3Tests : Scene
 		GameObject mapa = Obj ("MapaA2", "A1");
 		GameObject salida = Obj ("Salida", "Salida");
 		PersonajeA2L3 p = Level<PersonajeA2L3> ();
+		PersonajeA2L3.mostrarTiempo = true;
 		p.tiempoObjetivo = 0; p.area = 2; p.areaT = "a2l3t"; p.areaA = "a2l3a"; p.areaC = "a2l3c"; p.nivel = "a2l3"; p.nivelSuperado = 3;
 		Run ();
 		Assert.Equal (Color.red, GUI.Drawn.Last (i => i.text == "0:00").color);
