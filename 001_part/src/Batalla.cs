@@ -602,6 +602,7 @@ public class Batalla: MonoBehaviour
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack","delay" ,.09f, "speed", 1500));  
 				StartCoroutine(esperarDialogo());
+				StartCoroutine(esperarTiempo());
 				if(PlayerPrefs.GetInt("secuencia")<11) PlayerPrefs.SetInt("secuencia", 11);
 				audio.PlayOneShot(victoria);
 				Instantiate(salida,personaje.transform.position, personaje.transform.rotation);

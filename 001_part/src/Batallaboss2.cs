@@ -838,7 +838,7 @@ public class Batallaboss2 : MonoBehaviour
 			else if (info == "¡Haz valer el pienso con el que te alimento Horiyoshi!")
 			{
 				StartCoroutine_Auto(esperarDialogo());
-				botonDialogo = true;
+				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				cambiarCamara("juego");
 				personaje = GameObject.FindWithTag("Player");
@@ -886,6 +886,7 @@ public class Batallaboss2 : MonoBehaviour
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));
 				audio.PlayOneShot(victoria);
 				UnityEngine.Object.Instantiate(salida, personaje.transform.position, personaje.transform.rotation);
+				StartCoroutine_Auto(esperarTiempo());
 			}
 		}
 		// The panel and its text follow referenciaFondo, whose position iTween animates. The
