@@ -592,6 +592,7 @@ public class BatallaBossA4 : MonoBehaviour {
 				PersonajeA3L4.mostrarTiempo = true;
 				info= null;
 				iTween.MoveTo(referenciaFondo,iTween.Hash("y",salirFondo,"easeType","easeInBack","delay",.09f,"speed",1500));
+				StartCoroutine(esperarTiempo());
 				audio.PlayOneShot(victoria);
 				Instantiate(salida, personaje.transform.position, personaje.transform.rotation);
 			}
@@ -747,12 +748,13 @@ public class BatallaBossA4 : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Runs only while aparecerAlpha is set, and clears it at the end, so the every-frame start
+	/// Runs only while aparecerAlpha is set, and clears it at once, so the every-frame start
 	/// from Update spawns once.
 	/// </summary>
 	public IEnumerator aparecerOmega(){
 		Vector3 aux;
 		if (aparecerAlpha) {
+			aparecerAlpha=false;
 			audio.PlayOneShot(sonido_resplandor);
 			((AudioSource)bocaOmega.GetComponent (typeof(AudioSource))).audio.clip = mordida;
 			((AudioSource)bocaOmega.GetComponent (typeof(AudioSource))).audio.Play ();
@@ -769,7 +771,6 @@ public class BatallaBossA4 : MonoBehaviour {
 			yield return new WaitForSeconds(0.5f);
 			alpha.SetActive(true);
 			triggerOmega.SetActive(true);
-			aparecerAlpha=false;
 		}
 	}
 	
