@@ -100,4 +100,152 @@ public class BossTests : Scene
 		Enter (bad, Obj ("Cuchillo", "cuchillo"));
 		Assert.Equal (3, VidaBadGuy.vida);
 	}
+
+	static Camera Cam () { return Obj ("Camara").AddComponent<Camera> (); }
+	static Vector2 Panel = new Vector2 (500, 100);
+
+	static void Click (int times)
+	{
+		for (int i = 0; i < times; i++) { GUI.Click (Panel); Run (); }
+	}
+
+	[Fact]
+	public void KabukiDiesOfThreeHitsAndTheClickedClosingLinesEndTheLevel ()
+	{
+		player = Obj ("Galrero", "Player");
+		Batalla kabuki = Obj ("batalla").AddComponent<Batalla> ();
+		kabuki.gameObject.AddComponent<AudioSource> ();
+		kabuki.gameObject.AddComponent<muerteboss> ();
+		kabuki.camaraJuego = Cam (); kabuki.camaraBad = Cam (); kabuki.camaraBoss = Cam (); kabuki.camaraGalrero = Cam ();
+		kabuki.referenciaFondo = Obj ("Fondo");
+		kabuki.aspecto2 = new GUISkin ();
+		kabuki.Skip = new Texture2D (100, 40);
+		kabuki.kabuki = Obj ("Kabuki"); kabuki.kabuki.AddComponent<UnityEngine.Animation> ();
+		kabuki.Arriba = Obj ("Arriba"); kabuki.Arriba.AddComponent<UnityEngine.Animation> ();
+		kabuki.salida = Obj ("Salida").AddComponent<Rigidbody> ();
+		PlayerPrefs.SetInt ("secuencia", 10);
+		PersonajeA1L9.habilitarBotonFire1 = false;
+		Run ();
+		Enter (kabuki.gameObject, player);
+		Seconds (4.1f);
+		Click (6);
+		Assert.Equal (2, Batalla.estado);
+		Enter (kabuki.gameObject, Obj ("Roca", "Untagged"));
+		for (int i = 0; i < 3; i++) Enter (kabuki.gameObject, Obj ("Virote", "missile"));
+		Run ();
+		Assert.Equal (4, Batalla.estado);
+		Assert.True (muerteboss.muerto);
+		Seconds (7.1f);
+		Click (2);
+		Assert.Equal (11, PlayerPrefs.GetInt ("secuencia"));
+		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
+		Seconds (4.1f);
+		Assert.True (PersonajeA1L9.habilitarBotonFire1);
+	}
+
+	[Fact]
+	public void StartAfterTheClickedHoriyoshiIntroLeavesTheWaveAlone ()
+	{
+		player = Obj ("Galrero", "Player");
+		player.AddComponent<AudioSource> ();
+		Batallaboss2 horiyoshi = Obj ("batalla").AddComponent<Batallaboss2> ();
+		horiyoshi.gameObject.AddComponent<AudioSource> ();
+		horiyoshi.gameObject.AddComponent<muerteboss> ();
+		horiyoshi.camaraJuego = Cam (); horiyoshi.camaraBad = Cam (); horiyoshi.camaraBoss = Cam ();
+		horiyoshi.camaraGalrero = Cam (); horiyoshi.camaraCherry = Cam (); horiyoshi.camaraMuerteBoss = Cam ();
+		horiyoshi.referenciaFondo = Obj ("Fondo");
+		horiyoshi.aspecto2 = new GUISkin ();
+		horiyoshi.Skip = new Texture2D (100, 40);
+		horiyoshi.Arriba = Obj ("Arriba"); horiyoshi.Arriba.AddComponent<UnityEngine.Animation> ();
+		Obj ("badguy").AddComponent<MeshRenderer> ();
+		Obj ("dama").AddComponent<MeshRenderer> ();
+		horiyoshi.rocas = Obj ("Rocas").AddComponent<Rigidbody> ();
+		horiyoshi.magia = Obj ("Magia");
+		Run ();
+		Enter (horiyoshi.gameObject, player);
+		Seconds (4.1f);
+		Click (6);
+		Assert.Equal (2, Batallaboss2.estado);
+		Batallaboss2.estado = 5;
+		Input.Press ("Start");
+		Run ();
+		Assert.Equal (5, Batallaboss2.estado);
+	}
+
+	[Fact]
+	public void HoriyoshiLosesOneLifeAWaveAndGoesDarkerWithEach ()
+	{
+		bossa2 jefe = Obj ("Horiyoshi", "boss").AddComponent<bossa2> ();
+		jefe.gameObject.AddComponent<MeshRenderer> ();
+		jefe.fuenteSonido = jefe.gameObject.AddComponent<AudioSource> ();
+		jefe.explosion = Obj ("Explosion");
+		jefe.leftWing = Obj ("Ala"); jefe.leftWing.AddComponent<MeshRenderer> ();
+		jefe.rightWing = Obj ("Ala"); jefe.rightWing.AddComponent<MeshRenderer> ();
+		jefe.HoriVida2 = new Texture2D (8, 8); jefe.HoriVida1 = new Texture2D (8, 8);
+		Run ();
+		bossa2.restar ();
+		Run ();
+		Assert.Equal (2, bossa2.vida);
+		Assert.Equal (jefe.HoriVida2, jefe.renderer.material.GetTexture ("_MainTex"));
+		bossa2.restar ();
+		Run ();
+		Assert.Equal (jefe.HoriVida1, jefe.renderer.material.GetTexture ("_MainTex"));
+	}
+
+	[Fact]
+	public void OmegaTakesOneHitPerReArmAndItsDeathOpensTheMiddleDialogue ()
+	{
+		player = Obj ("Galrero", "Player");
+		BatallaBossA4.estado = 2;
+		BatallaBossA4.aparecerAlpha = false;
+		MatarBoss4.primer = true;
+		bossa4 omega = Obj ("Omega").AddComponent<bossa4> ();
+		omega.gameObject.AddComponent<AudioSource> ();
+		omega.muerte = Obj ("Golpe").AddComponent<Rigidbody> ();
+		omega.cabeza = Obj ("Cabeza"); omega.cabeza.AddComponent<MeshRenderer> ();
+		omega.boca = Obj ("Boca"); omega.boca.AddComponent<MeshRenderer> ();
+		head = Obj ("CabezaGolpe", "boss");
+		head.AddComponent<AudioSource> ();
+		head.AddComponent<MatarBoss4> ();
+		Run ();
+		Enter (head, player);
+		Enter (head, player);
+		Assert.Equal (2, bossa4.vida);
+		MatarBoss4.primer = true;
+		Enter (head, player);
+		MatarBoss4.primer = true;
+		Enter (head, player);
+		Seconds (0.6f);
+		Assert.Equal (5, BatallaBossA4.estado);
+		Assert.True (BatallaBossA4.aparecerAlpha);
+		Assert.True (omega == null);
+	}
+
+	[Fact]
+	public void AfterTheTeleportTheA3L4ClosingLinesEndTheLevel ()
+	{
+		player = Obj ("Galrero", "Player");
+		BatallaBossA4 fight = Obj ("batalla").AddComponent<BatallaBossA4> ();
+		fight.gameObject.AddComponent<AudioSource> ();
+		fight.gameObject.AddComponent<muertebossA3> ();
+		fight.camaraJuego = Cam (); fight.camaraBad = Cam (); fight.camaraBad2 = Cam (); fight.camaraDioses = Cam ();
+		fight.camaraGalrero = Cam (); fight.camaraGeneral = Cam (); fight.camaraOmega = Cam ();
+		fight.camaraBad2.gameObject.AddComponent<AudioSource> ();
+		fight.referenciaFondo = Obj ("Fondo");
+		fight.aspecto2 = new GUISkin ();
+		fight.Skip = new Texture2D (100, 40);
+		fight.Arriba = Obj ("Arriba"); fight.Arriba.AddComponent<UnityEngine.Animation> (); fight.Arriba.AddComponent<MeshRenderer> ();
+		fight.alpha = Obj ("Alpha");
+		fight.humo = Obj ("Humo");
+		fight.badguy = Obj ("BadGuy");
+		fight.salida = Obj ("Salida").AddComponent<Rigidbody> ();
+		PersonajeA3L4.habilitarBotonFire1 = false;
+		Run ();
+		BatallaBossA4.estado = 10;
+		Seconds (4.1f);
+		Click (4);
+		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
+		Seconds (6.1f);
+		Assert.True (PersonajeA3L4.habilitarBotonFire1);
+	}
 }
