@@ -144,7 +144,7 @@ public class BossTests : Scene
 	}
 
 	[Fact]
-	public void StartAfterTheClickedHoriyoshiIntroLeavesTheWaveAlone ()
+	public void TheClickedHoriyoshiIntroShowsThePauseIconAndALaterStartLeavesTheWaveAlone ()
 	{
 		player = Obj ("Galrero", "Player");
 		player.AddComponent<AudioSource> ();
@@ -166,6 +166,7 @@ public class BossTests : Scene
 		Seconds (4.1f);
 		Click (6);
 		Assert.Equal (2, Batallaboss2.estado);
+		Assert.True (objetoPausaA2L5.mostrar);
 		Batallaboss2.estado = 5;
 		Input.Press ("Start");
 		Run ();

@@ -358,7 +358,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -390,7 +390,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA3 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L2 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -849,7 +849,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA3 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L2 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -879,7 +879,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA4 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L3 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
