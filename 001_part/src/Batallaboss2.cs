@@ -905,7 +905,7 @@ public class Batallaboss2 : MonoBehaviour
 		{
 			espero = false;
 			yield return new WaitForSeconds(4f);
-			PersonajeA1L9.bloquearPause = true;
+			PersonajeA2L5.bloquearPause = true;
 		}
 	}
 
