@@ -358,7 +358,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -390,7 +390,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA3 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L2 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -838,7 +838,7 @@ public class Batallaboss2 : MonoBehaviour
 			else if (info == "¡Haz valer el pienso con el que te alimento Horiyoshi!")
 			{
 				StartCoroutine_Auto(esperarDialogo());
-				botonDialogo = true;
+				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				cambiarCamara("juego");
 				personaje = GameObject.FindWithTag("Player");
@@ -849,7 +849,7 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA3 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L2 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
@@ -879,13 +879,14 @@ public class Batallaboss2 : MonoBehaviour
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
 				objetoPausaA2 objetoPausaA4 = (objetoPausaA2)GetComponent("objetoPausaA2");
-				objetoPausaA2.mostrar = true;
+				objetoPausaA2L5.mostrar = true;
 				PersonajeA2L5 personajeA2L3 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));
 				audio.PlayOneShot(victoria);
 				UnityEngine.Object.Instantiate(salida, personaje.transform.position, personaje.transform.rotation);
+				StartCoroutine_Auto(esperarTiempo());
 			}
 		}
 		// The panel and its text follow referenciaFondo, whose position iTween animates. The
@@ -904,7 +905,7 @@ public class Batallaboss2 : MonoBehaviour
 		{
 			espero = false;
 			yield return new WaitForSeconds(4f);
-			PersonajeA1L9.bloquearPause = true;
+			PersonajeA2L5.bloquearPause = true;
 		}
 	}
 
