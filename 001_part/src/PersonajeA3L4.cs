@@ -1421,21 +1421,21 @@ public void Update ()
 		{
 			if(Input.GetButtonDown("Fire3"))
 			{
-				pausarA3.espero = true;
+				pausarA3L4.espero = true;
 			    UsarSkill(slot1Cont);
 				BorrarSkill(1);
 			}
 			
 			if(Input.GetButtonDown("Jump"))
 			{
-				pausarA3.espero = true;
+				pausarA3L4.espero = true;
 				UsarSkill(slot2Cont);
 				BorrarSkill(2);
 			}
 			
 			if(Input.GetButtonDown("Fire2"))
 			{
-				pausarA3.espero = true;
+				pausarA3L4.espero = true;
 				UsarSkill(slot3Cont);
 				BorrarSkill(3);
 			}

@@ -47,6 +47,7 @@ namespace UnityEngine.StandIn
 			Screen.width = 1280; Screen.height = 800;
 			Input.Reset ();
 			GUI.Reset ();
+			Resources.Reset ();
 			Application.loadedLevelName = "";
 		}
 

@@ -171,18 +171,23 @@ namespace UnityEngine
 
 	public static class Resources
 	{
-		/// <summary>A blank placeholder of the asked type, named by the path.</summary>
+		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object> ();
+		internal static void Reset () { loaded.Clear (); }
+
+		/// <summary>A blank placeholder of the asked type, named by the path; the same asset on every
+		/// load of that path, so the runner can shape it first (its "prefab" command).</summary>
 		public static Object Load (string path) { return Load (path, typeof (GameObject)); }
 		public static Object Load (string path, Type type)
 		{
-			if (type == typeof (GameObject) || typeof (Component).IsAssignableFrom (type))
+			if (!loaded.TryGetValue (path, out Object o) || o.destroyed)
 			{
-				GameObject g = new GameObject (path, true);
-				return type == typeof (GameObject) ? g : type == typeof (Transform) ? g.transform : Engine.Add (g, type);
+				bool scene = type == typeof (GameObject) || typeof (Component).IsAssignableFrom (type);
+				o = scene ? new GameObject (path, true) : (Object)Activator.CreateInstance (type, true);
+				o.name = path;
+				loaded[path] = o;
 			}
-			Object o = (Object)Activator.CreateInstance (type, true);
-			o.name = path;
-			return o;
+			if (!(o is GameObject g) || type == typeof (GameObject)) return o;
+			return type == typeof (Transform) ? g.transform : g.GetComponent (type) ?? Engine.Add (g, type);
 		}
 	}
 
