@@ -23,7 +23,7 @@ public class Batallaboss3 : MonoBehaviour {
 	public string[] mensajesFinal;// dialogo tras la muerte de Iwayama
 	public int guardarSecuencia;
 
-	// Estado de la batalla: 0 espera al Player, 1 dialogo, 2 lucha, 3 Iwayama muerto, 4 dialogo final
+	// Estado de la batalla: 0 espera al Player, 1 dialogo, 2 lucha, 3 Iwayama muerto, 4 dialogo final, 5 terminada
 	[System.NonSerialized]
 	public static int estado;
 	[System.NonSerialized]

@@ -2,7 +2,7 @@ using UnityEngine;
 
 // The invisibility power's timer, on the player's invisibility objects (galreroInvisible,
 // invisible5), which the Usar* powers switch on: after duracion seconds of play the object
-// switches itself off again. Pausing stops the count (contar = false) and resuming restarts it.
+// switches itself off again. Pausing stops the count (contar = false) and resuming lets it go on.
 [System.Serializable]
 public class DuracionInvisible : MonoBehaviour {
 	

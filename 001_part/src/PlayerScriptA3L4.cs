@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The A3L4 player: the same controller as PlayerScript (so PlayerScript.desactivar also freezes
-/// it), plus the automatic run of the Alpha and Omega fight and the bounces.
+/// it), plus the automatic run of the Alpha and Omega fight and the bounce (botar). botarAutomatico
+/// is only ever switched off.
 /// </summary>
 public class PlayerScriptA3L4 : PlayerScript {
 
@@ -18,7 +19,7 @@ public class PlayerScriptA3L4 : PlayerScript {
 		if (movernos && correr) {
 			transform.Translate(0.0f, 0.0f, (cambiarOrientacion ? -1 : 1) * Time.deltaTime * speed);
 		}
-		if ((botar || botarAutomatico) && rigidbody.velocity.y <= 0) {
+		if (botar && rigidbody.velocity.y <= 0) {
 			botar = false;
 			rigidbody.AddForce(0, alturaBote, 0);
 		}
