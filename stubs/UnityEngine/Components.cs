@@ -96,7 +96,7 @@ namespace UnityEngine
 		}
 		void Start (string name) { playing = name; startedAt = Time.time; this[name].enabled = true; }
 		public bool Play () { return Play (clip != null ? clip.name : states.Keys.FirstOrDefault ()); }
-		public bool Play (string name) { if (name == null) return false; queued.Clear (); Start (name); return true; }
+		public bool Play (string name) { if (name == null) return false; queued.Clear (); if (!Running (name)) Start (name); return true; }
 		public bool Play (string name, PlayMode mode) { return Play (name); }
 		public AnimationState PlayQueued (string name) { return PlayQueued (name, QueueMode.CompleteOthers); }
 		public AnimationState PlayQueued (string name, QueueMode mode)

@@ -358,23 +358,29 @@ namespace UnityEngine.StandIn
 			Input.BeginFrame ();
 			foreach (Behaviour b in Behaviours ())
 				if (b.isActiveAndEnabled && b.awoken && !b.started) { b.started = true; Send (b, "Start"); }
-			Each ("FixedUpdate");
+			if (Time.timeScale > 0) Each ("FixedUpdate");
 			Each ("Update");
 			StepInvokes ();
 			StepCoroutines ();
 			Each ("LateUpdate");
+			DestroyDue ();
 			GUI.BeginPass ();
 			foreach (Behaviour b in Behaviours ())
 				if (b.isActiveAndEnabled && b.awoken && b.started && Method (b.GetType (), "OnGUI") != null) { GUI.ResetState (); Send (b, "OnGUI"); }
 			GUI.EndPass ();
-			foreach (KeyValuePair<Object, float> d in destroys.ToList ())
-				if (Time.time >= d.Value - 1e-5f) { destroys.Remove (d); DestroyNow (d.Key); }
+			DestroyDue ();
 			Input.EndFrame ();
 			InFrame = false;
 			LoadPending ();
 		}
 
+		static void DestroyDue ()
+		{
+			foreach (KeyValuePair<Object, float> d in destroys.ToList ())
+				if (Time.time >= d.Value - 1e-5f) { destroys.Remove (d); DestroyNow (d.Key); }
+		}
+
 		public static void Run (int frames) { for (int i = 0; i < frames; i++) Step (); }
-		public static void RunSeconds (float seconds) { Run (Mathf.CeilToInt (seconds / Time.fixedDeltaTime - 1e-4f)); }
+		public static void RunSeconds (float seconds) { Run (Mathf.CeilToInt (seconds / Time.frameStep - 1e-4f)); }
 	}
 }

@@ -19,11 +19,13 @@ namespace UnityEngine
 			get { return parentT; }
 			set
 			{
-				Vector3 p = position; Quaternion r = rotation;
+				Vector3 p = position, s = lossyScale; Quaternion r = rotation;
 				if (parentT != null) parentT.children.Remove (this);
 				parentT = value;
 				if (value != null) value.children.Add (this);
 				position = p; rotation = r;
+				Vector3 ps = value == null ? Vector3.one : value.lossyScale;
+				localScale = new Vector3 (ps.x == 0 ? s.x : s.x / ps.x, ps.y == 0 ? s.y : s.y / ps.y, ps.z == 0 ? s.z : s.z / ps.z);
 			}
 		}
 		public void SetParent (Transform p) { parent = p; }

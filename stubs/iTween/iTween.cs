@@ -1,7 +1,7 @@
 // Stand-in for the iTween tweening library: Hash and MoveTo with the keys the game uses ("x", "y",
 // "z", "position", "speed", "time", "delay", "easeType"). MoveTo moves transform.position on the
-// named axes over scaled time, at the given speed after the delay; a new MoveTo on the same object
-// replaces the running one. The ease type is accepted and the move is linear. Not iTween's code.
+// named axes over scaled time, at the given speed after the delay; when a new MoveTo on the same
+// object starts, it replaces the running one (or drops itself if it is the same). The ease type is accepted and the move is linear. Not iTween's code.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -14,6 +14,7 @@ public class iTween : MonoBehaviour
 	bool[] axes = new bool[3];
 	float delay, duration, speed = -1, clock;
 	bool begun;
+	Hashtable args;
 
 	public static Hashtable Hash (params object[] args)
 	{
@@ -26,8 +27,8 @@ public class iTween : MonoBehaviour
 
 	public static void MoveTo (GameObject target, Hashtable args)
 	{
-		foreach (iTween old in target.GetComponents<iTween> ()) { old.enabled = false; Destroy (old); }
 		iTween t = target.AddComponent<iTween> ();
+		t.args = args;
 		Vector3 to = target.transform.position;
 		if (args.ContainsKey ("position")) { to = args["position"] is Transform tr ? tr.position : (Vector3)args["position"]; t.axes = new[] { true, true, true }; }
 		string[] names = { "x", "y", "z" };
@@ -39,12 +40,27 @@ public class iTween : MonoBehaviour
 	}
 	public static void MoveTo (GameObject target, Vector3 position, float time) { MoveTo (target, Hash ("position", position, "time", time)); }
 
+	static bool Same (Hashtable a, Hashtable b)
+	{
+		if (a.Count != b.Count) return false;
+		foreach (DictionaryEntry e in b) if (!a.ContainsKey (e.Key) || !Equals (a[e.Key], e.Value)) return false;
+		return true;
+	}
+
 	void Update ()
 	{
 		clock += Time.deltaTime;
 		if (clock < delay) return;
 		if (!begun)
 		{
+			// iTween's ConflictCheck when the tween starts: an identical running tween keeps going
+			// and this one is dropped; a different running tween is replaced.
+			foreach (iTween other in GetComponents<iTween> ())
+			{
+				if (other == this || !other.begun || !other.enabled) continue;
+				if (Same (other.args, args)) { enabled = false; Destroy (this); return; }
+				other.enabled = false; Destroy (other);
+			}
 			begun = true;
 			from = transform.position;
 			for (int i = 0; i < 3; i++) if (!axes[i]) to[i] = from[i];
@@ -55,6 +71,6 @@ public class iTween : MonoBehaviour
 		Vector3 step = Vector3.Lerp (from, to, k);
 		for (int i = 0; i < 3; i++) if (axes[i]) p[i] = step[i];
 		transform.position = p;
-		if (k >= 1) Destroy (this);
+		if (k >= 1) { enabled = false; Destroy (this); }
 	}
 }
