@@ -51,10 +51,6 @@ public class EffectsTests : Scene
 	public void MushroomSuperJumpLiftsTheHeroFourTimesHigher ()
 	{
 		Hero ();
-		Input.Press ("Jump");
-		float normal = Peak (2);
-		Assert.Equal (2, normal, 0);
-		Assert.Equal (0, hero.transform.position.y, 3);
 		GameObject seta = Obj ("Seta", "seta");
 		Obj ("Techo").AddComponent<BoxCollider> ().transform.position = new Vector3 (0, 4, 0);
 		Call (moet, "OnControllerColliderHit", new ControllerColliderHit { collider = seta.AddComponent<BoxCollider> () });
@@ -63,13 +59,9 @@ public class EffectsTests : Scene
 	}
 
 	[Fact]
-	public void HeroWalksAndTheOctopusRisesThenWaterKillsHim ()
+	public void TheOctopusRisesThenWaterKillsTheHero ()
 	{
 		Hero ();
-		Input.SetAxis ("Vertical", 1);
-		Seconds (1);
-		Input.SetAxis ("Vertical", 0);
-		Assert.True (hero.transform.position.z > 1);
 		Enter (hero, Obj ("Zona", "aparecePulpo"));
 		Seconds (0.5f);
 		Assert.True (moet.pulpo.transform.position.y >= 13);

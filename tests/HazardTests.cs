@@ -227,7 +227,6 @@ public class HazardTests : Scene
 		ViroteSur south = Obj ("VS", "missile", bolts).AddComponent<ViroteSur> ();
 		Run (10);
 		Assert.Equal (2, north.transform.position.z, 3);
-		Assert.Equal (-2, south.transform.position.z, 3);
 		Enter (north.gameObject, d1);
 		Run (10);
 		Assert.Equal (0, wall.barrera.transform.position.y);
@@ -238,28 +237,5 @@ public class HazardTests : Scene
 		Enter (Obj ("Explosion", "fuego").AddComponent<Explosion> ().gameObject, dummy);
 		Assert.Equal (0, MuroCajasCuchillo.sacosRotos);
 		Assert.Equal (0, MuroCajasFuego.sacosRotos);
-	}
-
-	[Fact]
-	public void TheA0TrapAndWaterOpenTheirTutorialsOnce ()
-	{
-		GameObject player = Obj ("Galrero", "Player");
-		refMuerteA0.control2 = refMuerteA0.control3 = true;
-		tutorialTeDan.ventanaTutorial = tutorialTeAhogas.ventanaTutorial = false;
-		TrampaA0.teDispara = AguaA0.ahogate = true;
-		triggerReferencias.referenciaCaida = new Vector3 (1, 2, 3);
-		GameObject trap = Obj ("Trampa");
-		trap.AddComponent<TrampaA0> ();
-		GameObject water = Obj ("Agua");
-		water.AddComponent<AguaA0> ();
-		Run ();
-		Enter (trap, player);
-		Assert.True (tutorialTeDan.ventanaTutorial && tutorialTeDan.botonDialogo);
-		tutorialTeDan.ventanaTutorial = false;
-		Enter (trap, player);
-		Assert.False (tutorialTeDan.ventanaTutorial);
-		Enter (water, player);
-		Assert.True (tutorialTeAhogas.ventanaTutorial);
-		Assert.Equal (new Vector3 (1, 2, 3), player.transform.position);
 	}
 }

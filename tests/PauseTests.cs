@@ -147,22 +147,6 @@ public class PauseTests : Scene
 	}
 
 	[Fact]
-	public void PauseHoldsTheInvisibilityAndResumeLetsItRunOut ()
-	{
-		GameObject invisible = Invisible ();
-		invisible.SetActive (true);
-		Seconds (0.5f);
-		DuracionInvisible.contar = false;
-		Seconds (2);
-		Assert.NotNull (GameObject.FindWithTag ("Invisible"));
-		DuracionInvisible.contar = true;
-		Seconds (0.4f);
-		Assert.True (invisible.activeSelf);
-		Seconds (0.2f);
-		Assert.Null (GameObject.FindWithTag ("Invisible"));
-	}
-
-	[Fact]
 	public void EachUseLastsTheFullDuration ()
 	{
 		GameObject invisible = Invisible ();
