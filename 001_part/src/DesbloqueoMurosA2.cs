@@ -217,6 +217,7 @@ public class DesbloqueoMurosA2 : MonoBehaviour
 				{
 					arrayMuritos[i] = (Transform)UnityEngine.Object.Instantiate(fragmentoMuro, refMuro.transform.position, Quaternion.identity);
 					alphaMurito aMurito = (alphaMurito)arrayMuritos[i].gameObject.GetComponent(typeof(alphaMurito));
+					aMurito.concierto = true;
 					// endPoint is set one unit above the wall camera, the target LerpIda moves
 					// toward.
 					Vector3 mitad = camMuros.transform.position;

@@ -270,6 +270,7 @@ public class DesbloqueoMurosA3 : MonoBehaviour
 				{
 					arrayMuritos[i] = (Transform)UnityEngine.Object.Instantiate(fragmentoMuro, refMuro.transform.position, Quaternion.identity);
 					alphaMurito aMurito = (alphaMurito)arrayMuritos[i].gameObject.GetComponent(typeof(alphaMurito));
+					aMurito.concierto = true;
 					// endPoint becomes one unit above the wall camera, where LerpIda heads.
 					Vector3 mitad = camMuros.transform.position;
 					mitad.y += 1;
