@@ -175,8 +175,7 @@ public class ZorroDialogoA3 : MonoBehaviour
                 }
             } else if (this.info == "You look lost. Look for me if you need help." || this.info == "Te veo perdido. Búscame si necesitas ayuda.")
             {
-                // Closing branch; it saves the "zorro"
-                // flag so OnTriggerEnter will not start again.
+                // Closing branch; it saves the "zorro" flag so OnTriggerEnter will not start again.
                 this.botonDialogo = false;
                 PersonajeA3L3.usarPoderes = true;
                 // Set before the remaining restore steps; the flag stays stored in PlayerPrefs
