@@ -4,5 +4,4 @@ using UnityEngine;
 
 public class PlayMakerFSM : MonoBehaviour
 {
-	public string FsmName = "FSM";
 }

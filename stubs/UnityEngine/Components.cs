@@ -22,7 +22,7 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1, pitch = 1;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop, playOnAwake = true;
 		float endsAt = -1;
 		void Awake () { if (playOnAwake && clip != null) Play (); }
 		public bool isPlaying { get { return endsAt >= 0 && (loop || Time.time < endsAt); } }
@@ -36,38 +36,30 @@ namespace UnityEngine
 		public static void PlayClipAtPoint (AudioClip c, Vector3 position, float volume) { PlayClipAtPoint (c, position); }
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
 	public enum QueueMode { CompleteOthers, PlayNow }
-	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8 }
 
 	public class AnimationClip : Object
 	{
 		public float length;
-		public WrapMode wrapMode;
 		public AnimationClip () { name = "clip"; }
 	}
 
 	public class AnimationState
 	{
 		public string name;
-		public float length, speed = 1, time, weight = 1;
-		public WrapMode wrapMode;
-		public bool enabled;
-		public AnimationClip clip;
+		public float length, speed = 1;
 	}
 
 	/// <summary>Legacy Animation: Play starts a clip, which runs for its length (a blank clip ends at once).</summary>
 	public class Animation : Behaviour, IEnumerable
 	{
 		public AnimationClip clip;
-		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 		Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState> ();
 		string playing;
 		float startedAt;
 		readonly Queue<string> queued = new Queue<string> ();
 
-		internal override void Cloned () { states = states.ToDictionary (p => p.Key, p => new AnimationState { name = p.Value.name, length = p.Value.length, speed = p.Value.speed, clip = p.Value.clip }); }
+		internal override void Cloned () { states = states.ToDictionary (p => p.Key, p => new AnimationState { name = p.Value.name, length = p.Value.length, speed = p.Value.speed }); }
 
 		public AnimationState this[string name]
 		{
@@ -78,15 +70,13 @@ namespace UnityEngine
 				return s;
 			}
 		}
-		public void AddClip (AnimationClip c, string name) { this[name].clip = c; this[name].length = c == null ? 0 : c.length; }
-		public int GetClipCount () { return states.Count; }
 		public IEnumerator GetEnumerator () { return states.Values.ToList ().GetEnumerator (); }
 
 		bool Running (string name)
 		{
 			if (playing != name || name == null) return false;
 			AnimationState s = this[name];
-			return s.wrapMode == WrapMode.Loop || wrapMode == WrapMode.Loop || Time.time - startedAt < s.length / Mathf.Max (Mathf.Abs (s.speed), 1e-4f);
+			return Time.time - startedAt < s.length / Mathf.Max (Mathf.Abs (s.speed), 1e-4f);
 		}
 		public bool isPlaying { get { Pump (); return playing != null && Running (playing); } }
 		public bool IsPlaying (string name) { Pump (); return Running (name); }
@@ -94,47 +84,33 @@ namespace UnityEngine
 		{
 			while (playing != null && !Running (playing) && queued.Count > 0) Start (queued.Dequeue ());
 		}
-		void Start (string name) { playing = name; startedAt = Time.time; this[name].enabled = true; }
+		void Start (string name) { playing = name; startedAt = Time.time; }
 		public bool Play () { return Play (clip != null ? clip.name : states.Keys.FirstOrDefault ()); }
 		public bool Play (string name) { if (name == null) return false; queued.Clear (); if (!Running (name)) Start (name); return true; }
-		public bool Play (string name, PlayMode mode) { return Play (name); }
 		public AnimationState PlayQueued (string name) { return PlayQueued (name, QueueMode.CompleteOthers); }
 		public AnimationState PlayQueued (string name, QueueMode mode)
 		{
 			if (mode == QueueMode.PlayNow || playing == null || !Running (playing)) Start (name); else queued.Enqueue (name);
 			return this[name];
 		}
-		public void CrossFade (string name) { Play (name); }
-		public void CrossFade (string name, float fade) { Play (name); }
 		public void Stop () { playing = null; queued.Clear (); }
 		public void Stop (string name) { if (playing == name) playing = null; }
-		public void Rewind () { startedAt = Time.time; }
-		public void Sample () { }
 	}
 
-	public class RuntimeAnimatorController : Object { }
 	/// <summary>Animator: triggers and parameters are recorded and printed; no state machine runs.</summary>
 	public class Animator : Behaviour
 	{
 		public readonly List<string> Triggers = new List<string> ();
 		readonly Dictionary<string, object> parameters = new Dictionary<string, object> ();
-		public RuntimeAnimatorController runtimeAnimatorController;
 		public float speed = 1;
 		public void SetTrigger (string name) { Triggers.Add (name); Engine.Print ("[animator] " + this.name + " trigger " + name); }
-		public void ResetTrigger (string name) { Triggers.Remove (name); }
-		public void SetBool (string name, bool v) { parameters[name] = v; }
-		public bool GetBool (string name) { return parameters.TryGetValue (name, out object v) && (bool)v; }
 		public void SetFloat (string name, float v) { parameters[name] = v; }
-		public float GetFloat (string name) { return parameters.TryGetValue (name, out object v) ? (float)v : 0; }
-		public void SetInteger (string name, int v) { parameters[name] = v; }
-		public int GetInteger (string name) { return parameters.TryGetValue (name, out object v) ? (int)v : 0; }
 		public void Play (string state) { Engine.Print ("[animator] " + name + " play " + state); }
 	}
 
 	// ---- physics ----
 	[Flags]
 	public enum RigidbodyConstraints { None = 0, FreezePositionX = 2, FreezePositionY = 4, FreezePositionZ = 8, FreezeRotationX = 16, FreezeRotationY = 32, FreezeRotationZ = 64, FreezePosition = 14, FreezeRotation = 112, FreezeAll = 126 }
-	public enum ForceMode { Force, Acceleration, Impulse, VelocityChange }
 
 	public class Collider : Component
 	{
@@ -151,24 +127,16 @@ namespace UnityEngine
 		public Vector3 center, size = Vector3.one;
 		internal override Bounds Box () { Vector3 s = Vector3.Scale (transform.lossyScale, size); return new Bounds (transform.TransformPoint (center), new Vector3 (Mathf.Abs (s.x), Mathf.Abs (s.y), Mathf.Abs (s.z))); }
 	}
-	public class SphereCollider : Collider { public float radius = 0.5f; public Vector3 center; }
-	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2; public Vector3 center; }
-	public class MeshCollider : Collider { }
 	public class CharacterController : Collider
 	{
-		public float radius = 0.5f, height = 2, slopeLimit = 45, stepOffset = 0.3f;
-		public Vector3 velocity, center;
+		public Vector3 velocity;
 		public bool isGrounded;
-		public CollisionFlags collisionFlags;
-		public CollisionFlags Move (Vector3 motion)
+		public void Move (Vector3 motion)
 		{
 			transform.position += motion;
 			velocity = Time.deltaTime > 0 ? motion / Time.deltaTime : Vector3.zero;
-			return collisionFlags;
 		}
-		public bool SimpleMove (Vector3 speed) { Move (speed * Time.deltaTime); return isGrounded; }
 	}
-	[Flags] public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
 
 	public struct Bounds
 	{
@@ -176,41 +144,23 @@ namespace UnityEngine
 		public Bounds (Vector3 center, Vector3 size) { this.center = center; this.size = size; }
 		public Vector3 min { get { return center - size / 2; } }
 		public Vector3 max { get { return center + size / 2; } }
-		public Vector3 extents { get { return size / 2; } }
 	}
 
-	public class Collider2D : Behaviour { public bool isTrigger; }
-	public class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one, center; }
-	public class Rigidbody2D : Component { public Vector2 velocity; public bool isKinematic; public float gravityScale = 1; }
+	public class BoxCollider2D : Behaviour { }
+	public class Rigidbody2D : Component { public Vector2 velocity; public float gravityScale = 1; }
 
 	public class Rigidbody : Component
 	{
-		public Vector3 velocity, angularVelocity;
-		public float mass = 1, drag, angularDrag = 0.05f;
-		public bool useGravity = true, isKinematic, freezeRotation;
+		public Vector3 velocity;
+		public float mass = 1;
 		public RigidbodyConstraints constraints;
-		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
-		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
-		public void AddForce (Vector3 force) { AddForce (force, ForceMode.Force); }
-		public void AddForce (float x, float y, float z) { AddForce (new Vector3 (x, y, z), ForceMode.Force); }
-		public void AddForce (float x, float y, float z, ForceMode mode) { AddForce (new Vector3 (x, y, z), mode); }
-		public void AddForce (Vector3 force, ForceMode mode)
-		{
-			velocity += mode == ForceMode.Force ? force / mass * Time.fixedDeltaTime : mode == ForceMode.Acceleration ? force * Time.fixedDeltaTime : mode == ForceMode.Impulse ? force / mass : force;
-		}
-		public void AddRelativeForce (Vector3 force) { AddForce (transform.TransformDirection (force)); }
-		public void MovePosition (Vector3 p) { transform.position = p; }
-		public void MoveRotation (Quaternion r) { transform.rotation = r; }
-		public void Sleep () { velocity = angularVelocity = Vector3.zero; }
-		public void WakeUp () { }
+		/// <summary>A force of one physics step: the velocity changes by force / mass * fixedDeltaTime.</summary>
+		public void AddForce (float x, float y, float z) { velocity += new Vector3 (x, y, z) / mass * Time.fixedDeltaTime; }
 	}
 
-	public class ContactPoint { public Vector3 point, normal; public Collider thisCollider, otherCollider; }
 	public class Collision
 	{
 		public Collider collider;
-		public Vector3 relativeVelocity;
-		public ContactPoint[] contacts = new ContactPoint[0];
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
@@ -219,8 +169,7 @@ namespace UnityEngine
 	{
 		public CharacterController controller;
 		public Collider collider;
-		public Vector3 point, normal, moveDirection;
-		public float moveLength;
+		public Vector3 moveDirection;
 		public GameObject gameObject { get { return collider.gameObject; } }
 		public Transform transform { get { return collider.transform; } }
 		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
@@ -274,73 +223,47 @@ namespace UnityEngine
 	}
 
 	// ---- rendering ----
-	public class Shader : Object { public static Shader Find (string name) { return new Shader { name = name }; } }
 	public class Material : Object
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset, mainTextureScale = Vector2.one;
-		public Shader shader;
+		public Vector2 mainTextureOffset;
 		internal Renderer owner;
 		readonly Dictionary<string, object> props = new Dictionary<string, object> ();
 		public Material () { name = "material"; }
 		public Material (Material source)
 		{
-			name = source.name; color = source.color; mainTexture = source.mainTexture; shader = source.shader;
-			mainTextureOffset = source.mainTextureOffset; mainTextureScale = source.mainTextureScale;
+			name = source.name; color = source.color; mainTexture = source.mainTexture; mainTextureOffset = source.mainTextureOffset;
 			foreach (var p in source.props) props[p.Key] = p.Value;
 		}
-		public Material (Shader shader) { this.shader = shader; name = "material"; }
 		public void SetTexture (string prop, Texture t) { if (prop == "_MainTex") mainTexture = t; else props[prop] = t; }
 		public Texture GetTexture (string prop) { return prop == "_MainTex" ? mainTexture : props.TryGetValue (prop, out object v) ? v as Texture : null; }
 		public void SetFloat (string prop, float v) { props[prop] = v; }
-		public float GetFloat (string prop) { return props.TryGetValue (prop, out object v) && v is float f ? f : 0; }
-		public void SetColor (string prop, Color c) { if (prop == "_Color") color = c; else props[prop] = c; }
-		public Color GetColor (string prop) { return prop == "_Color" ? color : props.TryGetValue (prop, out object v) && v is Color c ? c : Color.white; }
 		public void SetTextureOffset (string prop, Vector2 o) { if (prop == "_MainTex") mainTextureOffset = o; else props[prop + "_ST"] = o; }
 		public Vector2 GetTextureOffset (string prop) { return prop == "_MainTex" ? mainTextureOffset : props.TryGetValue (prop + "_ST", out object v) ? (Vector2)v : Vector2.zero; }
-		public void SetTextureScale (string prop, Vector2 s) { if (prop == "_MainTex") mainTextureScale = s; }
-		public bool HasProperty (string prop) { return true; }
 	}
 
 	public class Renderer : Component
 	{
-		public bool enabled = true, castShadows, receiveShadows;
+		public bool enabled = true;
 		public int sortingOrder;
-		public string sortingLayerName = "Default";
 		Material mat;
-		public Material sharedMaterial { get { return mat ?? (mat = new Material { owner = this }); } set { mat = value; } }
 		/// <summary>The renderer's own material (copied on first use, as in Unity).</summary>
 		public Material material
 		{
 			get { if (mat == null || mat.owner != this) mat = mat == null ? new Material () : new Material (mat); mat.owner = this; return mat; }
 			set { mat = value; }
 		}
-		public Material[] materials { get { return new[] { material }; } set { if (value.Length > 0) mat = value[0]; } }
-		public Material[] sharedMaterials { get { return new[] { sharedMaterial }; } set { if (value.Length > 0) mat = value[0]; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+		public Material[] materials { get { return new[] { material }; } }
 	}
 	public class MeshRenderer : Renderer { }
-	public class SkinnedMeshRenderer : Renderer { }
-	public class LineRenderer : Renderer { }
-	public class Sprite : Object { }
-	public class SpriteRenderer : Renderer { public Sprite sprite; public Color color = Color.white; }
-	public class ParticleSystem : Component
-	{
-		public bool isPlaying, loop = true;
-		public float emissionRate, startSpeed, startSize;
-		public void Play () { isPlaying = true; }
-		public void Stop () { isPlaying = false; }
-		public void Emit (int count) { }
-	}
-
+	public class SpriteRenderer : Renderer { }
 	public class TextMesh : Component
 	{
 		public string text = "";
 		public Font font;
 		public Color color = Color.white;
 		public int fontSize;
-		public float characterSize = 1;
 		public TextAnchor anchor;
 		public TextAlignment alignment;
 	}
@@ -354,18 +277,13 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60, orthographicSize = 5, depth, nearClipPlane = 0.3f, farClipPlane = 1000;
-		public bool orthographic;
+		public float depth;
 		public Color backgroundColor;
 		public Rect rect = new Rect (0, 0, 1, 1);
 		public static Camera main { get { return Engine.Live ().Where (g => g.tag == "MainCamera" && g.activeInHierarchy).Select (g => g.GetComponent<Camera> ()).FirstOrDefault (c => c != null && c.enabled); } }
 		public static Camera current { get { return main; } }
-		public static Camera[] allCameras { get { return Object.FindObjectsOfType (typeof (Camera)).Cast<Camera> ().Where (c => c.enabled).ToArray (); } }
-		public float pixelWidth { get { return Screen.width; } }
-		public float pixelHeight { get { return Screen.height; } }
 		/// <summary>A plain projection: one world unit a pixel around the camera's position.</summary>
 		public Vector3 ScreenToWorldPoint (Vector3 p) { return transform.position + new Vector3 (p.x - Screen.width / 2f, p.y - Screen.height / 2f, p.z); }
-		public Vector3 WorldToScreenPoint (Vector3 p) { Vector3 d = p - transform.position; return new Vector3 (d.x + Screen.width / 2f, d.y + Screen.height / 2f, d.z); }
 		public Ray ScreenPointToRay (Vector3 p) { return new Ray (ScreenToWorldPoint (new Vector3 (p.x, p.y, 0)), transform.forward); }
 	}
 }

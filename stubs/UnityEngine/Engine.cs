@@ -22,7 +22,6 @@ namespace UnityEngine.StandIn
 		/// <summary>True while a scene is being built: Awake waits until the next frame starts, as
 		/// when Unity loads a scene after its fields are set.</summary>
 		public static bool Building = true;
-		public static bool InFrame;
 		public static int Frame;
 		public static readonly List<string> Events = new List<string> ();
 		public static readonly List<string> Errors = new List<string> ();
@@ -217,7 +216,6 @@ namespace UnityEngine.StandIn
 			invokes.Add (new Invocation { owner = owner, method = method, due = Time.time + time, repeat = repeat });
 		}
 		internal static void CancelInvoke (MonoBehaviour owner, string method) { invokes.RemoveAll (i => i.owner == (object)owner && (method == null || i.method == method)); }
-		internal static bool IsInvoking (MonoBehaviour owner, string method) { return invokes.Any (i => i.owner == (object)owner && i.method == method); }
 
 		static void StepInvokes ()
 		{
@@ -352,7 +350,6 @@ namespace UnityEngine.StandIn
 		public static void Step ()
 		{
 			if (Building) FinishBuild ();
-			InFrame = true;
 			Frame++;
 			Time.Advance ();
 			Input.BeginFrame ();
@@ -370,7 +367,6 @@ namespace UnityEngine.StandIn
 			GUI.EndPass ();
 			DestroyDue ();
 			Input.EndFrame ();
-			InFrame = false;
 			LoadPending ();
 		}
 

@@ -1,4 +1,4 @@
-// Stand-in for Unity 4's immediate-mode GUI (GUI, GUISkin, GUIStyle, GUIContent, Texture, Font):
+// Stand-in for Unity 4's immediate-mode GUI (GUI, GUISkin, GUIStyle, Texture, Font):
 // each OnGUI pass records what is drawn, and a Button returns true in the pass where a queued click
 // lies inside its rect (GUI coordinates, origin top left). Nothing is drawn. Not Unity's code.
 using System.Collections.Generic;
@@ -16,7 +16,6 @@ namespace UnityEngine
 		public Texture2D (int width, int height) { this.width = width; this.height = height; }
 	}
 	public class Font : Object { }
-	public class ScriptableObject : Object { }
 
 	public class GUIStyleState { public Color textColor = Color.white; public Texture2D background; }
 	public class GUIStyle
@@ -24,19 +23,17 @@ namespace UnityEngine
 		public string name = "";
 		public int fontSize;
 		public TextAnchor alignment;
-		public FontStyle fontStyle;
 		public Font font;
-		public bool wordWrap, richText;
-		public GUIStyleState normal = new GUIStyleState (), hover = new GUIStyleState (), active = new GUIStyleState ();
+		public GUIStyleState normal = new GUIStyleState (), active = new GUIStyleState ();
 		public GUIStyle () { }
 		public GUIStyle (GUIStyle other)
 		{
-			name = other.name; fontSize = other.fontSize; alignment = other.alignment; fontStyle = other.fontStyle; font = other.font; wordWrap = other.wordWrap;
+			name = other.name; fontSize = other.fontSize; alignment = other.alignment; font = other.font;
 			normal = new GUIStyleState { textColor = other.normal.textColor, background = other.normal.background };
 		}
 		public static implicit operator GUIStyle (string name) { return GUI.skin.GetStyle (name); }
 	}
-	public class GUISkin : ScriptableObject
+	public class GUISkin : Object
 	{
 		public Font font;
 		public GUIStyle label = new GUIStyle { name = "label" }, button = new GUIStyle { name = "button" }, box = new GUIStyle { name = "box" };
@@ -48,18 +45,7 @@ namespace UnityEngine
 			return n == "label" ? label : n == "button" ? button : n == "box" ? box : customStyles.FirstOrDefault (s => s.name == name) ?? new GUIStyle { name = name };
 		}
 	}
-	public class GUIContent
-	{
-		public string text = "", tooltip = "";
-		public Texture image;
-		public GUIContent () { }
-		public GUIContent (string text) { this.text = text; }
-		public GUIContent (Texture image) { this.image = image; }
-		public GUIContent (string text, Texture image) { this.text = text; this.image = image; }
-	}
-
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
 
 	public static class GUI
@@ -118,13 +104,10 @@ namespace UnityEngine
 		public static void Label (Rect r, string text, GUIStyle style) { Record ("Label", r, text, null, style); }
 		public static void Label (Rect r, Texture image) { Record ("Label", r, null, image, null); }
 		public static void Label (Rect r, Texture image, GUIStyle style) { Record ("Label", r, null, image, style); }
-		public static void Label (Rect r, GUIContent c) { Record ("Label", r, c.text, c.image, null); }
-		public static void Label (Rect r, GUIContent c, GUIStyle style) { Record ("Label", r, c.text, c.image, style); }
 		public static void Box (Rect r, string text) { Record ("Box", r, text, null, null); }
 		public static void Box (Rect r, string text, GUIStyle style) { Record ("Box", r, text, null, style); }
 		public static void Box (Rect r, Texture image) { Record ("Box", r, null, image, null); }
 		public static void Box (Rect r, Texture image, GUIStyle style) { Record ("Box", r, null, image, style); }
-		public static void Box (Rect r, GUIContent c) { Record ("Box", r, c.text, c.image, null); }
 		public static void DrawTexture (Rect r, Texture image) { Record ("DrawTexture", r, null, image, null); }
 		public static void DrawTexture (Rect r, Texture image, ScaleMode mode) { Record ("DrawTexture", r, null, image, null); }
 		public static void DrawTexture (Rect r, Texture image, ScaleMode mode, bool alphaBlend) { Record ("DrawTexture", r, null, image, null); }
@@ -133,7 +116,5 @@ namespace UnityEngine
 		public static bool Button (Rect r, string text, GUIStyle style) { return Pressed (Record ("Button", r, text, null, style)); }
 		public static bool Button (Rect r, Texture image) { return Pressed (Record ("Button", r, null, image, null)); }
 		public static bool Button (Rect r, Texture image, GUIStyle style) { return Pressed (Record ("Button", r, null, image, style)); }
-		public static bool Button (Rect r, GUIContent c) { return Pressed (Record ("Button", r, c.text, c.image, null)); }
-		public static bool Button (Rect r, GUIContent c, GUIStyle style) { return Pressed (Record ("Button", r, c.text, c.image, style)); }
 	}
 }

@@ -59,12 +59,6 @@ namespace UnityEngine
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static Vector3 Scale (Vector3 a, Vector3 b) { return new Vector3 (a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { t = Mathf.Clamp01 (t); return new Vector3 (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t); }
-		public static Vector3 Slerp (Vector3 a, Vector3 b, float t) { return Lerp (a, b, t); }
-		public static Vector3 MoveTowards (Vector3 a, Vector3 b, float maxDelta)
-		{
-			Vector3 d = b - a; float m = d.magnitude;
-			return m <= maxDelta || m == 0 ? b : a + d / m * maxDelta;
-		}
 		public static float Angle (Vector3 a, Vector3 b) { return Mathf.Acos (Mathf.Clamp (Dot (a.normalized, b.normalized), -1, 1)) * Mathf.Rad2Deg; }
 		public static Vector3 operator + (Vector3 a, Vector3 b) { return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator - (Vector3 a, Vector3 b) { return new Vector3 (a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -77,12 +71,6 @@ namespace UnityEngine
 		public override bool Equals (object o) { return o is Vector3 v && this == v; }
 		public override int GetHashCode () { return x.GetHashCode () ^ y.GetHashCode () << 2 ^ z.GetHashCode () >> 2; }
 		public override string ToString () { return string.Format (System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z); }
-	}
-
-	public struct Vector4
-	{
-		public float x, y, z, w;
-		public Vector4 (float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
 	}
 
 	public struct Quaternion
@@ -148,7 +136,6 @@ namespace UnityEngine
 			if (Dot (a, b) < 0) b = new Quaternion (-b.x, -b.y, -b.z, -b.w);
 			return new Quaternion (a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t, a.w + (b.w - a.w) * t).Normalized ();
 		}
-		public static Quaternion Slerp (Quaternion a, Quaternion b, float t) { return Lerp (a, b, t); }
 		public static Quaternion RotateTowards (Quaternion a, Quaternion b, float maxDegrees)
 		{
 			float angle = Angle (a, b);
@@ -186,9 +173,7 @@ namespace UnityEngine
 		public static Color red { get { return new Color (1, 0, 0, 1); } }
 		public static Color green { get { return new Color (0, 1, 0, 1); } }
 		public static Color blue { get { return new Color (0, 0, 1, 1); } }
-		public static Color yellow { get { return new Color (1, 0.92f, 0.016f, 1); } }
 		public static Color grey { get { return new Color (0.5f, 0.5f, 0.5f, 1); } }
-		public static Color gray { get { return grey; } }
 		public static Color clear { get { return new Color (0, 0, 0, 0); } }
 		public static Color Lerp (Color a, Color b, float t) { t = Mathf.Clamp01 (t); return new Color (a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t); }
 		public static bool operator == (Color x, Color y) { return x.r == y.r && x.g == y.g && x.b == y.b && x.a == y.a; }
@@ -216,7 +201,6 @@ namespace UnityEngine
 	{
 		public Vector3 origin, direction;
 		public Ray (Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction.normalized; }
-		public Vector3 GetPoint (float d) { return origin + direction * d; }
 	}
 
 	public static class Mathf
@@ -239,21 +223,16 @@ namespace UnityEngine
 		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
 		public static float Exp (float p) { return (float)Math.Exp (p); }
 		public static float Log (float f) { return (float)Math.Log (f); }
-		public static float Ceil (float f) { return (float)Math.Ceiling (f); }
 		public static float Floor (float f) { return (float)Math.Floor (f); }
 		public static float Round (float f) { return (float)Math.Round (f, MidpointRounding.ToEven); }
 		public static int CeilToInt (float f) { return (int)Math.Ceiling (f); }
-		public static int FloorToInt (float f) { return (int)Math.Floor (f); }
-		public static int RoundToInt (float f) { return (int)Math.Round (f, MidpointRounding.ToEven); }
 		public static float Sign (float f) { return f >= 0 ? 1 : -1; }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
 		public static int Clamp (int v, int min, int max) { return v < min ? min : v > max ? max : v; }
 		public static float Clamp01 (float v) { return Clamp (v, 0, 1); }
 		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp01 (t); }
-		public static float MoveTowards (float a, float b, float d) { return Math.Abs (b - a) <= d ? b : a + Sign (b - a) * d; }
 		public static float Repeat (float t, float length) { return t - Floor (t / length) * length; }
 		public static float PingPong (float t, float length) { t = Repeat (t, length * 2); return length - Abs (t - length); }
-		public static bool Approximately (float a, float b) { return Abs (b - a) < Max (1e-6f * Max (Abs (a), Abs (b)), 1.1e-44f); }
 		public static float SmoothStep (float from, float to, float t)
 		{
 			t = Clamp01 (t);
@@ -286,7 +265,6 @@ namespace UnityEngine
 		public static float value { get { return (float)rng.NextDouble (); } }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
-		public static Vector3 insideUnitSphere { get { return new Vector3 (Range (-1f, 1f), Range (-1f, 1f), Range (-1f, 1f)).normalized * value; } }
 		public static Quaternion rotation { get { return Quaternion.Euler (Range (0f, 360f), Range (0f, 360f), Range (0f, 360f)); } }
 	}
 }

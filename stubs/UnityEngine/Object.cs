@@ -17,7 +17,6 @@ namespace UnityEngine
 		string objName;
 
 		public virtual string name { get { return objName; } set { objName = value; } }
-		public int GetInstanceID () { return id; }
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
 		public override bool Equals (object o) { return ReferenceEquals (this, o); }
 		public override int GetHashCode () { return id; }
@@ -46,7 +45,6 @@ namespace UnityEngine
 		public static T Instantiate<T> (T original) where T : Object { return (T)Engine.Clone (original, null, null); }
 
 		public static Object FindObjectOfType (Type type) { return Engine.Live ().SelectMany (g => g.components).FirstOrDefault (c => type.IsInstanceOfType (c) && c.gameObject.activeInHierarchy); }
-		public static Object[] FindObjectsOfType (Type type) { return Engine.Live ().SelectMany (g => g.components).Where (c => type.IsInstanceOfType (c) && c.gameObject.activeInHierarchy).ToArray (); }
 		public static T FindObjectOfType<T> () where T : Object { return (T)FindObjectOfType (typeof (T)); }
 	}
 
@@ -73,7 +71,6 @@ namespace UnityEngine
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy { get { return selfActive && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		public bool active { get { return activeInHierarchy; } set { SetActive (value); } }
-		public bool isStatic;
 		public void SetActive (bool value)
 		{
 			if (selfActive == value) return;
@@ -89,7 +86,6 @@ namespace UnityEngine
 				}
 			}
 		}
-		public bool CompareTag (string t) { return tag == t; }
 
 		public Component AddComponent (Type type) { return Engine.Add (this, type); }
 		public Component AddComponent (string className) { Type t = Engine.FindType (className); return t == null ? null : AddComponent (t); }
@@ -99,13 +95,6 @@ namespace UnityEngine
 		public T GetComponent<T> () where T : Component { return (T)GetComponent (typeof (T)); }
 		public Component[] GetComponents (Type type) { return components.Where (c => !c.destroyed && type.IsInstanceOfType (c)).ToArray (); }
 		public T[] GetComponents<T> () where T : Component { return GetComponents (typeof (T)).Cast<T> ().ToArray (); }
-		public Component GetComponentInChildren (Type type) { return transform.Subtree ().Where (t => t.gameObject.activeInHierarchy).Select (t => t.gameObject.GetComponent (type)).FirstOrDefault (c => c != null); }
-		public T GetComponentInChildren<T> () where T : Component { return (T)GetComponentInChildren (typeof (T)); }
-		public Component[] GetComponentsInChildren (Type type) { return transform.Subtree ().SelectMany (t => t.gameObject.GetComponents (type)).ToArray (); }
-		public T[] GetComponentsInChildren<T> () where T : Component { return GetComponentsInChildren (typeof (T)).Cast<T> ().ToArray (); }
-		public void SendMessage (string method) { SendMessage (method, null); }
-		public void SendMessage (string method, object value) { foreach (Component c in components.ToArray ()) Engine.Send (c, method, value); }
-		public void BroadcastMessage (string method) { foreach (Transform t in transform.Subtree ().ToList ()) t.gameObject.SendMessage (method); }
 
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody> (); } }
 		public Collider collider { get { return GetComponent<Collider> (); } }
@@ -114,7 +103,6 @@ namespace UnityEngine
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public Camera camera { get { return GetComponent<Camera> (); } }
 		public Light light { get { return GetComponent<Light> (); } }
-		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem> (); } }
 
 		public static GameObject Find (string name)
 		{
@@ -128,7 +116,6 @@ namespace UnityEngine
 			return Engine.Live ().FirstOrDefault (g => g.name == name && g.activeInHierarchy);
 		}
 		public static GameObject FindWithTag (string tag) { return Engine.Live ().FirstOrDefault (g => g.tag == tag && g.activeInHierarchy); }
-		public static GameObject FindGameObjectWithTag (string tag) { return FindWithTag (tag); }
 		public static GameObject[] FindGameObjectsWithTag (string tag) { return Engine.Live ().Where (g => g.tag == tag && g.activeInHierarchy).ToArray (); }
 	}
 
@@ -139,20 +126,12 @@ namespace UnityEngine
 		public Transform transform { get { return go.transform; } }
 		public string tag { get { return go.tag; } set { go.tag = value; } }
 		public override string name { get { return go.name; } set { go.name = value; } }
-		public bool CompareTag (string t) { return go.tag == t; }
 		internal virtual void Cloned () { }
 		public Component GetComponent (Type type) { return go.GetComponent (type); }
 		public Component GetComponent (string type) { return go.GetComponent (type); }
 		public T GetComponent<T> () where T : Component { return go.GetComponent<T> (); }
 		public Component[] GetComponents (Type type) { return go.GetComponents (type); }
 		public T[] GetComponents<T> () where T : Component { return go.GetComponents<T> (); }
-		public Component GetComponentInChildren (Type type) { return go.GetComponentInChildren (type); }
-		public T GetComponentInChildren<T> () where T : Component { return go.GetComponentInChildren<T> (); }
-		public Component[] GetComponentsInChildren (Type type) { return go.GetComponentsInChildren (type); }
-		public T[] GetComponentsInChildren<T> () where T : Component { return go.GetComponentsInChildren<T> (); }
-		public void SendMessage (string method) { go.SendMessage (method); }
-		public void SendMessage (string method, object value) { go.SendMessage (method, value); }
-		public void BroadcastMessage (string method) { go.BroadcastMessage (method); }
 		public Rigidbody rigidbody { get { return go.rigidbody; } }
 		public Collider collider { get { return go.collider; } }
 		public Renderer renderer { get { return go.renderer; } }
@@ -160,7 +139,6 @@ namespace UnityEngine
 		public Animation animation { get { return go.animation; } }
 		public Camera camera { get { return go.camera; } }
 		public Light light { get { return go.light; } }
-		public ParticleSystem particleSystem { get { return go.particleSystem; } }
 		public Rigidbody2D rigidbody2D { get { return go.GetComponent<Rigidbody2D> (); } }
 		/// <summary>Unity 4's obsolete shortcut for the GameObject's active state.</summary>
 		public bool active { get { return go.active; } set { go.active = value; } }
@@ -185,7 +163,6 @@ namespace UnityEngine
 
 	public class MonoBehaviour : Behaviour
 	{
-		public bool useGUILayout = true;
 		public Coroutine StartCoroutine (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 		public Coroutine StartCoroutine_Auto (IEnumerator routine) { return Engine.StartCoroutine (this, routine); }
 		public Coroutine StartCoroutine (string methodName) { return StartCoroutine (methodName, null); }
@@ -196,20 +173,14 @@ namespace UnityEngine
 			return r is IEnumerator e ? Engine.StartCoroutine (this, e, methodName) : null;
 		}
 		public void StopCoroutine (string methodName) { Engine.StopCoroutines (this, methodName); }
-		public void StopAllCoroutines () { Engine.StopCoroutines (this); }
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.Invoke (this, methodName, time, repeatRate); }
-		public void CancelInvoke () { Engine.CancelInvoke (this, null); }
-		public void CancelInvoke (string methodName) { Engine.CancelInvoke (this, methodName); }
-		public bool IsInvoking (string methodName) { return Engine.IsInvoking (this, methodName); }
 		public static void print (object message) { Debug.Log (message); }
 	}
 
 	public class YieldInstruction { }
 	public sealed class Coroutine : YieldInstruction { internal bool done; }
 	public sealed class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds (float seconds) { this.seconds = seconds; } }
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
@@ -220,6 +191,4 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
 	[AttributeUsage (AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
 	[AttributeUsage (AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute (float min, float max) { } }
-	[AttributeUsage (AttributeTargets.Class)] public sealed class AddComponentMenu : Attribute { public AddComponentMenu (string menuName) { } }
-	[AttributeUsage (AttributeTargets.Class)] public sealed class ExecuteInEditMode : Attribute { }
 }

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public static float time, deltaTime, timeSinceLevelLoad, realtimeSinceStartup;
 		public static float timeScale = 1, fixedDeltaTime = 0.02f;
 		public static int frameCount;
-		public static float smoothDeltaTime { get { return deltaTime; } }
 		internal static void Reset () { time = deltaTime = timeSinceLevelLoad = realtimeSinceStartup = 0; timeScale = 1; frameCount = 0; }
 		internal static void Advance ()
 		{
@@ -32,7 +31,7 @@ namespace UnityEngine
 	public struct Touch
 	{
 		public int fingerId;
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public float deltaTime;
 		public int tapCount;
 		public TouchPhase phase;
@@ -69,22 +68,12 @@ namespace UnityEngine
 		public static bool GetButton (string name) { return held.Contains (name) || down.Contains (name); }
 		public static bool GetButtonDown (string name) { return down.Contains (name); }
 		public static bool GetButtonUp (string name) { return up.Contains (name); }
-		public static bool GetKey (KeyCode key) { return GetButton (key.ToString ()); }
 		public static bool GetKeyDown (KeyCode key) { return GetButtonDown (key.ToString ()); }
-		public static bool GetKeyUp (KeyCode key) { return GetButtonUp (key.ToString ()); }
-		public static bool GetKey (string name) { return GetButton (name); }
 		public static bool GetKeyDown (string name) { return GetButtonDown (name); }
-		public static bool GetMouseButton (int b) { return GetButton ("mouse" + b); }
-		public static bool GetMouseButtonDown (int b) { return GetButtonDown ("mouse" + b); }
-		public static bool GetMouseButtonUp (int b) { return GetButtonUp ("mouse" + b); }
 		public static float GetAxis (string name) { return axes.TryGetValue (name, out float v) ? v : 0; }
-		public static float GetAxisRaw (string name) { return GetAxis (name); }
-		public static bool anyKey { get { return held.Count > 0 || down.Count > 0; } }
-		public static bool anyKeyDown { get { return down.Count > 0; } }
 		public static int touchCount { get { return current.Length; } }
 		public static Touch[] touches { get { return current.ToArray (); } }
 		public static Touch GetTouch (int i) { return current[i]; }
-		public static bool multiTouchEnabled = true;
 	}
 
 	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, UpArrow, DownArrow, RightArrow, LeftArrow, A, D, S, W, Menu, Joystick1Button0, Joystick1Button1, Joystick1Button2, Joystick1Button3 }
@@ -94,13 +83,11 @@ namespace UnityEngine
 		public static int width = 1280, height = 800;
 		public static int sleepTimeout;
 		public static bool showCursor = true;
-		public static float dpi = 160;
 	}
 
 	public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
 
 	public enum SystemLanguage { Afrikaans, Arabic, Basque, Belarusian, Bulgarian, Catalan, Chinese, Czech, Danish, Dutch, English, Estonian, Faroese, Finnish, French, German, Greek, Hebrew, Icelandic, Indonesian, Italian, Japanese, Korean, Latvian, Lithuanian, Norwegian, Polish, Portuguese, Romanian, Russian, SerboCroatian, Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, Unknown }
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer }
 
 	public static class Application
 	{
@@ -108,15 +95,12 @@ namespace UnityEngine
 		/// <summary>The build's scene list, for LoadLevel by index (the runner may set it).</summary>
 		public static List<string> levels = new List<string> ();
 		public static SystemLanguage systemLanguage = SystemLanguage.English;
-		public static RuntimePlatform platform = RuntimePlatform.Android;
 		public static string persistentDataPath = Directory.CreateDirectory (Path.Combine (Path.GetTempPath (), "standin-persistent")).FullName;
-		public static string dataPath = Path.Combine (Path.GetTempPath (), "standin-data");
-		public static bool isPlaying = true, isEditor = false;
+		public static bool isPlaying = true;
 		public static int loadedLevel { get { return levels.IndexOf (loadedLevelName); } }
 		public static void LoadLevel (string name) { Engine.RequestLevel (name); }
 		public static void LoadLevel (int index) { LoadLevel (index >= 0 && index < levels.Count ? levels[index] : "level" + index); }
 		public static void Quit () { Engine.Print ("[quit]"); }
-		public static void OpenURL (string url) { Engine.Print ("[url] " + url); }
 	}
 
 	public static class PlayerPrefs
@@ -139,7 +123,6 @@ namespace UnityEngine
 		public static string GetString (string key) { return Get (key, ""); }
 		public static string GetString (string key, string def) { return Get (key, def); }
 		public static bool HasKey (string key) { lock (values) return values.ContainsKey (key); }
-		public static void DeleteKey (string key) { lock (values) { values.Remove (key); Changed.Add (key); } }
 		public static void DeleteAll () { lock (values) { Changed.UnionWith (values.Keys); values.Clear (); } }
 		public static IDictionary<string, object> All () { lock (values) return new SortedDictionary<string, object> (values); }
 
@@ -159,14 +142,7 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild = true;
 		public static void Log (object message) { Engine.Print ("[log] " + message); }
-		public static void LogWarning (object message) { Engine.Print ("[warning] " + message); }
-		public static void LogError (object message) { Engine.Print ("[error] " + message); }
-		public static void DrawLine (Vector3 a, Vector3 b) { }
-		public static void DrawLine (Vector3 a, Vector3 b, Color c) { }
-		public static void DrawRay (Vector3 a, Vector3 d) { }
-		public static void DrawRay (Vector3 a, Vector3 d, Color c) { }
 	}
 
 	public static class Resources
@@ -195,6 +171,5 @@ namespace UnityEngine
 	public static class Handheld
 	{
 		public static bool PlayFullScreenMovie (string path, Color bgColor, FullScreenMovieControlMode mode) { Engine.Print ("[movie] " + path); return true; }
-		public static void Vibrate () { Engine.Print ("[vibrate]"); }
 	}
 }

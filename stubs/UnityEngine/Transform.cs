@@ -28,7 +28,6 @@ namespace UnityEngine
 				localScale = new Vector3 (ps.x == 0 ? s.x : s.x / ps.x, ps.y == 0 ? s.y : s.y / ps.y, ps.z == 0 ? s.z : s.z / ps.z);
 			}
 		}
-		public void SetParent (Transform p) { parent = p; }
 		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count (c => !c.destroyed); } }
 		public Transform GetChild (int index) { return children.Where (c => !c.destroyed).ElementAt (index); }
@@ -42,9 +41,6 @@ namespace UnityEngine
 			}
 			return t;
 		}
-		public Transform FindChild (string path) { return Find (path); }
-		public bool IsChildOf (Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
-		public void DetachChildren () { foreach (Transform c in children.ToList ()) c.parent = null; }
 		public IEnumerator GetEnumerator () { return children.Where (c => !c.destroyed).ToList ().GetEnumerator (); }
 		internal IEnumerable<Transform> Subtree ()
 		{
@@ -65,7 +61,6 @@ namespace UnityEngine
 			set { localRotation = parentT == null ? value : Quaternion.Inverse (parentT.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler (value); } }
-		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler (value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation (value); } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }
@@ -77,7 +72,6 @@ namespace UnityEngine
 			return new Vector3 (s.x == 0 ? 0 : l.x / s.x, s.y == 0 ? 0 : l.y / s.y, s.z == 0 ? 0 : l.z / s.z);
 		}
 		public Vector3 TransformDirection (Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection (Vector3 d) { return Quaternion.Inverse (rotation) * d; }
 
 		public void Translate (Vector3 t) { Translate (t, Space.Self); }
 		public void Translate (Vector3 t, Space relativeTo) { position += relativeTo == Space.World ? t : TransformDirection (t); }
@@ -93,12 +87,6 @@ namespace UnityEngine
 		public void Rotate (float x, float y, float z) { Rotate (new Vector3 (x, y, z), Space.Self); }
 		public void Rotate (float x, float y, float z, Space relativeTo) { Rotate (new Vector3 (x, y, z), relativeTo); }
 		public void Rotate (Vector3 axis, float angle) { localRotation = localRotation * Quaternion.AngleAxis (angle, axis); }
-		public void RotateAround (Vector3 point, Vector3 axis, float angle)
-		{
-			Quaternion q = Quaternion.AngleAxis (angle, axis);
-			position = point + q * (position - point);
-			rotation = q * rotation;
-		}
 		public void LookAt (Transform target) { LookAt (target.position, Vector3.up); }
 		public void LookAt (Vector3 point) { LookAt (point, Vector3.up); }
 		public void LookAt (Vector3 point, Vector3 up) { if (point != position) rotation = Quaternion.LookRotation (point - position, up); }
