@@ -116,6 +116,26 @@ public class ShopTests : Scene
 	}
 
 	[Fact]
+	public void OneFire2MakesOneStepOnceTheDialogsHaveRun ()
+	{
+		Shop (2000, 3);
+		for (int round = 1; round <= 2; round++)
+		{
+			PlayerPrefs.SetInt ("huecos", 3);
+			Press ("Fire2");
+			Assert.True (compra.activeSelf);
+			Assert.Equal (2000 - 300 * (round - 1), PlayerPrefs.GetInt ("monedas"));
+			Press ("Fire2");
+			Assert.True (comprado.activeSelf);
+			Assert.Equal (round - 1, PlayerPrefs.GetInt ("numCompras"));
+			Press ("Fire2");
+			Seconds (1);
+			Assert.False (comprado.activeSelf);
+			Assert.Equal (round, PlayerPrefs.GetInt ("numCompras"));
+		}
+	}
+
+	[Fact]
 	public void TooFewCoinsShowsTheErrorThenTheCoinPacks ()
 	{
 		Shop (100, 3);

@@ -173,7 +173,7 @@ static class Program
 	}
 
 	/// <summary>Reads a value of the field's type: numbers, true/false, text, enums, x,y,z vectors,
-	/// r,g,b,a colours, @object (or its component of the field's type), texture:NAME[:WxH],
+	/// r,g,b,a colours, @object (or its component of the field's type, or a ControllerColliderHit on its collider), texture:NAME[:WxH],
 	/// clip:NAME[:length], anim:NAME[:length], new (a blank object of the type), null, and
 	/// [a; b; c] arrays of these.</summary>
 	static object Value (Type type, string text)
@@ -201,6 +201,7 @@ static class Program
 		{
 			GameObject g = Find (text.Substring (1));
 			if (type.IsAssignableFrom (typeof (GameObject))) return g;
+			if (type == typeof (ControllerColliderHit)) return new ControllerColliderHit { collider = g.GetComponent<Collider> () ?? g.AddComponent<BoxCollider> () };
 			return type == typeof (Transform) ? g.transform : g.GetComponent (type) ?? throw new Exception (g.name + " has no " + type.Name);
 		}
 		string[] p = text.Split (':');

@@ -340,10 +340,12 @@ namespace UnityEngine.StandIn
 			return all.ToList ().SelectMany (g => g.components.ToList ()).OfType<Behaviour> ();
 		}
 
+		/// <summary>A pass over the behaviours active and enabled when it begins: one switched on
+		/// during it waits for the next frame, one switched off during it is skipped.</summary>
 		static void Each (string message, bool needStarted = true)
 		{
-			foreach (Behaviour b in Behaviours ())
-				if (b.isActiveAndEnabled && b.awoken && (b.started || !needStarted)) Send (b, message);
+			foreach (Behaviour b in Behaviours ().Where (b => b.isActiveAndEnabled && b.awoken && (b.started || !needStarted)).ToList ())
+				if (b.isActiveAndEnabled) Send (b, message);
 		}
 
 		/// <summary>Runs one frame in Unity's order.</summary>
