@@ -104,9 +104,14 @@ public class BossTests : Scene
 	static Camera Cam () { return Obj ("Camara").AddComponent<Camera> (); }
 	static Vector2 Panel = new Vector2 (500, 100);
 
-	static void Click (int times)
+	/// <summary>Advances the dialogue box a line at a time, by a click on it or by Fire2.</summary>
+	static void Advance (int times, bool clicked = true)
 	{
-		for (int i = 0; i < times; i++) { GUI.Click (Panel); Run (); }
+		for (int i = 0; i < times; i++)
+		{
+			if (clicked) GUI.Click (Panel); else Input.Press ("Fire2");
+			Run ();
+		}
 	}
 
 	[Fact]
@@ -128,7 +133,7 @@ public class BossTests : Scene
 		Run ();
 		Enter (kabuki.gameObject, player);
 		Seconds (4.1f);
-		Click (6);
+		Advance (6);
 		Assert.Equal (2, Batalla.estado);
 		Enter (kabuki.gameObject, Obj ("Roca", "Untagged"));
 		for (int i = 0; i < 3; i++) Enter (kabuki.gameObject, Obj ("Virote", "missile"));
@@ -136,15 +141,17 @@ public class BossTests : Scene
 		Assert.Equal (4, Batalla.estado);
 		Assert.True (muerteboss.muerto);
 		Seconds (7.1f);
-		Click (2);
+		Advance (2);
 		Assert.Equal (11, PlayerPrefs.GetInt ("secuencia"));
 		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
 		Seconds (4.1f);
 		Assert.True (PersonajeA1L9.habilitarBotonFire1);
 	}
 
-	[Fact]
-	public void TheClickedHoriyoshiIntroShowsThePauseIconAndALaterStartLeavesTheWaveAlone ()
+	[Theory]
+	[InlineData (true)]
+	[InlineData (false)]
+	public void TheHoriyoshiIntroShowsThePauseIconBlocksPauseLaterAndALaterStartLeavesTheWaveAlone (bool clicked)
 	{
 		player = Obj ("Galrero", "Player");
 		player.AddComponent<AudioSource> ();
@@ -164,9 +171,11 @@ public class BossTests : Scene
 		Run ();
 		Enter (horiyoshi.gameObject, player);
 		Seconds (4.1f);
-		Click (6);
+		Advance (6, clicked);
 		Assert.Equal (2, Batallaboss2.estado);
 		Assert.True (objetoPausaA2L5.mostrar);
+		Seconds (4.1f);
+		Assert.True (PersonajeA2L5.bloquearPause);
 		Batallaboss2.estado = 5;
 		Input.Press ("Start");
 		Run ();
@@ -244,9 +253,69 @@ public class BossTests : Scene
 		Run ();
 		BatallaBossA4.estado = 10;
 		Seconds (4.1f);
-		Click (4);
+		Advance (4);
 		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
 		Seconds (6.1f);
 		Assert.True (PersonajeA3L4.habilitarBotonFire1);
+	}
+
+	BatallaBad BadGuy ()
+	{
+		player = Obj ("Galrero", "Player");
+		player.AddComponent<AudioSource> ();
+		BatallaBad bad = Obj ("batalla").AddComponent<BatallaBad> ();
+		bad.gameObject.AddComponent<AudioSource> ();
+		bad.cam1 = Cam (); bad.cam2 = Cam (); bad.cam3 = Cam (); bad.camGeneral = Cam (); bad.camGeneralFinal = Cam ();
+		bad.camaraGalrero = Cam (); bad.camaraGalreroFinal = Cam (); bad.camMuerteBad = Cam (); bad.camaraBatalla = Cam ();
+		bad.referenciaFondo = Obj ("Fondo");
+		bad.aspecto2 = new GUISkin ();
+		bad.Skip = new Texture2D (100, 40);
+		bad.texturaFondo = new Texture2D (8, 8) { name = "fondo" };
+		bad.Arriba = Obj ("Arriba"); bad.Arriba.AddComponent<UnityEngine.Animation> (); bad.Arriba.AddComponent<MeshRenderer> ();
+		bad.enemigo = Obj ("Enemigo"); bad.enemigo.AddComponent<MeshRenderer> ();
+		bad.luzGalrero = Obj ("Luz"); bad.musica = Obj ("Musica"); bad.triggerbad = Obj ("TriggerBad");
+		bad.contenedorBad = Obj ("ContenedorBad");
+		bad.contenedorBad.SetActive (false);
+		bad.salida = Obj ("Salida").AddComponent<Rigidbody> ();
+		bad.musicaBoss = new AudioClip { name = "boss" };
+		PersonajeBad.habilitarBotonFire1 = false;
+		Run ();
+		return bad;
+	}
+
+	[Theory]
+	[InlineData (true)]
+	[InlineData (false)]
+	public void TheBadGuysLastLinesLetThePlayerLeaveAndALaterStartLeavesTheFightEnded (bool clicked)
+	{
+		PlayerPrefs.SetInt ("UsoResucitar", 0);
+		BatallaBad bad = BadGuy ();
+		BatallaBad.estado = 4;
+		Seconds (4.1f);
+		Advance (4, clicked);
+		Assert.Equal (5, BatallaBad.estado);
+		BatallaBad.estado = 6;
+		Seconds (4.1f);
+		Advance (3, clicked);
+		Assert.Equal (29, PlayerPrefs.GetInt ("secuencia"));
+		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
+		Input.Press ("Start");
+		Run ();
+		Assert.False (player.audio.isPlaying);
+		Assert.False (bad.camaraBatalla.active);
+		Seconds (6.1f);
+		Assert.True (PersonajeBad.habilitarBotonFire1);
+	}
+
+	[Fact]
+	public void TheRevivedBadGuyFightStartsWithTheBoxAndSkipOutOfSight ()
+	{
+		PlayerPrefs.SetInt ("vidaBad", 3);
+		BadGuy ();
+		Seconds (1);
+		Assert.Equal (2, BatallaBad.estado);
+		Assert.Equal (3, VidaBadGuy.vida);
+		Assert.DoesNotContain (UnityEngine.StandIn.Engine.Events, e => e.StartsWith ("[error]"));
+		Assert.DoesNotContain (GUI.Drawn, i => i.rect.yMax > 0);
 	}
 }

@@ -130,8 +130,6 @@ public class BatallaBad : MonoBehaviour {
 			luzGalrero.SetActive(false);
 			cambiarCamara("batalla");
 			triggerbad.SetActive(true);
-			iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", .09f, "speed",1500));
-			iTween.MoveTo(referenciaSkip, iTween.Hash("y", salirFondo-tamFondoy, "easeType", "easeInBack", "delay", .09f, "speed",1500));
 			Debug.Log("estado awake "+estado);
 		}
 	}
@@ -190,6 +188,9 @@ public class BatallaBad : MonoBehaviour {
 			PlayerPrefs.SetInt("UsoResucitar",0);
 			estado=2;
 			enabled = true;
+			// The box and the skip button leave as after the intro, once their layout is known.
+			iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", .09f, "speed",1500));
+			iTween.MoveTo(referenciaSkip, iTween.Hash("y", salirFondo-tamFondoy, "easeType", "easeInBack", "delay", .09f, "speed",1500));
 			// Boss life is restored from the value saved under "vidaBad" instead of the full 5.
 			VidaBadGuy.vida = PlayerPrefs.GetInt("vidaBad");
 			Debug.Log("Vida Bad Guy "+VidaBadGuy.vida);
@@ -289,6 +290,7 @@ public class BatallaBad : MonoBehaviour {
 				// Last intro line: starts the fight with the same steps as the skip button and the
 				// revive path.
 				StartCoroutine(esperarDialogo());
+				botonDialogo = false;
 				personaje.GetComponent(typeof(AudioSource)).audio.Stop();
 				musica.active = true;
 				audio.PlayOneShot(sonidoFinal);
@@ -326,6 +328,7 @@ public class BatallaBad : MonoBehaviour {
 				enemigo.renderer.material.SetTexture("_MainTex", badDestrozado);
 				info = "Argg.... argg.... argg....";
 			}else if(info == "Argg.... argg.... argg...."){
+				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				PersonajeBad noDialogo = (PersonajeBad) this.GetComponent("PersonajeBad");
 				dialogoBatalla = false;
@@ -345,6 +348,7 @@ public class BatallaBad : MonoBehaviour {
 				Arriba.renderer.material.SetTexture("_MainTex", galreroTriste);
 				info = "Cherry...";
 			}else if(info == "Cherry..."){
+				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				PersonajeBad.activarPergamino();
 				personaje = GameObject.FindWithTag ("Player");
@@ -683,6 +687,7 @@ public class BatallaBad : MonoBehaviour {
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", .09f, "speed",1500));
 				Instantiate(salida, personaje.transform.position, personaje.transform.rotation);
+				StartCoroutine(esperarTiempo());
 				if(PlayerPrefs.GetInt("secuencia")<=28)
 					PlayerPrefs.SetInt("secuencia",29);
 				luzGalrero.SetActive(false);

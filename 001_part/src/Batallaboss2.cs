@@ -347,6 +347,7 @@ public class Batallaboss2 : MonoBehaviour
 			}
 			else if (info == "¡Haz valer el pienso con el que te alimento Horiyoshi!")
 			{
+				StartCoroutine_Auto(esperarDialogo());
 				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				cambiarCamara("juego");
