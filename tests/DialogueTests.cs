@@ -94,6 +94,28 @@ public class DialogueTests : Scene
 	}
 
 	[Fact]
+	public void TheKidsTalkHidesTheA0ClockAndLeavingGivesItBack ()
+	{
+		dialogoNinio ninio = Talk<dialogoNinio> ("camaraJuego", "camaraNinio", "camaraGalrero", "camaraAnimada");
+		ninio.referenciaBotonComenzar = Obj ("Comenzar");
+		ninio.texturaBotonComenzar = Tex ("comenzar");
+		ninio.ninio = ninio.gameObject;
+		ninio.Arriba = GameObject.Find ("Arriba");
+		Run ();
+		Enter (player, ninio.gameObject);
+		Seconds (1);
+		Click ("comenzar");
+		Seconds (1.2f);
+		Assert.False (PersonajeA0.mostrarTiempo);
+		Assert.Equal ("When I´m older I want to be be like you Ninja Galrero.", Line ());
+		Fire2 ();
+		Fire2 ();
+		Assert.True (PlayerMovement.movernos);
+		Enter (player, ninio.gameObject, "OnTriggerExit");
+		Assert.True (PersonajeA0.mostrarTiempo);
+	}
+
+	[Fact]
 	public void OpeningTalkRunsFromTheCameraEventsAndHandsOverToTheLogoCamera ()
 	{
 		dialogoCamInicio inicio = Talk<dialogoCamInicio> ();

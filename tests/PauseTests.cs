@@ -135,6 +135,30 @@ public class PauseTests : Scene
 		Assert.Equal (1, Time.timeScale);
 	}
 
+	static bool Reloj () { return GUI.Drawn.Any (i => i.text != null && i.text.StartsWith ("0:")); }
+
+	[Fact]
+	public void A3L2ResumesWithItsHudAndPausesAgain ()
+	{
+		objetoPausaA3.mostrar = true;
+		Level ("PersonajeA3L2", "objetoPausaA3", "pausarA3", "A3");
+		Run (2);
+		Assert.True (Reloj ());
+		for (int pausa = 0; pausa < 2; pausa++)
+		{
+			Input.Press ("Escape");
+			Seconds (1.1f);
+			Assert.Equal (0, Time.timeScale);
+			Assert.False (Reloj ());
+			Input.Hold ("Fire2", true);
+			Run ();
+			Input.Hold ("Fire2", false);
+			Seconds (1.1f);
+			Assert.Equal (1, Time.timeScale);
+			Assert.True (Reloj ());
+		}
+	}
+
 	GameObject Invisible ()
 	{
 		DuracionInvisible.contar = true;

@@ -60,6 +60,7 @@ public class DialogoGalreroCae : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		fadeYDecfade.decfade = true;
+		fadeYDecfade.espero = false;
 		personaje = GameObject.FindWithTag("Player");
 		Porcentaje.mostrarPor = false;
 		// Static index, reset here so a new scene starts at the first line.

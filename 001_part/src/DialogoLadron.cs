@@ -435,12 +435,12 @@ public class DialogoLadron : MonoBehaviour {
 			botonDialogo2 = false;
 
 			//Referencia para volver a mostrar la pausa
-			var ocultarPause = (objetoPausaA3)GetComponent("objetoPausaA3");
-			objetoPausaA3.mostrar = true;
+			var ocultarPause = (objetoPausaA0)GetComponent("objetoPausaA0");
+			objetoPausaA0.mostrar = true;
 			
 			
-			var timer = (PersonajeA3)GetComponent("PersonajeA3");
-			PersonajeA3.mostrarTiempo = true;
+			var timer = (PersonajeA0)GetComponent("PersonajeA0");
+			PersonajeA0.mostrarTiempo = true;
 			//Movemos el boton Comenzar fuera de la pantalla
 			iTween.MoveTo(referenciaBotonComenzar, iTween.Hash("x", ancho, "easeType", "easeInBack" , "delay" , .06f ,"speed",1500));
 			

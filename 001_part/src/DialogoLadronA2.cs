@@ -295,11 +295,11 @@ public class DialogoLadronA2 : MonoBehaviour {
 				
 				botonDialogo2	=	false;
 				
-				objetoPausaA3 objetoPausa	=	(objetoPausaA3)GetComponent ("objetoPausaA3");
-				objetoPausaA3.mostrar			=	true;	
+				objetoPausaA0 objetoPausa	=	(objetoPausaA0)GetComponent ("objetoPausaA0");
+				objetoPausaA0.mostrar			=	true;	
 				
-				PersonajeA3 mostrarTiempo	=	(PersonajeA3)GetComponent ("PersonajeA3");
-				PersonajeA3.mostrarTiempo	=	true;			
+				PersonajeA0 mostrarTiempo	=	(PersonajeA0)GetComponent ("PersonajeA0");
+				PersonajeA0.mostrarTiempo	=	true;			
 			
 				iTween.MoveTo(referenciaBotonComenzar, iTween.Hash("x", ancho, "easeType", "easeInBack", "delay", 0.06f,"speed",1500));
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f,"speed",1500));

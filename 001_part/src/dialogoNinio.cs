@@ -230,12 +230,12 @@ public class dialogoNinio : MonoBehaviour
         if (hit.gameObject.tag == "Player")
         {
             this.botonDialogo2 = false;
-            // The cast result is not used. The static flags on objetoPausaA3 and PersonajeA3 are
+            // The cast result is not used. The static flags on objetoPausaA0 and PersonajeA0 are
             // set directly.
-            objetoPausaA3 componente0 = (objetoPausaA3)this.GetComponent("objetoPausaA3");
-            objetoPausaA3.mostrar = true;
-            PersonajeA3 componente1 = (PersonajeA3)this.GetComponent("PersonajeA3");
-            PersonajeA3.mostrarTiempo = true;
+            objetoPausaA0 componente0 = (objetoPausaA0)this.GetComponent("objetoPausaA0");
+            objetoPausaA0.mostrar = true;
+            PersonajeA0 componente1 = (PersonajeA0)this.GetComponent("PersonajeA0");
+            PersonajeA0.mostrarTiempo = true;
             iTween.MoveTo(this.referenciaBotonComenzar, iTween.Hash("x", this.ancho, "easeType", "easeInBack", "delay", 0.06f, "speed", 1500));
             iTween.MoveTo(this.referenciaFondo, iTween.Hash("y", this.salirFondo, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));
             // With an empty info, no dialogue branch matches, so a later click or Fire2 does

@@ -385,11 +385,11 @@ public class dialogoOjichan : MonoBehaviour {
 			
 			botonDialogo2=false;
 			
-			objetoPausaA3 scriptPausa = (objetoPausaA3) GetComponent("objetoPausaA3");
-			objetoPausaA3.mostrar=true;
+			objetoPausaA0 scriptPausa = (objetoPausaA0) GetComponent("objetoPausaA0");
+			objetoPausaA0.mostrar=true;
 			
-			PersonajeA3 script = (PersonajeA3) GetComponent("PersonajeA3");
-			PersonajeA3.mostrarTiempo=true;
+			PersonajeA0 script = (PersonajeA0) GetComponent("PersonajeA0");
+			PersonajeA0.mostrarTiempo=true;
 			
 			//Animación del botón
 			iTween.MoveTo(referenciaBotonComenzar, iTween.Hash("x", ancho, "easeType", "easeInBack", "delay", .06f, "speed", 1500));

@@ -130,6 +130,8 @@ public class objetoPausaA3 : MonoBehaviour {
 				 referencia = GameObject.FindWithTag("Player");
 				 PersonajeA3 sc = referencia.GetComponent<PersonajeA3>();
 				PersonajeA3.desactivarPergamino();
+				PersonajeA3L2.desactivarPergamino();
+				PersonajeA3L5.desactivarPergamino();
 				
 				
 			 

@@ -209,11 +209,15 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			PersonajeA3 player;
 			player = (PersonajeA3) this.referencia.GetComponent("PersonajeA3");
 			PersonajeA3.activarPergamino();
+			PersonajeA3L2.activarPergamino();
+			PersonajeA3L5.activarPergamino();
 			pausarA3.playPulsado = false;
 		}
 		if (UnityEngine.Input.GetButton("Jump") && pausarA3.pauseHabilitado)
 		{
 			PersonajeA3.startPulsado = true;
+			PersonajeA3L2.startPulsado = true;
+			PersonajeA3L5.startPulsado = true;
 			pausarA3.pauseHabilitado = false;
 			this.StartCoroutine(this.esperarPause());
 			// LoadLevel finishes at the end of the frame, so the following lines still run against
@@ -224,6 +228,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			PersonajeA3 player2;
 			player2 = (PersonajeA3) this.referencia.GetComponent("PersonajeA3");
 			PersonajeA3.activarPergamino();
+			PersonajeA3L2.activarPergamino();
+			PersonajeA3L5.activarPergamino();
 			objetoPausaA3 botonPausa;
 			botonPausa = (objetoPausaA3) this.GetComponent("objetoPausaA3");
 			objetoPausaA3.pulsado = false;
@@ -236,6 +242,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			this.StartCoroutine(this.esperarPause());
 			pausarA3.pauseHabilitado = false;
 			PersonajeA3.startPulsado = true;
+			PersonajeA3L2.startPulsado = true;
+			PersonajeA3L5.startPulsado = true;
 			objetoPausaA3.mostrar = true;
 			pausarA3.parar = false;
 			pausarA3.playPulsado = true;
@@ -251,6 +259,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			// WaitForSeconds uses scaled time, so powers come back only once time runs again.
 			yield return new UnityEngine.WaitForSeconds(1);
 			PersonajeA3.usarPoderes = true;
+			PersonajeA3L2.usarPoderes = true;
+			PersonajeA3L5.usarPoderes = true;
 		}
 	}
 	
@@ -277,6 +287,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			this.StartCoroutine(this.esperarPause());
 			pausarA3.pauseHabilitado = false;
 			PersonajeA3.startPulsado = true;
+			PersonajeA3L2.startPulsado = true;
+			PersonajeA3L5.startPulsado = true;
 			objetoPausaA3.mostrar = true;
 			pausarA3.parar = false;
 			pausarA3.playPulsado = true;
@@ -284,6 +296,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 		if (UnityEngine.GUI.Button(new UnityEngine.Rect(this.referenciaMainMenu.transform.position.x, this.referenciaMainMenu.transform.position.y, this.mainMenu.width * this.prop, this.mainMenu.height * this.prop), this.mainMenu))
 		{
 			PersonajeA3.startPulsado = true;
+			PersonajeA3L2.startPulsado = true;
+			PersonajeA3L5.startPulsado = true;
 			// Reloads the current area named in esteArea, not a separate menu scene.
 			UnityEngine.Application.LoadLevel(this.esteArea);
 			UnityEngine.Time.timeScale = 1;
@@ -291,6 +305,8 @@ public class pausarA3 : UnityEngine.MonoBehaviour
 			PersonajeA3 player;
 			player = (PersonajeA3) this.referencia.GetComponent("PersonajeA3");
 			PersonajeA3.activarPergamino();
+			PersonajeA3L2.activarPergamino();
+			PersonajeA3L5.activarPergamino();
 			objetoPausaA3 botonPausa;
 			botonPausa = (objetoPausaA3) this.GetComponent("objetoPausaA3");
 			objetoPausaA3.pulsado = false;
