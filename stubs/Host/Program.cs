@@ -173,9 +173,9 @@ static class Program
 	}
 
 	/// <summary>Reads a value of the field's type: numbers, true/false, text, enums, x,y,z vectors,
-	/// r,g,b,a colours, @object (or its component of the field's type, or a ControllerColliderHit on its collider), texture:NAME[:WxH],
-	/// clip:NAME[:length], anim:NAME[:length], new (a blank object of the type), null, and
-	/// [a; b; c] arrays of these.</summary>
+	/// r,g,b,a colours, @object (or its component of the field's type, or a ControllerColliderHit
+	/// on its collider), texture:NAME[:WxH], clip:NAME[:length], anim:NAME[:length], new (a blank
+	/// object of the type), null, and [a; b; c] arrays of these.</summary>
 	static object Value (Type type, string text)
 	{
 		text = text.Trim ();
