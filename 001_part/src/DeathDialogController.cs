@@ -312,6 +312,7 @@ public class DeathDialogController : MonoBehaviour
 			}
 			else
 			{
+				botonDialogo = false;
 				audio.PlayOneShot(sonidoFinal);
 				GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 				textos[i] = string.Empty;
