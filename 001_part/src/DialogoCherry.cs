@@ -388,6 +388,7 @@ public class DialogoCherry : MonoBehaviour {
 			if (exclamacion == true)
 			{
 				exclamacion = false;
+				LerpIda = false;
 				
 				// Puts the animated camera back at the position saved when the lerp began and
 				// reattaches it to the player.
