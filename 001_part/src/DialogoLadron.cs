@@ -488,6 +488,8 @@ public class DialogoLadron : MonoBehaviour {
 		//Condicion para mostrar el boton comenzar, toda la informacion de la textura y el boton son dinamicos
 		if(GUI.Button(new Rect(referenciaBotonComenzar.transform.position.x, referenciaBotonComenzar.transform.position.y, xComenzar, yComenzar), texturaBotonComenzar, "Label"))
 		{
+			//Desactivamos el boton Comenzar para que Fire2 no lo relance
+			botonDialogo2 = false;
 			//Reproducimos el sonido
 			audio.PlayOneShot(sonidoAvanzar);
 			
@@ -650,6 +652,11 @@ public class DialogoLadron : MonoBehaviour {
 				
 				//Ejecutamos la animacion "ane out" para la caja de dialogo
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack" , "delay" , .09f ,"speed",1500));
+				
+				//Desactivamos los botones Si, No y permitimos la espera de nuevo
+				StopAllCoroutines();
+				espero = true;
+				botonesSioNo = false;
 				
 				cambiarCamara("juego");
 				
