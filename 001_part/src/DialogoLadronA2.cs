@@ -351,6 +351,7 @@ public class DialogoLadronA2 : MonoBehaviour {
 		// Drawn with the "Label" style so the texture shows with no button frame; its size is
 		// xComenzar by yComenzar.
 		if (GUI.Button(new Rect(referenciaBotonComenzar.transform.position.x,referenciaBotonComenzar.transform.position.y,xComenzar,yComenzar),texturaBotonComenzar,"Label")) {
+			botonDialogo2	=	false;
 			audio.PlayOneShot(sonidoAvanzar);
 			iTween.MoveTo(referenciaBotonComenzar, iTween.Hash("x", ancho, "easeType", "easeInBack", "delay", 0.06f,"speed",1500));
 			cambiarCamara("ladron");
@@ -414,6 +415,9 @@ public class DialogoLadronA2 : MonoBehaviour {
 			if(info	==	"Je je je, Esto... tengo algo de mercancía. ¿Te interesaría echar un vistazo?" 
 				|| 
 				info	==	"Ha Ha Ha, I have some goods, “want to take a look?”"){
+					StopAllCoroutines();
+					botonesSioNo	=	false;
+					espero			=	true;
 					iTween.MoveTo(referenciaSi, iTween.Hash("y", -(alto * 16/16), "easeType", "easeOutBack", "delay", 0.03f,"speed",2000));
 					iTween.MoveTo(referenciaNo, iTween.Hash("y", -(alto * 16/16), "easeType", "easeOutBack", "delay", 0.03f,"speed",2000));
 					camaraJuego.active = true;

@@ -173,6 +173,7 @@ namespace UnityEngine
 			return r is IEnumerator e ? Engine.StartCoroutine (this, e, methodName) : null;
 		}
 		public void StopCoroutine (string methodName) { Engine.StopCoroutines (this, methodName); }
+		public void StopAllCoroutines () { Engine.StopCoroutines (this); }
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time, -1); }
 		public void InvokeRepeating (string methodName, float time, float repeatRate) { Engine.Invoke (this, methodName, time, repeatRate); }
 		public static void print (object message) { Debug.Log (message); }
