@@ -161,6 +161,7 @@ public class DialogoSecuestroCherry : MonoBehaviour
                 PersonajeA3.controlDialogo = true;
                 objetoPausaA3 component2 = (objetoPausaA3)GetComponent("objetoPausaA3");
                 objetoPausaA3.mostrar = true;
+                Porcentaje.mostrarPor = true;
                 // Null matches no branch, so further presses do nothing.
                 info = null;
                 float num = salirFondo;
@@ -381,6 +382,7 @@ public class DialogoSecuestroCherry : MonoBehaviour
                 PersonajeA3.controlDialogo = true;
                 objetoPausaA3 component2 = (objetoPausaA3)GetComponent("objetoPausaA3");
                 objetoPausaA3.mostrar = true;
+                Porcentaje.mostrarPor = true;
                 info = null;
                 iTween.MoveTo(referenciaFondo, new Hashtable
                 {
