@@ -102,8 +102,8 @@ public void Update () {
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
 			
-			// After the last message, clearing botonDialogo and info stops any further advance,
-			// from both this method and the click in OnGUI.
+			// After the last message, clearing botonDialogo stops any further advance from this
+			// method, and i past the end stops the click in OnGUI.
 			if(i>=mensajes.Length)
 			{
 				botonDialogo=false;
@@ -162,8 +162,8 @@ public void Update () {
 			GUI.skin = aspecto2;
 		
 		// This invisible "Label"-styled button makes a click on the box advance the dialogue just
-		// like Fire2. It does not check botonDialogo, so it relies only on the info comparison.
-		if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy),texturaFondo,"Label")){
+		// like Fire2. It does not check botonDialogo, so it checks that a line is left.
+		if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy),texturaFondo,"Label") && i<mensajes.Length){
 		
 		if(info==mensajes[i] || info==mensajesIngles[i])
 		{			
