@@ -107,7 +107,7 @@ public void Update () {
 			i++;
 			
 			// The final advance saves guardarSecuencia under the "secuencia" key in PlayerPrefs.
-			// It also nulls info so no later input matches.
+			// It also nulls info, and i past the end stops later clicks.
 			if(i>=mensajes.Length)
 			{
 				botonDialogo=false;
@@ -175,10 +175,10 @@ public void Update () {
 			GUI.skin = aspecto2;
 		
 		// A click on the box advances the dialogue exactly as Fire2 does in Update. It is gated
-		// only by the info comparison, not by botonDialogo.
+		// by the message index and the info comparison, not by botonDialogo.
 		if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy),texturaFondo,"Label")){
 		
-		if(info==mensajes[i] || info==mensajesIngles[i])
+		if(i<mensajes.Length && (info==mensajes[i] || info==mensajesIngles[i]))
 		{			
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
