@@ -155,8 +155,8 @@ public class DialogosGalreroSec25: MonoBehaviour
                     PlayerScript juegoPlayer = personaje.GetComponent("PlayerScript") as PlayerScript;
                     
                     PlayerScript.activar();
-                    // Clearing info stops both the button and the click path from advancing again,
-                    // so the end block runs once.
+                    // With info cleared and i past the last line, neither the button nor the click
+                    // path advances again, so the end block runs once.
                     info = null;
                 
                     iTween.MoveTo(referenciaFondo, iTween.Hash("y",salirFondo,"easeType","easeInBack","delay",0.09F,"speed",1500));
@@ -224,7 +224,7 @@ public class DialogosGalreroSec25: MonoBehaviour
 	    // in step when edited.
 	    if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy), texturaFondo, "Label"))
 	    {
-	        if(info==mensajes[i]||info==mensajesIngles[i])
+	        if(i<mensajes.Length&&(info==mensajes[i]||info==mensajesIngles[i]))
 			{
 	            audio.PlayOneShot(sonidoAvanzar);
                 i++;
