@@ -192,7 +192,7 @@ public class DialogosGalreroSec7: MonoBehaviour
 	    // clicks advance like Fire2.
 	    if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy), texturaFondo, "Label"))
 	    {
-	        if(info==mensajes[i]||info==mensajesIngles[i])
+	        if(botonDialogo&&(info==mensajes[i]||info==mensajesIngles[i]))
 			{
 	            audio.PlayOneShot(sonidoAvanzar);
                 i++;
