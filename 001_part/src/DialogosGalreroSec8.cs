@@ -168,7 +168,7 @@ public class DialogosGalreroSec8: MonoBehaviour
 	
 	
 	    // Click path mirrors Update; both must change together.
-	    if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy), texturaFondo, "Label"))
+	    if(GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy), texturaFondo, "Label")&&i<mensajes.Length)
 	    {
 	        if(info==mensajes[i]||info==mensajesIngles[i])
 			{
