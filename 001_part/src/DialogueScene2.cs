@@ -207,7 +207,7 @@ public class DialogueScene2 : MonoBehaviour
         GUI.skin = aspecto2;
         // A transparent "Label"-styled button over the panel lets a click advance the dialogue the
         // same way as Fire2.
-        if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label"))
+        if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label") && info != null)
         {
             if (info == "Sé lo que vas a hacer. A intentar hacer, quiero decir.")
             {
