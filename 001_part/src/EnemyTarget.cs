@@ -37,7 +37,7 @@ public class EnemyTarget : MonoBehaviour
             demonio.SetActive(false);
             trigguer.SetActive(false);
 
-            Destroy(hit);
+            Destroy(hit.gameObject);
 
             muerto = true;
 
