@@ -125,6 +125,8 @@ public class Kappa : MonoBehaviour
             Personaje personaje = (Personaje)GetComponent("Personaje");
             Personaje.mostrarTiempo = false;
             GetComponent<AudioSource>().PlayOneShot(sonido_kappa);
+            contamos = false;
+            contador = 0;
 
             // The timer and pause button are hidden on every entry, and shown again only by
             // OnTriggerExit.
