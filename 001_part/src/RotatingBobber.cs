@@ -9,6 +9,7 @@ public void Update()
     // rate.
     this.transform.Rotate(1, 0, 1);
     this.transform.Translate(new UnityEngine.Vector3(0, this.sentido, 0));
+    this.posicion += this.sentido;
     if (!(this.posicion <= 0.1f))
     {
         this.sentido = -0.01f;
