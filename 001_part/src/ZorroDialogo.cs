@@ -119,8 +119,7 @@ public class ZorroDialogo : MonoBehaviour
 
     public virtual void Update()
     {
-        // The chain is tested in order; any text not listed, including null and the last line,
-        // falls to the closing branch.
+        // The chain is tested in order; only the listed lines advance, and the last one closes.
         if (Input.GetButtonDown("Fire2") && this.botonDialogo)
         {
             if (this.info == "Llevo tiempo tratando de entender tu comportamiento...")
@@ -177,8 +176,7 @@ public class ZorroDialogo : MonoBehaviour
                 this.personaje = GameObject.FindWithTag("Player");
                 PlayerMovement movimiento = (PlayerMovement)(this.personaje.GetComponent("PlayerMovement"));
                 PlayerMovement.activar();
-                // null matches no dialogue line, so the next advance lands in this closing branch
-                // again only if botonDialogo is true.
+                // null matches no dialogue line, and no advance runs while info is null.
                 this.info = null;
                 objetoPausaA3 objetoPausaA = (objetoPausaA3)(base.GetComponent("objetoPausaA3"));
                 objetoPausaA3.mostrar = true;
@@ -295,9 +293,8 @@ public class ZorroDialogo : MonoBehaviour
     {
         this.aspecto2.label.fontSize = this.tamFontInfo;
         GUI.skin = this.aspecto2;
-        // Any click on the box advances, even when the box is parked offscreen or info is null,
-        // which then runs the closing branch.
-        if (GUI.Button(new Rect(this.referenciaFondo.transform.position.x, this.referenciaFondo.transform.position.y, this.tamFondox, this.tamFondoy), this.texturaFondo, "Label"))
+        // Any click on the box advances while info is set, even when the box is parked offscreen.
+        if (GUI.Button(new Rect(this.referenciaFondo.transform.position.x, this.referenciaFondo.transform.position.y, this.tamFondox, this.tamFondoy), this.texturaFondo, "Label") && this.info != null)
         {
             if (this.info == "Llevo tiempo tratando de entender tu comportamiento...")
             {
