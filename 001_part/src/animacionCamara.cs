@@ -6,6 +6,7 @@ public float duration = 1f;
 [System.NonSerialized]
 public static bool LerpVuelta = new bool();
 private float startTime;
+private bool animando;
 
 public void Start()
 {
@@ -16,10 +17,19 @@ public void Update()
 {
     if (LerpVuelta)
     {
-        // Progress counts from Start, not from when the flag turns true, and Lerp clamps at
+        if (!this.animando)
+        {
+            this.animando = true;
+            this.startTime = UnityEngine.Time.time;
+        }
+        // Progress counts from when the flag turns true, and Lerp clamps at
         // endPoint once duration seconds have passed.
         this.transform.position = UnityEngine.Vector3.Lerp(this.startPoint, this.endPoint, (UnityEngine.Time.time - this.startTime)/this.duration);
-    };
+    }
+    else
+    {
+        this.animando = false;
+    }
 }
 
 static animacionCamara()
