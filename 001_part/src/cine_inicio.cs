@@ -36,15 +36,15 @@ private bool inicioDialogo;
 private bool primerDorluk = true; //bool que crea los dorluks
 private UnityEngine.Rigidbody dorluke;
 private ThirdPersonController controlDeJuego;
-private int walkSpeed0;
-private int trotSpeed0;
-private int runSpeed0;
-private int inAirControlAcceleration0;
-private int jumpHeight0;
-private int gravity0;
-private int speedSmoothing0;
-private int rotateSpeed0;
-private int trotAfterSeconds0;
+private float walkSpeed0;
+private float trotSpeed0;
+private float runSpeed0;
+private float inAirControlAcceleration0;
+private float jumpHeight0;
+private float gravity0;
+private float speedSmoothing0;
+private float rotateSpeed0;
+private float trotAfterSeconds0;
 private bool canJump0;
 
 /// <summary>
@@ -68,15 +68,15 @@ public void Awake()
     this.texturizadorNormal.renderer.material = this.materialNegro;
     // The controller is read from moetNormal even though it is inactive at this point.
     this.controlDeJuego = (ThirdPersonController)this.moetNormal.GetComponent(typeof(ThirdPersonController));
-    this.walkSpeed0 = (int)this.controlDeJuego.walkSpeed;
-    this.trotSpeed0 = (int)this.controlDeJuego.trotSpeed;
-    this.runSpeed0 = (int)this.controlDeJuego.runSpeed;
-    this.inAirControlAcceleration0 = (int)this.controlDeJuego.inAirControlAcceleration;
-    this.jumpHeight0 = (int)this.controlDeJuego.jumpHeight;
-    this.gravity0 = (int)this.controlDeJuego.gravity;
-    this.speedSmoothing0 = (int)this.controlDeJuego.speedSmoothing;
-    this.rotateSpeed0 = (int)this.controlDeJuego.rotateSpeed;
-    this.trotAfterSeconds0 = (int)this.controlDeJuego.trotAfterSeconds;
+    this.walkSpeed0 = this.controlDeJuego.walkSpeed;
+    this.trotSpeed0 = this.controlDeJuego.trotSpeed;
+    this.runSpeed0 = this.controlDeJuego.runSpeed;
+    this.inAirControlAcceleration0 = this.controlDeJuego.inAirControlAcceleration;
+    this.jumpHeight0 = this.controlDeJuego.jumpHeight;
+    this.gravity0 = this.controlDeJuego.gravity;
+    this.speedSmoothing0 = this.controlDeJuego.speedSmoothing;
+    this.rotateSpeed0 = this.controlDeJuego.rotateSpeed;
+    this.trotAfterSeconds0 = this.controlDeJuego.trotAfterSeconds;
     this.canJump0 = this.controlDeJuego.canJump;
     // Every value is zeroed so the hero cannot move or jump during the cutscene. The saved copies
     // are written back in state 9.
