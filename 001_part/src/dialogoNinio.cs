@@ -276,6 +276,7 @@ public class dialogoNinio : MonoBehaviour
         // inside the Rect.
         if (GUI.Button(new Rect(this.referenciaBotonComenzar.transform.position.x, this.referenciaBotonComenzar.transform.position.y, this.xComenzar, this.yComenzar), this.texturaBotonComenzar, "Label"))
         {
+            this.botonDialogo2 = false;
             this.audio.PlayOneShot(this.sonidoAvanzar);
             iTween.MoveTo(this.referenciaBotonComenzar, iTween.Hash("x", this.ancho, "easeType", "easeInBack", "delay", 0.06f, "speed", 1500));
             this.cambiarCamara("juego2");
