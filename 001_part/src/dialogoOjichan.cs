@@ -455,6 +455,7 @@ public class dialogoOjichan : MonoBehaviour {
 		// BOTÓN COMENZAR
 		
 		if (GUI.Button (new Rect (referenciaBotonComenzar.transform.position.x, referenciaBotonComenzar.transform.position.y, xComenzar, yComenzar), texturaBotonComenzar, "Label")) {
+			botonDialogo2=false;
 			
 			audio.PlayOneShot( sonidoAvanzar );
 			//Animación del botón
