@@ -18,6 +18,7 @@ public class lerpCamaras : MonoBehaviour {
 		private PlayerScript bloquear;
 		private int estrellasRequeridas;
         private bool primeraVez = true;
+        private bool lerpPropio = false;
         /// <summary>
         /// Static, so every lerpCamaras instance shares these flags and the return timer; the
         /// return trip starts only if LerpVuelta and toIn are set from outside.
@@ -48,20 +49,22 @@ public class lerpCamaras : MonoBehaviour {
 		public virtual void Update(){
 			
 			//Mientras nos dirigimos a el, que esperara en la "zorra" hasta que llegemos
-            if (LerpIda){
+            if (LerpIda && lerpPropio){
                     // Progress is measured from startTime and clamped by SmoothStep, so after
                     // duracionIda the camera holds at the target.
                     camMuros.gameObject.transform.position = Vector3.Lerp(startPoint, endPoint, Mathf.SmoothStep(0, 1, (Time.time - startTime) / duracionIda));
             }
             //Cuando dejamos de hablar con Ojichan, nos dirigimos de vuelta a el personaje
-            if (LerpVuelta){
+            if (LerpVuelta && lerpPropio){
                     camMuros.gameObject.transform.position = Vector3.Lerp(endPoint, startPoint, Mathf.SmoothStep(0, 1, (Time.time - toIn) / duracionVuelta));
-                    // Runs every frame once the return is done, switching back to the game camera
-                    // each time.
+                    // Once the return is done, switches back to the game camera and hands the
+                    // flags on to the next fly-through.
                     if ((Time.time - toIn) / duracionVuelta >= 1){
                             camMuros.transform.parent = pj.transform;
                             camMuros.active = false;
                             camaraJuego.active = true;
+                            LerpVuelta = false;
+                            lerpPropio = false;
                     }
 
             }
@@ -91,6 +94,7 @@ public class lerpCamaras : MonoBehaviour {
                     startPoint = camMuros.transform.position;
                     endPoint = refCamA1L9.transform.position;
                     startTime = Time.time;
+                    lerpPropio = true;
                     LerpIda = true;
 					// The dialogue object is turned on at the start of the fly-in, not once the
 					// camera arrives.
