@@ -59,6 +59,7 @@ public class lerpCamarasA2 : MonoBehaviour {
                             camMuros.transform.parent = pj.transform;
                             camMuros.active = false;
                             camaraJuego.active = true;
+                            LerpVuelta = false;
                     }
 
             }
