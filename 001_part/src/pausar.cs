@@ -225,6 +225,7 @@ public class pausar : MonoBehaviour {
 			   }else{
 				parar = false;
 				Time.timeScale = 1;
+				StartCoroutine(continuar());
 				}
 			}				
 			
@@ -238,7 +239,7 @@ public class pausar : MonoBehaviour {
 	/// </summary>
 	public IEnumerator pausarJuego(){
 		yield return new WaitForSeconds(.6f);	
-		Time.timeScale = 0;
+		if(parar) Time.timeScale = 0;
 	}
 	
 	
