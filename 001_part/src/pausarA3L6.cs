@@ -26,7 +26,7 @@ public class pausarA3L6 : MonoBehaviour
 	static pausarA3L6()
 	{
 		// Starts true so the first esperarPause run waits and re-enables powers; after that it
-		// stays false until the retry button sets it again.
+		// stays false until the retry button or the continue key sets it again.
 		espero = true;
 	}
 	public Texture texturaPausa;
@@ -194,6 +194,7 @@ public class pausarA3L6 : MonoBehaviour
 		//Comprobar si se pulsa la tecla de continuar
 		if (Input.GetButton("Fire2") && pauseHabilitado)
 		{
+			espero = true;
 			this.StartCoroutine(this.esperarPause());
 			pauseHabilitado = false;
 			PersonajeBad.startPulsado = true;
