@@ -178,7 +178,7 @@ public class triggerAltarCajas : MonoBehaviour {
 		// through the same index i.
 		if(Input.GetButtonDown("Fire2"))
 		{
-			if(botonDialogo)
+			if(botonDialogo && info != null)
 			{
 				
 				audio.PlayOneShot(sonidoAvanzar);
@@ -327,7 +327,7 @@ public class triggerAltarCajas : MonoBehaviour {
 		GUI.skin = aspecto2;
 		// A button in the Label style turns the whole scroll into a click target without drawing
 		// button chrome.
-		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y,tamFondox,tamFondoy) ,texturaFondo, "Label"))
+		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y,tamFondox,tamFondoy) ,texturaFondo, "Label") && info != null)
 		{
 					audio.PlayOneShot(sonidoAvanzar);
 					
