@@ -151,8 +151,8 @@ public class triggerGalrero : MonoBehaviour
 			if(i == 1)
 				camaraJuego.animation.Play("cam1");
 			
-			// Past the last line: powers and player control come back, and info is set to null so
-			// that later presses do nothing.
+			// Past the last line: powers and player control come back, and botonDialogo is cleared
+			// so that later presses do nothing.
 			if(i >= mensajes.Length)
 			{
 				PersonajeA0.usarPoderes = true;
@@ -235,7 +235,7 @@ public class triggerGalrero : MonoBehaviour
 		GUI.skin = aspecto2;
 		
 		// The whole panel is the click area, with the same gate on info as the Fire2 handling.
-		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label") && info == mensajes[i])
+		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label") && botonDialogo && info == mensajes[i])
 		{
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
