@@ -219,7 +219,7 @@ public class triggerGalreroA0L2 : MonoBehaviour
 		
 		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label"))
 		{
-			if(info == mensajes[i] || info == mensajesIngles[i])
+			if(botonDialogo && (info == mensajes[i] || info == mensajesIngles[i]))
 			{
 				audio.PlayOneShot(sonidoAvanzar);
 				i++;
