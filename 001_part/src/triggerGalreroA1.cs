@@ -144,7 +144,7 @@ public class triggerGalreroA1 : MonoBehaviour
 				GameObject.Find("dama").renderer.material.SetTexture("_MainTex", cherryOld);
 				bad.renderer.material.SetTexture("_MainTex", badOld);
 				bad.animation.Stop();
-				// Clearing info blocks further advances, since null never equals a line.
+				// With botonDialogo and info cleared, no further advance runs.
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));
 				lerpCamaras.LerpIda = false;
@@ -187,9 +187,9 @@ public class triggerGalreroA1 : MonoBehaviour
 	{
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-		// Click path duplicates the Fire2 path but is not gated by botonDialogo; the text check
-		// alone stops clicks before and after the dialogue.
-		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")) && (info == mensajes[i] || info == mensajesIngles[i]))
+		// Click path duplicates the Fire2 path and is gated by botonDialogo before the text check,
+		// which together stop clicks before and after the dialogue.
+		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")) && botonDialogo && (info == mensajes[i] || info == mensajesIngles[i]))
 		{
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
