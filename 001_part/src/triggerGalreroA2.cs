@@ -158,9 +158,9 @@ public class triggerGalreroA2 : MonoBehaviour
 	{
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-		// Click path mirrors Update; info being null after the end keeps later clicks from saving
+		// Click path mirrors Update; botonDialogo being false after the end keeps later clicks from saving
 		// again.
-		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")) && (info == mensajes[i] || info == mensajesIngles[i]))
+		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")) && botonDialogo && (info == mensajes[i] || info == mensajesIngles[i]))
 		{
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
