@@ -23,6 +23,7 @@ public class ComprobarTouch : MonoBehaviour {
 		if(cuantasPantallasSeTocan > 0){
 			for(int i = 0 ; i < cuantasPantallasSeTocan ; i++){
 				Touch started = Input.GetTouch(i);
+				if (started.phase != TouchPhase.Began) continue;
 				mensaje = mensaje +", entra en touch";
 				Ray rayo =  Camera.main.ScreenPointToRay(started.position);
 				
