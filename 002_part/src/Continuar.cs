@@ -30,6 +30,7 @@ public class Continuar : MonoBehaviour {
 	
 	}
 	void OnMouseDown (){
+		if(botonContinue != true) return;
 		botonContinue = false;
 		gameObject.GetComponent<SpriteRenderer>().sortingOrder += 2;
 		anim.SetTrigger("continue");
