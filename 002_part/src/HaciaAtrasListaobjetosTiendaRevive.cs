@@ -20,6 +20,11 @@ public class HaciaAtrasListaobjetosTiendaRevive : MonoBehaviour {
 				MostrarObjetoTiendaRevive.posicion-=3;
 				MostrarObjeto2TiendaRevive.posicion-=3;
 				MostrarObjeto3TiendaRevive.posicion-=3;
+				if(MostrarObjetoTiendaRevive.posicion<0){
+					MostrarObjetoTiendaRevive.posicion=0;
+					MostrarObjeto2TiendaRevive.posicion=1;
+					MostrarObjeto3TiendaRevive.posicion=2;
+				}
 				pagina.GetComponent<TextMesh> ().text = (MostrarObjetoTiendaRevive.posicion+3) + "/4";
 				// Any posicion above 4 is shown as "4/4".
 				if(MostrarObjetoTiendaRevive.posicion > 4){
@@ -45,6 +50,11 @@ public class HaciaAtrasListaobjetosTiendaRevive : MonoBehaviour {
 			MostrarObjetoTiendaRevive.posicion-=3;
 			MostrarObjeto2TiendaRevive.posicion-=3;
 			MostrarObjeto3TiendaRevive.posicion-=3;			
+			if(MostrarObjetoTiendaRevive.posicion<0){
+				MostrarObjetoTiendaRevive.posicion=0;
+				MostrarObjeto2TiendaRevive.posicion=1;
+				MostrarObjeto3TiendaRevive.posicion=2;
+			}
 				pagina.GetComponent<TextMesh> ().text = (MostrarObjetoTiendaRevive.posicion+3) + "/4";
 			if(MostrarObjetoTiendaRevive.posicion > 4){
 				pagina.GetComponent<TextMesh> ().text = "4/4";
