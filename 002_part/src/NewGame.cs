@@ -35,9 +35,11 @@ public class NewGame : MonoBehaviour {
 	
 	}
 	void OnMouseDown (){
-		// The click path does not disable Continue or Trophies and does not enable Cancel, unlike
-		// the Jump path.
+		// The click path opens the prompt the same way as the Jump path.
+		Cancel.botonCancelar=true;
 		botonNewGame = false;
+		Continuar.botonContinue = false;
+		Thropies.botonThropies=false;
 		Ok.botonAceptar = true;
 		
 		cancel.GetComponent<BoxCollider2D>().enabled = true;
