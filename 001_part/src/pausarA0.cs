@@ -264,6 +264,7 @@ public class pausarA0 : MonoBehaviour{
 			
 			
 			
+			espero = true;
 			StartCoroutine(esperarPause());
 			
 			

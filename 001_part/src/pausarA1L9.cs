@@ -240,9 +240,9 @@ public class pausarA1L9 : MonoBehaviour{
 		// Cierre Pause por tecla UNO
 		if (Input.GetButton("Fire2") && pauseHabilitado) {
 			
-			// Fire2 restarts the counter and requests the slide-out. espero is not reset on this
-			// path, so powers come back only if no earlier wait has already cleared it.
+			// Fire2 restarts the counter and requests the slide-out, and resets espero as Retry does.
 			DuracionInvisible.contar = true;
+			espero = true;
 			StartCoroutine(esperarPause());
 			
 			pauseHabilitado = false;
@@ -304,7 +304,7 @@ public class pausarA1L9 : MonoBehaviour{
 		// Boton Retry
 		if (GUI.Button(new Rect(referenciaRetry.transform.position.x, referenciaRetry.transform.position.y, retry.width*prop,retry.height*prop), retry)) {
 			
-			// Unlike the Fire2 path, Retry resets espero, so its power re-enable wait always
+			// As the Fire2 path does, Retry resets espero, so its power re-enable wait always
 			// starts.
 			DuracionInvisible.contar = true;
 			espero = true;

@@ -163,6 +163,7 @@ public class pausarA2L5 : UnityEngine.MonoBehaviour
 		if( UnityEngine.Input.GetButton("Fire2") && pauseHabilitado )
 		{
 			DuracionInvisible.contar = true;
+			espero = true;
 			StartCoroutine( esperarPause() );
 			pauseHabilitado = false;
 			PersonajeA2L5.startPulsado = true;
@@ -175,7 +176,7 @@ public class pausarA2L5 : UnityEngine.MonoBehaviour
 	public virtual IEnumerator esperarPause()
 	{
 		// espero stops overlapping calls, so powers come back only once per Retry. The Retry
-		// button sets espero again; the Fire2 path does not.
+		// button and the Fire2 path both set espero again.
 		if( espero )
 		{
 			espero = false;

@@ -230,8 +230,8 @@ public class pausarA3L3 : UnityEngine.MonoBehaviour
 		}
 		if (UnityEngine.Input.GetButton("Fire2") && pausarA3L3.pauseHabilitado)
 		{
-			// The Fire2 key resumes the same way as the Retry button, except that espero is not
-			// reset here.
+			// The Fire2 key resumes the same way as the Retry button.
+			pausarA3L3.espero = true;
 			DuracionInvisible.contar = true;
 			this.StartCoroutine(this.esperarPause());
 			pausarA3L3.pauseHabilitado = false;
@@ -256,8 +256,8 @@ public class pausarA3L3 : UnityEngine.MonoBehaviour
 	
 	public virtual System.Collections.IEnumerator pausarJuego()
 	{
-		// Uses scaled time; it has to start before the resume sets timeScale back to 0, and it
-		// then freezes the game a second later even if the menu has already slid out.
+		// Uses scaled time; it has to start before the resume sets timeScale back to 0, and a
+		// resume stops it by name, so it cannot freeze the game once the menu has slid out.
 		yield return new UnityEngine.WaitForSeconds(1);
 		UnityEngine.Time.timeScale = 0;
 	}
