@@ -119,6 +119,8 @@ public class Macaco : MonoBehaviour {
 			PersonajeA3 ocultarTiempo = (PersonajeA3) GetComponent("PersonajeA3");
 			PersonajeA3.mostrarTiempo=false;
 			audio.PlayOneShot(sonido_kappa);
+			contamos=false;
+			contador=0;
 			if(entrado)
 			{
 				entrado=false;

@@ -82,6 +82,8 @@ public class Tanuki : MonoBehaviour {
 			PersonajeA2 ocultarTiempo = (PersonajeA2)GetComponent("PersonajeA2");
 			PersonajeA2.mostrarTiempo = false;
 			audio.PlayOneShot(sonido_kappa);
+			contamos = false;
+			contador = 0;
 			if(entrado){
 				entrado = false;
 				kappa.animation.Play();
