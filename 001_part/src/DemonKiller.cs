@@ -20,8 +20,8 @@ public Rigidbody muerte;
 			
 			audio.PlayOneShot(golpe);
 			Instantiate(muerte,hit.transform.position,hit.transform.rotation);
-			// The Collider component is destroyed, not its object, so the projectile itself stays.
-			Destroy(hit);
+			// A missile goes with its object, as at EnemyTarget; fire and knives lose only their Collider.
+			if (hit.gameObject.tag == "missile") Destroy(hit.gameObject); else Destroy(hit);
 			Destroy(trigguer);
 			Destroy(demonio);
 			// Static, so once any DemonKiller dies this reads true for all of them.
