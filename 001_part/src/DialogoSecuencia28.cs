@@ -196,7 +196,7 @@ public class DialogoSecuencia28 : MonoBehaviour
 		GUI.skin = aspecto2;
 		//Comienza a escribir cada uno de los mensajes
 		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, "Label"))
-		{	if (info == mensajes[i] || info == mensajesIngles[i])
+		{	if (botonDialogo && (info == mensajes[i] || info == mensajesIngles[i]))
 			{	//Reproducimos el sonido.
 				audio.PlayOneShot(sonidoAvanzar);
 				i++;

@@ -161,9 +161,7 @@ public class triggerAltar : MonoBehaviour
 
 	public virtual void Update()
 	{
-		// Unlike the other triggers there is no check that the current line is shown, so a press
-		// during the slide-in skips line 0.
-		if (Input.GetButtonDown("Fire2") && botonDialogo)
+		if (Input.GetButtonDown("Fire2") && botonDialogo && info != null)
 		{
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
@@ -263,14 +261,10 @@ public class triggerAltar : MonoBehaviour
 	{
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-		// Clicks are not gated by botonDialogo or the shown text, so clicking the hidden panel
-		// after the end still increments i and repeats the ending steps.
-		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")))
+		if (GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y, tamFondox, tamFondoy), texturaFondo, new GUIStyle("Label")) && info != null)
 		{
 			audio.PlayOneShot(sonidoAvanzar);
 			i++;
-			// Once i passes the end every later advance reruns this block, including
-			// activarPergamino.
 			if (i >= mensajes.Length)
 			{
 				PersonajeA0.usarPoderes = true;

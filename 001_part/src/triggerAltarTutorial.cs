@@ -165,7 +165,7 @@ public class triggerAltarTutorial : MonoBehaviour {
 		
 		if(Input.GetButtonDown("Fire2"))
 		{
-			if(botonDialogo)
+			if(botonDialogo && info != null)
 			{
 				
 				audio.PlayOneShot(sonidoAvanzar);
@@ -294,7 +294,7 @@ public class triggerAltarTutorial : MonoBehaviour {
 		
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y,tamFondox,tamFondoy) ,texturaFondo, "Label"))
+		if(GUI.Button(new Rect(referenciaFondo.transform.position.x, referenciaFondo.transform.position.y,tamFondox,tamFondoy) ,texturaFondo, "Label") && info != null)
 		{
 					audio.PlayOneShot(sonidoAvanzar);
 					
