@@ -243,7 +243,7 @@ public GUISkin aspecto, aspecto2;
 	public virtual void OnGUI (){
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-			if (GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy),texturaFondo,"Label")){
+			if (GUI.Button(new Rect(referenciaFondo.transform.position.x,referenciaFondo.transform.position.y,tamFondox,tamFondoy),texturaFondo,"Label") && info != null){
       	if(info == "Un Shinobi... hace mucho tiempo desde que pasó el último por aquí." || info == "A Shinobi...It´s been a long time since the last one has crosses through here."){
 				audio.PlayOneShot(sonidoAvanzar);
 				

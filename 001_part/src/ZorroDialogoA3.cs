@@ -297,7 +297,7 @@ public class ZorroDialogoA3 : MonoBehaviour
     {
         this.aspecto2.label.fontSize = this.tamFontInfo;
         GUI.skin = this.aspecto2;
-        if (GUI.Button(new Rect(this.referenciaFondo.transform.position.x, this.referenciaFondo.transform.position.y, this.tamFondox, this.tamFondoy), this.texturaFondo, "Label"))
+        if (GUI.Button(new Rect(this.referenciaFondo.transform.position.x, this.referenciaFondo.transform.position.y, this.tamFondox, this.tamFondoy), this.texturaFondo, "Label") && this.info != null)
         {
             if (this.info == "Un dragón..." || this.info == "A dragon...")
             {
