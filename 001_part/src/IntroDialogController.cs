@@ -203,6 +203,7 @@ public class IntroDialogController : MonoBehaviour
 			}
 			else  //El indice i ha llegado al ultimo
 			{
+				botonDialogo = false;
 				GUI.skin.label.alignment = TextAnchor.MiddleCenter;
 				textos[i] = "";		//Que ya no haya texto (no se si será necesario)
 				Porcentaje.mostrarPor = true;	//Volver a mostrar los porcentajes
