@@ -35,6 +35,7 @@ public class NewGame : MonoBehaviour {
 	
 	}
 	void OnMouseDown (){
+		if(botonNewGame != true) return;
 		// The click path opens the prompt the same way as the Jump path.
 		Cancel.botonCancelar=true;
 		botonNewGame = false;

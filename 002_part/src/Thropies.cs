@@ -19,6 +19,7 @@ public class Thropies : MonoBehaviour {
 	
 	void OnMouseDown()
 	{
+		if(botonThropies != true) return;
 		botonThropies = false;
 		NewGame.botonNewGame = false;
 		Continuar.botonContinue = false;
