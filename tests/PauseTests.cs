@@ -155,8 +155,25 @@ public class PauseTests : Scene
 			Input.Hold ("Fire2", false);
 			Seconds (1.1f);
 			Assert.Equal (1, Time.timeScale);
-			Assert.True (Reloj ());
+			Assert.True (Reloj () && PersonajeA3L2.usarPoderes);
 		}
+	}
+
+	[Fact]
+	public void ItsOwnIconResumesWithTheIconBackAndAQuickResumeKeepsTimeRunning ()
+	{
+		MonoBehaviour panel = Level ("PersonajeA1L9", "objetoPausaA1L9", "pausar", "A1");
+		Set (panel, "pausa", Tex ("icono"));
+		Set (panel, "texturaPausa", Tex ("icono"));
+		Object.Destroy (Object.FindObjectOfType<objetoPausaA1L9> ());
+		Run (2);
+		Vector2 icono = GUI.Drawn.Last (i => i.texture == "icono").rect.center;
+		GUI.Click (icono);
+		Seconds (0.3f);
+		GUI.Click (icono);
+		Seconds (1.2f);
+		Assert.Equal (1, Time.timeScale);
+		Assert.True (Drawn ("icono") && Drawn ("textPergamino"));
 	}
 
 	GameObject Invisible ()
