@@ -94,6 +94,18 @@ public class DialogueTests : Scene
 	}
 
 	[Fact]
+	public void ClosingTheOfferByAClickLeavesFire2ToTheGame ()
+	{
+		Merchant<DialogoLadronA2> ();
+		Fire2 (1.2f);
+		Click ("fondo");
+		Seconds (1.5f);
+		Fire2 ();
+		Assert.True (PlayerMovement.movernos);
+		Assert.Equal ("", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void TheKidsTalkHidesTheA0ClockAndLeavingGivesItBack ()
 	{
 		dialogoNinio ninio = Talk<dialogoNinio> ("camaraJuego", "camaraNinio", "camaraGalrero", "camaraAnimada");
@@ -181,8 +193,11 @@ public class DialogueTests : Scene
 		Run ();
 		Enter (player, zorro.gameObject);
 		Fire2 (0.5f);
+		Seconds (0.8f);
+		Click ("fondo");
+		Run ();
 		Assert.False (PlayerPrefs.HasKey ("zorro"));
-		Seconds (2);
+		Seconds (1.2f);
 		Assert.Equal ("A dragon...", Line ());
 		for (int n = 0; n < 7; n++) Fire2 ();
 		Assert.Equal (1, PlayerPrefs.GetInt ("zorro"));
@@ -207,8 +222,10 @@ public class DialogueTests : Scene
 		Assert.False (dialogo.gameObject.activeSelf);
 	}
 
-	[Fact]
-	public void PedestalTalkRunsOnlyOnItsStoryStepAndReturnsTheCamera ()
+	[Theory]
+	[InlineData (false)]
+	[InlineData (true)]
+	public void PedestalTalkRunsOnlyOnItsStoryStepAndReturnsTheCamera (bool clicked)
 	{
 		PlayerPrefs.SetInt ("secuencia", 4);
 		DeathDialogController altar = Obj ("Altar").AddComponent<DeathDialogController> ();
@@ -236,11 +253,14 @@ public class DialogueTests : Scene
 		Fire2 ();
 		Fire2 ();
 		Assert.Equal ("three", Line ());
-		Fire2 ();
+		if (clicked) { Click ("siguiente"); Seconds (0.1f); } else Fire2 ();
 		Assert.Equal (6, PlayerPrefs.GetInt ("secuencia"));
 		Seconds (1);
 		Assert.True (PlayerMovement.movernos);
 		Assert.True (altar.camaraJuego.activeSelf);
 		Assert.Equal (player.transform, altar.camMuros.transform.parent);
+		PlayerPrefs.SetInt ("secuencia", 7);
+		Fire2 ();
+		Assert.Equal (7, PlayerPrefs.GetInt ("secuencia"));
 	}
 }

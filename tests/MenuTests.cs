@@ -3,8 +3,10 @@ using Xunit;
 
 public class MenuTests : Scene
 {
-	[Fact]
-	public void NewGameConfirmResetsProgressAndLoadsFirstLevel ()
+	[Theory]
+	[InlineData (false)]
+	[InlineData (true)]
+	public void NewGameConfirmResetsProgressAndLoadsFirstLevel (bool clicked)
 	{
 		PlayerPrefs.SetInt ("monedas", 900);
 		PlayerPrefs.SetInt ("a1l1t", 1);
@@ -21,9 +23,12 @@ public class MenuTests : Scene
 		newGame.anim = anim; newGame.activarA = prompt; newGame.cancel = cancel;
 		Ok ok = Obj ("Ok", parent: prompt).AddComponent<Ok> ();
 		ok.anim = anim;
+		GameObject continuar = Obj ("Continuar");
+		continuar.AddComponent<SpriteRenderer> ();
+		continuar.AddComponent<Continuar> ().anim = anim;
 		Run ();
 
-		Input.Press ("Jump");
+		if (clicked) Call (newGame, "OnMouseDown"); else Input.Press ("Jump");
 		Run ();
 		Assert.True (prompt.activeSelf);
 		Input.Press ("Fire2");
