@@ -106,6 +106,7 @@ public class CinematicsTests : Scene
 		c.moetZombie = Obj ("MoetZombie"); c.moetZombie.transform.position = new Vector3 (49, 0, 0);
 		c.moetNormal = Obj ("MoetNormal");
 		ThirdPersonController control = c.moetNormal.AddComponent<ThirdPersonController> ();
+		control.jumpHeight = 0.5f;
 		c.texturizadorZombie = Tex (); c.texturizadorNormal = Tex (); c.ojoZoombie1 = Tex (); c.ojoZoombie2 = Tex ();
 		c.auxDorluk = Obj ("AuxDorluk");
 		c.dorluk = c.particulas = c.particulasCambio = Obj ("Efecto").AddComponent<Rigidbody> ();
@@ -121,5 +122,6 @@ public class CinematicsTests : Scene
 		Assert.True (virote == null);
 		Assert.True (c.camaraJuego.gameObject.activeSelf);
 		Assert.Equal (2, control.walkSpeed);
+		Assert.Equal (0.5f, control.jumpHeight);
 	}
 }

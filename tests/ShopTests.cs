@@ -209,6 +209,19 @@ public class ShopTests : Scene
 	}
 
 	[Fact]
+	public void ReviveShopPagesBackPastTheFirstPageWithoutLeavingTheList ()
+	{
+		Shop<MostrarObjetoTiendaRevive, MostrarObjeto2TiendaRevive, MostrarObjeto3TiendaRevive> (4, 1000, 3);
+		Obj ("Atras").AddComponent<AudioSource> ().gameObject.AddComponent<HaciaAtrasListaobjetosTiendaRevive> ().pagina = pagina;
+		Dialogs<AceptarCompraObjetoTiendaRevive, NoPoderComprarTiendaRevive> ();
+		Press ("L");
+		Assert.Equal (1, MostrarObjetoTiendaRevive.posicion);
+		Press ("L", 2);
+		Assert.Equal (0, MostrarObjetoTiendaRevive.posicion);
+		Assert.DoesNotContain (UnityEngine.StandIn.Engine.Events, e => e.StartsWith ("[error]"));
+	}
+
+	[Fact]
 	public void ReviveShopRefusesARevivalWithTooFewCoins ()
 	{
 		Shop<MostrarObjetoTiendaRevive, MostrarObjeto2TiendaRevive, MostrarObjeto3TiendaRevive> (6, 999, 3);
