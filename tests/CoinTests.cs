@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// J10/J11 coins: managerMonedas on the player counts the coins (DestruirMoneda objects) of the level.
+// Coins: managerMonedas on the player counts the coins (DestruirMoneda objects) of the level.
 public class CoinTests : Scene
 {
 	GameObject galrero, moneda;

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J13: a kill slides the lost panel in, Retry reloads the level, Main Menu loads the area,
+/// <summary>A kill slides the lost panel in, Retry reloads the level, Main Menu loads the area,
 /// an owned revive is spent and the level goes on, without one the buy button leads to the shop.</summary>
 public class DeathTests : Scene
 {

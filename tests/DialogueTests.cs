@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J19 (second half): story talks started by a trigger, by the Start button or by animation
+/// <summary>Story talks started by a trigger, by the Start button or by animation
 /// events; lines advance by Fire2 or a click, the story step is saved and control comes back; the
 /// merchant's Yes loads the shop.</summary>
 public class DialogueTests : Scene

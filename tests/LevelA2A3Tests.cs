@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
-// J10/J11 in the A2 and A3 levels: the player's HUD, pickups, power slots, coins and the exit.
+// The A2 and A3 levels: the player's HUD, pickups, power slots, coins and the exit.
 public class LevelA2A3Tests : Scene
 {
 	GameObject galrero, invisible;

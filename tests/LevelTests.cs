@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.StandIn;
 using Xunit;
 
-// J10/J11: playing a level with the player's level class (Personaje in A1, PersonajeA0,
+// Playing a level with the player's level class (Personaje in A1, PersonajeA0,
 // PersonajeA1L9, the older LevelManager): HUD, crates and bought items in the slots, powers, the
 // exit with the win panel, stars and coins, and the goal and exit triggers.
 public class LevelTests : Scene

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J12: the pause icon, Escape or the Start button (through the level's Personaje class)
+/// <summary>The pause icon, Escape or the Start button (through the level's Personaje class)
 /// slide the pause panel in and stop time once it is in; Retry or Fire2 resume; Main Menu loads
 /// the area. Pausing holds the invisibility timer (DuracionInvisible.contar).</summary>
 public class PauseTests : Scene
