@@ -34,11 +34,11 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
     public virtual void Start() {
         // secuencia is read from PlayerPrefs on every use, so a change made elsewhere during play
         // alters which branch runs.
-        UnityEngine.Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition("Numero de secuencia: ", (object)UnityEngine.PlayerPrefs.GetInt("secuencia")));
+        UnityEngine.Debug.Log("Numero de secuencia: " + UnityEngine.PlayerPrefs.GetInt("secuencia"));
         mostrarTrans = false;
         ancho = (float)UnityEngine.Screen.width;
         alto = (float)UnityEngine.Screen.height;
-        UnityEngine.Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("Resolucion: ", (object)ancho), ","), (object)alto));
+        UnityEngine.Debug.Log("Resolucion: " + ancho + "," + alto);
         pxLogo = ancho / (float)texturaLogo.width;
         // As in the A3 menu, these sizes always work out to half the screen width and height
         // regardless of texture size.
@@ -55,7 +55,7 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
             posicion.y = -yLogo;
             referenciaLogo.transform.position = posicion;
         }
-        UnityEngine.Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("refLogo (x,y) = (", (object)referenciaLogo.transform.position.x), ","), (object)referenciaLogo.transform.position.y), ") -- tamX-tamY = "), (object)xLogo), "-"), (object)yLogo));
+        UnityEngine.Debug.Log("refLogo (x,y) = (" + referenciaLogo.transform.position.x + "," + referenciaLogo.transform.position.y + ") -- tamX-tamY = " + xLogo + "-" + yLogo);
         pxComenzar = ancho / (float)texturaBotonComenzar.width;
         xComenzar = texturaBotonComenzar.width / 2 * pxComenzar;
         pyComenzar = alto / (float)texturaBotonComenzar.height;
@@ -70,7 +70,7 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
             posicion.y = alto / 2;
             referenciaBotonComenzar.transform.position = posicion;
         }
-        UnityEngine.Debug.Log((object)Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition(Boo.Lang.Runtime.RuntimeServices.op_Addition("refComenzar (x,y) = (", (object)referenciaBotonComenzar.transform.position.x), ","), (object)referenciaBotonComenzar.transform.position.y), ") -- tamX-tamY = "), (object)xComenzar), "-"), (object)yComenzar));
+        UnityEngine.Debug.Log("refComenzar (x,y) = (" + referenciaBotonComenzar.transform.position.x + "," + referenciaBotonComenzar.transform.position.y + ") -- tamX-tamY = " + xComenzar + "-" + yComenzar);
         {
             UnityEngine.Vector3 posicion = referenciaTransicion.transform.position;
             // Cover waits two screen widths off the left edge until a start is triggered.

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -427,7 +426,7 @@ public class Batallaboss2 : MonoBehaviour
 					// Once the boss is dead, or the player is gone, the phase resets estado to 0
 					// and this component turns itself off.
 					estado = 0;
-					Debug.Log(RuntimeServices.op_Addition("ESTADO=", estado));
+					Debug.Log("ESTADO=" + estado);
 					enabled = false;
 				}
 			}
@@ -435,13 +434,13 @@ public class Batallaboss2 : MonoBehaviour
 			{
 				if (!muerteboss.muerto)
 				{
-					Debug.Log(RuntimeServices.op_Addition("MUERTO=", muerteboss.muerto));
+					Debug.Log("MUERTO=" + muerteboss.muerto);
 					Debug.Log("ataque2");
 				}
 				else
 				{
 					estado = 0;
-					Debug.Log(RuntimeServices.op_Addition("ESTADO=", estado));
+					Debug.Log("ESTADO=" + estado);
 					enabled = false;
 				}
 			}
@@ -455,13 +454,13 @@ public class Batallaboss2 : MonoBehaviour
 					// Here aleatorio is also the x coordinate. In this branch it lies in [50, 75),
 					// for example 60.3.
 					UnityEngine.Object.Instantiate(rocas, new Vector3(aleatorio, 52.96365f, 263.4583f), Quaternion.Euler(270f, 0f, 0f));
-					Debug.Log(RuntimeServices.op_Addition("MUERTO=", muerteboss.muerto));
+					Debug.Log("MUERTO=" + muerteboss.muerto);
 					Debug.Log("ataque3");
 				}
 				else
 				{
 					estado = 0;
-					Debug.Log(RuntimeServices.op_Addition("ESTADO=", estado));
+					Debug.Log("ESTADO=" + estado);
 					enabled = false;
 				}
 			}
@@ -478,7 +477,7 @@ public class Batallaboss2 : MonoBehaviour
 			else
 			{
 				estado = 0;
-				Debug.Log(RuntimeServices.op_Addition("ESTADO=", estado));
+				Debug.Log("ESTADO=" + estado);
 				enabled = false;
 			}
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -103,7 +102,7 @@ public class Kappa : MonoBehaviour
         // and the count resets.
         if (contamos)
         {
-            Debug.Log(RuntimeServices.op_Addition("CONTADOR ", contador));
+            Debug.Log("CONTADOR " + contador);
             contador++;
         }
 

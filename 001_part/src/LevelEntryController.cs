@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -145,7 +144,7 @@ public class LevelEntryController : MonoBehaviour
 		referenciaCaja = new GameObject();
 		ancho = Screen.width;
 		alto = Screen.height;
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("Resolucion: ", ancho), ","), alto));
+		Debug.Log("Resolucion: " + ancho + "," + alto);
 		// Each panel is scaled by screen/texture ratio, then halved. Example: a 512x256 logo on a
 		// 1024x768 screen gives px 2, width 256*2=512, py 3, height 128*3=384. A texture dimension
 		// of zero divides to infinity.
@@ -166,7 +165,7 @@ public class LevelEntryController : MonoBehaviour
 		float y1;
 		newPosition1.y = (y1 = x1);
 		Vector3 newPosition2 = (referenciaLogo.transform.position = newPosition1);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("refLogo (x,y) = (", referenciaLogo.transform.position.x), ","), referenciaLogo.transform.position.y), ") -- tamX-tamY = "), xLogo), "-"), yLogo));
+		Debug.Log("refLogo (x,y) = (" + referenciaLogo.transform.position.x + "," + referenciaLogo.transform.position.y + ") -- tamX-tamY = " + xLogo + "-" + yLogo);
 		pxFondo = (ancho / ((float) texturaFondo.width));
 		xFondo = ((texturaFondo.width / 2) * pxFondo);
 		pyFondo = (alto / ((float) texturaFondo.height));
@@ -185,7 +184,7 @@ public class LevelEntryController : MonoBehaviour
 		float y3;
 		newPosition5.y = (y3 = x3);
 		Vector3 newPosition6 = (referenciaFondo.transform.position = newPosition5);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("refFondo (x,y) = (", referenciaFondo.transform.position.x), ","), referenciaFondo.transform.position.y), ") -- tamX-tamY = "), xFondo), "-"), yFondo));
+		Debug.Log("refFondo (x,y) = (" + referenciaFondo.transform.position.x + "," + referenciaFondo.transform.position.y + ") -- tamX-tamY = " + xFondo + "-" + yFondo);
 		pxComenzar = (ancho / ((float) texturaBotonComenzar.width));
 		xComenzar = ((texturaBotonComenzar.width / 2) * pxComenzar);
 		pyComenzar = (alto / ((float) texturaBotonComenzar.height));
@@ -202,7 +201,7 @@ public class LevelEntryController : MonoBehaviour
 		float y5;
 		newPosition9.y = (y5 = x5);
 		Vector3 newPosition10 = (referenciaBotonComenzar.transform.position = newPosition9);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("refComenzar (x,y) = (", referenciaBotonComenzar.transform.position.x), ","), referenciaBotonComenzar.transform.position.y), ") -- tamX-tamY = "), xComenzar), "-"), yComenzar));
+		Debug.Log("refComenzar (x,y) = (" + referenciaBotonComenzar.transform.position.x + "," + referenciaBotonComenzar.transform.position.y + ") -- tamX-tamY = " + xComenzar + "-" + yComenzar);
 		pxEstrellaTiempo = (ancho / ((float) texturaEstrellaTiempo.width));
 		// Star badges use an eighth of the texture on each axis, so they come out a quarter the
 		// size of the logo and background.
@@ -222,7 +221,7 @@ public class LevelEntryController : MonoBehaviour
 		float y7;
 		newPosition13.y = (y7 = x7);
 		Vector3 newPosition14 = (referenciaEstrellaTiempo.transform.position = newPosition13);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("refEstrellaTiempo (x,y) = (", referenciaEstrellaTiempo.transform.position.x), ","), referenciaEstrellaTiempo.transform.position.y), ") -- tamX-tamY = "), xEstrellaTiempo), "-"), yEstrellaTiempo));
+		Debug.Log("refEstrellaTiempo (x,y) = (" + referenciaEstrellaTiempo.transform.position.x + "," + referenciaEstrellaTiempo.transform.position.y + ") -- tamX-tamY = " + xEstrellaTiempo + "-" + yEstrellaTiempo);
 		pxEstrellaAbanico = (ancho / ((float) texturaEstrellaAbanico.width));
 		xEstrellaAbanico = ((texturaEstrellaAbanico.width / 8) * pxEstrellaAbanico);
 		pyEstrellaAbanico = (alto / ((float) texturaEstrellaAbanico.height));
@@ -237,7 +236,7 @@ public class LevelEntryController : MonoBehaviour
 		float y9;
 		newPosition17.y = (y9 = x9);
 		Vector3 newPosition18 = (referenciaEstrellaAbanico.transform.position = newPosition17);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("refEstrellaAbanico (x,y) = (", referenciaEstrellaAbanico.transform.position.x), ","), referenciaEstrellaAbanico.transform.position.y), ") -- tamX-tamY = "), xEstrellaAbanico), "-"), yEstrellaAbanico));
+		Debug.Log("refEstrellaAbanico (x,y) = (" + referenciaEstrellaAbanico.transform.position.x + "," + referenciaEstrellaAbanico.transform.position.y + ") -- tamX-tamY = " + xEstrellaAbanico + "-" + yEstrellaAbanico);
 		pxEstrellaCajas = (ancho / ((float) texturaEstrellaCajas.width));
 		xEstrellaCajas = ((texturaEstrellaCajas.width / 8) * pxEstrellaCajas);
 		pyEstrellaCajas = (alto / ((float) texturaEstrellaCajas.height));
@@ -319,18 +318,18 @@ public class LevelEntryController : MonoBehaviour
 			// constEstrellas is taken before the resolution overrides below, so on those two
 			// screen sizes the stars stay at the 6/8 line while the background moves.
 			constEstrellas = (constFondo + yEstrellaTiempo);
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("ANTES ancho = ", ancho), ", alto = "), alto), ", consFondo = "), constFondo));
+			Debug.Log("ANTES ancho = " + ancho + ", alto = " + alto + ", consFondo = " + constFondo);
 			// Near 960x640 and 1024x768 the background rest line is replaced with a value picked
 			// for that size; any other resolution keeps the 6/8 rule.
 			if ((alto > 620f && alto < 660f) && (ancho > 950f && ancho < 970f))
 			{
 				constFondo = ((alto * 500f) / 640f);
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("DESPUES ancho = ", ancho), ", alto = "), alto), ", consFondo = "), constFondo));
+				Debug.Log("DESPUES ancho = " + ancho + ", alto = " + alto + ", consFondo = " + constFondo);
 			}
 			if ((alto > 758f && alto < 778f) && (ancho > 1014f && ancho < 1034f))
 			{
 				constFondo = ((alto * 620f) / 768f);
-				Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("DESPUES ancho = ", ancho), ", alto = "), alto), ", consFondo = "), constFondo));
+				Debug.Log("DESPUES ancho = " + ancho + ", alto = " + alto + ", consFondo = " + constFondo);
 			}
 			iTween.MoveTo(referenciaLogo, iTween.Hash("y", 0, "easeType", "easeOutBack", "delay", 0.03f, "speed", 1000));
 			iTween.MoveTo(referenciaFondo, iTween.Hash("y", constFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using Boo.Lang.Runtime;
 
 //[System.Serializable] indica al editor que serializa la clase correspondiente
 [System.Serializable]

@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -33,7 +32,7 @@ public class PersonajeMapa1 : MonoBehaviour
 
 	public virtual void OnTriggerExit(Collider hit)
 	{
-		Debug.Log(RuntimeServices.op_Addition("HA ENTRADO EL TRIGGER EN ", gameObject.name));
+		Debug.Log("HA ENTRADO EL TRIGGER EN " + gameObject.name);
 		if (hit.gameObject.tag == "Plataforma")
 		{
 			// Detaching from the platform first keeps the platform's later motion from dragging

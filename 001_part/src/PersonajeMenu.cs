@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -125,7 +124,7 @@ public class PersonajeMenu : MonoBehaviour
 			Application.LoadLevel("menu");
 		}
 		// Logs the current story step every frame.
-		Debug.Log(RuntimeServices.op_Addition("Numero de secuencia: ", (object)PlayerPrefs.GetInt("secuencia")));
+		Debug.Log("Numero de secuencia: " + PlayerPrefs.GetInt("secuencia"));
 	}
 
 	public virtual IEnumerator carga()

@@ -1,5 +1,4 @@
 using System.Collections;
-using Boo.Lang.Runtime;
 /// <summary>
 /// Failure overlay for this level. The panel and both buttons are parked one screen height above
 /// the top edge and slide in when parar is set. Retry (button or Fire2) slides them back out; Main
@@ -115,7 +114,7 @@ public class pausarA2 : UnityEngine.MonoBehaviour
 		rectFailed = new UnityEngine.Rect(ancho * 14 / 16, alto / 16, tamx, tamy);
 		rectRetry = new UnityEngine.Rect(ancho / 2 - retry.width * prop * 10 / 16, alto * 10 / 16, retry.width * prop, retry.height * prop);
 		rectMainMenu = new UnityEngine.Rect(ancho / 2 + mainMenu.width * prop * 10 / 16, alto * 10 / 16, mainMenu.width * prop, mainMenu.height * prop);
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prop = ", prop), " rectMuerte = "), rectFailed), " - rectRetry = "), rectRetry), " - rectMainMenu = "), rectMainMenu));
+		UnityEngine.Debug.Log("prop = " + prop + " rectMuerte = " + rectFailed + " - rectRetry = " + rectRetry + " - rectMainMenu = " + rectMainMenu);
 	}
 	public virtual void Update()
 	{

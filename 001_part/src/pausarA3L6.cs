@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class pausarA3L6 : MonoBehaviour
@@ -129,7 +128,7 @@ public class pausarA3L6 : MonoBehaviour
 		this.rectFailed = new Rect(this.ancho * 14 / 16, this.alto / 16, this.tamx, this.tamy);
 		this.rectRetry = new Rect(this.ancho / 2 - this.retry.width * this.prop * 10 / 16, this.alto * 10 / 16, this.retry.width * this.prop, this.retry.height * this.prop);
 		this.rectMainMenu = new Rect(this.ancho / 2 + this.mainMenu.width * this.prop * 10 / 16, this.alto * 10 / 16, this.mainMenu.width * this.prop, this.mainMenu.height * this.prop);
-		Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("prop = ", this.prop), " rectMuerte = "), this.rectFailed), " - rectRetry = "), this.rectRetry), " - rectMainMenu = "), this.rectMainMenu));
+		Debug.Log("prop = " + this.prop + " rectMuerte = " + this.rectFailed + " - rectRetry = " + this.rectRetry + " - rectMainMenu = " + this.rectMainMenu);
 	}
 
 	[NonSerialized]

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -267,7 +266,7 @@ public partial class refMuerte : MonoBehaviour
 			// gets the same start point just before.
 			UnityEngine.Object.Instantiate(disparoVigilante, Vigilante.posVigilante, Quaternion.Euler((float) 0, (float) 0, (float) 0));
 			rayoShinobito.reproducir = true;
-			Debug.Log(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("MORIR ", mata), "PERSONAJE "), PlayerObject));
+			Debug.Log("MORIR " + mata + "PERSONAJE " + PlayerObject);
 			matame = true;
 			suena = true;
 		}

@@ -175,16 +175,7 @@ public class triggerSecuenciaIntroNiveles : UnityEngine.MonoBehaviour {
 		// message panel follows 0.07 s later, at a higher speed.
 		iTween.MoveTo ( referenciaMuerte, iTween.Hash ( new object[]{ "y", finalRefMuerte, "easeType", "easeOutBack", "delay", 0.03f, "speed", 2000} ) ) ;
 		iTween.MoveTo ( referenciaMensajeEmergente, iTween.Hash ( new object[]{ "y", finalEmergente, "delay", 0.1f, "speed", 3000} ) ) ;
-		UnityEngine.Debug.Log ( Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition ( "prop = ", ( object )prop ),
-	                " rectMuerte = " ), ( object )rectFailed ),
-	                " - rectRetry = " ), ( object )rectRetry ),
-	                " - rectMainMenu = " ), ( object )rectMainMenu ) ) ;
+		UnityEngine.Debug.Log ( "prop = " + prop + " rectMuerte = " + rectFailed + " - rectRetry = " + rectRetry + " - rectMainMenu = " + rectMainMenu ) ;
 	}
 	/// <summary>
 	/// Runs as a coroutine. The 3.5 s wait at the end has nothing after it, so it does not delay

@@ -153,16 +153,7 @@ public class triggerSecuenciaNiveles : UnityEngine.MonoBehaviour {
 	                (  (  ( float )alto )  /  16 ), 
 	                tamx, 
 	                tamy  ) ;
-		UnityEngine.Debug.Log ( Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition (
-	                Boo.Lang.Runtime.RuntimeServices.op_Addition ( "prop = ", ( object )prop ),
-	                " rectMuerte = " ), ( object )rectFailed ),
-	                " - rectRetry = " ), ( object )rectRetry ),
-	                " - rectMainMenu = " ), ( object )rectMainMenu ) ) ;
+		UnityEngine.Debug.Log ( "prop = " + prop + " rectMuerte = " + rectFailed + " - rectRetry = " + rectRetry + " - rectMainMenu = " + rectMainMenu ) ;
 	}
 	public virtual void  Update (){
 		if  (  (  (  UnityEngine.Input.GetButtonDown ( "Fire2" ) )  &&  (  botonDialogo  )  )  )  { 

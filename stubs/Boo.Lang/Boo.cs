@@ -1,7 +1,5 @@
-// Stand-in for the Boo runtime (Boo.Lang.dll) that UnityScript code compiled to C# calls:
-// RuntimeServices.op_Addition (UnityScript's + with a string: the texts joined) and the generator
-// base classes of UnityScript coroutines. Not Boo's code.
-using System;
+// Stand-in for the Boo runtime (Boo.Lang.dll) that UnityScript code compiled to C# calls: the
+// generator base classes of UnityScript coroutines. Not Boo's code.
 using System.Collections;
 using System.Collections.Generic;
 
@@ -25,13 +23,5 @@ namespace Boo.Lang
 		protected bool YieldDefault (int state) { return Yield (state, default (T)); }
 		public void Reset () { _state = 0; }
 		public void Dispose () { }
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition (object lhs, object rhs) { return Convert.ToString (lhs) + Convert.ToString (rhs); }
 	}
 }
