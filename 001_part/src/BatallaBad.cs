@@ -229,7 +229,6 @@ public class BatallaBad : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator  restaurar (){ 
 		VidaBadGuy vidaBad = (VidaBadGuy) GetComponent("VidaBadGuy");
-		CuchilloBad CBad = (CuchilloBad) GetComponent("CuchilloBad");
 		inicio=false;
 		VidaBadGuy.golpeado = false; //le doy valor falso al golpe
 		audio.PlayOneShot(dolor);
@@ -373,8 +372,6 @@ public class BatallaBad : MonoBehaviour {
 		// Forced every frame so the script stays running whatever disabled it.
 		enabled = true;
 		Debug.Log("script "+enabled);
-		muertebad muerte = (muertebad) GetComponent("muertebad");
-		VidaBadGuy vidaBad2 = (VidaBadGuy) GetComponent("VidaBadGuy");
 		//**********
 		ballestaBad = GameObject.FindWithTag ("missile");
 				
@@ -503,7 +500,6 @@ public class BatallaBad : MonoBehaviour {
 	public virtual IEnumerator  dialogo (){ //Esta corutina saca el dialogo(OBJETO-BALLON) ydetiene al player
 		PersonajeBad.bloquearPause=false;
 		botonDialogo = true;
-		PersonajeBad controlador = (PersonajeBad)this.GetComponent("PersonajeBad");
 		dialogoBatalla = false;
 		PersonajeBad.controlDialogo = false; //Tengo que evitar el dialogo , NO ENTIENDO EL SCRIPT DE DIALOGO :($
 		objetoPausaA3L6 Pausar = (objetoPausaA3L6)GetComponent("objetoPausaA3L6");
@@ -530,7 +526,6 @@ public class BatallaBad : MonoBehaviour {
 		PlayerScript.desactivar();	
 		dialogoBatalla = false;
 		PersonajeBad.controlDialogo = false; //Tengo que evitar el dialogo , NO ENTIENDO EL SCRIPT DE DIALOGO :($
-		objetoPausaA3L6 Pausar2 = (objetoPausaA3L6)GetComponent("objetoPausaA3L6");
 		objetoPausaA3L6.mostrar = false;
 		Arriba.animation.Stop();
 		yield return new WaitForSeconds (3);

@@ -286,11 +286,9 @@ public class BatallaBossA4 : MonoBehaviour {
 				Instantiate(salida, personaje.transform.position, personaje.transform.rotation);
 			}
 		
-		muertebossA3 controlarGalrero =  (muertebossA3)this.GetComponent("muertebossA3");
 		
 		// Update del script de Omega Bossa4
 		bossa4 controlBoss = (bossa4)this.GetComponent("bossa4");// Update del script de Alfa bossAlpha
-		bossAlpha controlBoss2 = (bossAlpha)this.GetComponent("bossAlpha");
 
 		// Hit reaction for Omega. The damage animation cuts in at once, golpeado is consumed so it
 		// reacts once per hit, and restaurar lets the attack loop resume 0.7 s later.
@@ -445,7 +443,6 @@ public class BatallaBossA4 : MonoBehaviour {
 			// until the first line is set.
 			info = null;
 			cambiarCamara ("bad2");
-			PersonajeA3L4 controlador2 = (PersonajeA3L4)this.GetComponent ("PersonajeA3L4");
 			PersonajeA3L4 ocultarTiempo = (PersonajeA3L4)this.GetComponent ("PersonajeA3L4");
 			PersonajeA3L4.mostrarTiempo = false;
 			personaje = GameObject.FindWithTag ("Player");
@@ -716,7 +713,6 @@ public class BatallaBossA4 : MonoBehaviour {
 		alpha.animation.Play ("reposo2");
 		yield return new WaitForSeconds (2);
 		// cambio de camara
-		PlayerScriptA3L4 cambiar = (PlayerScriptA3L4)this.GetComponent ("PlayerScriptA3L4");
 		PlayerScriptA3L4.cambiarOrientacion = true;
 		estado = 2;
 		

@@ -875,12 +875,9 @@ public class Batallaboss2 : MonoBehaviour
 				personaje = GameObject.FindWithTag("Player");
 				PlayerScript playerScript3 = (PlayerScript)personaje.GetComponent("PlayerScript ");
 				PlayerScript.activar();
-				PersonajeA2 personajeA3 = (PersonajeA2)GetComponent("PersonajeA2");
 				dialogoBatalla = false;
 				PersonajeA2.controlDialogo = true;
-				objetoPausaA2 objetoPausaA4 = (objetoPausaA2)GetComponent("objetoPausaA2");
 				objetoPausaA2L5.mostrar = true;
-				PersonajeA2L5 personajeA2L3 = (PersonajeA2L5)GetComponent("PersonajeA2L5");
 				PersonajeA2L5.mostrarTiempo = true;
 				info = null;
 				iTween.MoveTo(referenciaFondo, iTween.Hash("y", salirFondo, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));

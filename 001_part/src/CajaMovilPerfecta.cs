@@ -123,7 +123,6 @@ public class CajaMovilPerfecta : MonoBehaviour
 	/// </summary>
 	public virtual void NSEO()
 	{
-		PlayerScript player = (PlayerScript)GetComponent("PlayerScript");
 		if (n)
 		{
 			rigidbody.constraints = RigidbodyConstraints.FreezePositionX | RigidbodyConstraints.FreezePositionY | RigidbodyConstraints.FreezeRotation;

@@ -371,7 +371,6 @@ public class DialogoCherry : MonoBehaviour {
 	/// </summary>
 	public IEnumerator dialogo2 (){
 		
-		Personaje controlador2 = (Personaje) GetComponent ("Personaje"); 
 		Personaje.controlDialogo = false;
 		
 		yield return new WaitForSeconds (1);

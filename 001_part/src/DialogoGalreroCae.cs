@@ -154,7 +154,6 @@ public class DialogoGalreroCae : MonoBehaviour
 
 	public virtual void dialogo2()
 	{
-		Personaje scriptPausa = (Personaje)GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
 		if (ManagerIdioma.idioma != "Spanish")

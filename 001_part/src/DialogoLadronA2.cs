@@ -320,7 +320,6 @@ public class DialogoLadronA2 : MonoBehaviour {
 			StartCoroutine(esperarTiempo());
 			
 			botonDialogo				=	false;
-			PersonajeA3 desbloquearGalrero	=	(PersonajeA3)GetComponent ("PersonajeA3");
 			PersonajeA3.controlDialogo			=	false;
 			Porcentaje.mostrarPor		=	false;
 			iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0,"speed",1500));
@@ -396,7 +395,6 @@ public class DialogoLadronA2 : MonoBehaviour {
 					PlayerScript.activar();
 					
 					
-					PersonajeA3 activarDialogo		=	(PersonajeA3)GetComponent ("PersonajeA3");
 					PersonajeA3.controlDialogo			=	true;
 					
 					objetoPausaA0 objetoPausa		=	(objetoPausaA0)GetComponent ("objetoPausaA0");

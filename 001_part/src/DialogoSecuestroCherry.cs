@@ -237,9 +237,7 @@ public class DialogoSecuestroCherry : MonoBehaviour
             endPoint = new Vector3(personaje.transform.position.x - 8, personaje.transform.position.y + 4, personaje.transform.position.z - 2);
             startTime = Time.time;
             LerpIda = true;
-            objetoPausaA3 ocultar = (objetoPausaA3)GetComponent("objetoPausaA3");
             objetoPausaA3.mostrar = false;
-            PersonajeA3 ocultarTiempo = (PersonajeA3)GetComponent("PersonajeA3");
             PersonajeA3.mostrarTiempo = false;
             // Cleared before the wait, so a second entry during the 1.5 second delay does not
             // restart the scene.

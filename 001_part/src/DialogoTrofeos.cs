@@ -144,7 +144,6 @@ public class DialogoTrofeos : MonoBehaviour
         Porcentaje.mostrarPor = false;
         // Movement stays disabled until the last message is passed.
         PlayerScript.desactivar();
-        Personaje controlador = (Personaje)GetComponent("Personaje");
         Personaje.controlDialogo = false;
         iTween.MoveTo(referenciaFondo, new Hashtable
         {

@@ -142,7 +142,6 @@ public void Update () {
 	public IEnumerator dialogo2()
 	{
 		Porcentaje.mostrarPor=false;
-			Personaje controlador2 = (Personaje)GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
 		

@@ -150,7 +150,6 @@ public void Update () {
 		referenciaTeViArriba.renderer.material.SetTexture("_MainTex", texturaTeVi);
 		referenciaTeViAbajo.renderer.material.SetTexture("_MainTex", texturaTeVi);
 		Porcentaje.mostrarPor=false;
-			Personaje controlador2 = (Personaje)GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
 		

@@ -164,7 +164,6 @@ public class DialogosGalreroSec7: MonoBehaviour
     public IEnumerator dialogo2()
 	{
 		Porcentaje.mostrarPor=false;
-		Personaje controlador2= GetComponent("Personaje") as Personaje;
 		Personaje.controlDialogo=false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0.0F,"speed",1500));
 		

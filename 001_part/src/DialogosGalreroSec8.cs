@@ -146,7 +146,6 @@ public class DialogosGalreroSec8: MonoBehaviour
 		// it during the slide.
 		PlayerScript.desactivar();
 		Porcentaje.mostrarPor=false;
-		Personaje controlador2= GetComponent("Personaje") as Personaje;
 		Personaje.controlDialogo=false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0.0F,"speed",1500));
 		

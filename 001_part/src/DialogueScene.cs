@@ -158,9 +158,7 @@ public class DialogueScene : MonoBehaviour
                 personaje = GameObject.FindWithTag("Player");
                 PlayerMovement playerMovement = (PlayerMovement)personaje.GetComponent("PlayerMovement");
                 PlayerMovement.activar();
-                PersonajeA3L2 personajeA3L3 = (PersonajeA3L2)GetComponent("PersonajeA3L2");
                 PersonajeA3L2.controlDialogo = true;
-                objetoPausaA3 objetoPausaA4 = (objetoPausaA3)GetComponent("objetoPausaA3");
                 objetoPausaA3.mostrar = true;
                 // Null makes every branch miss, so further clicks or presses do nothing until info
                 // is set again.
@@ -306,7 +304,6 @@ public class DialogueScene : MonoBehaviour
                 personaje = GameObject.FindWithTag("Player");
                 PlayerMovement playerMovement = (PlayerMovement)personaje.GetComponent("PlayerMovement");
                 PlayerMovement.activar();
-                PersonajeA3L2 personajeA3L2 = (PersonajeA3L2)GetComponent("PersonajeA3L2");
                 PersonajeA3L2.controlDialogo = true;
                 objetoPausaA3 objetoPausaA3 = (objetoPausaA3)GetComponent("objetoPausaA3");
                 objetoPausaA3.mostrar = true;

@@ -192,7 +192,6 @@ public class DialogueScene2 : MonoBehaviour
     /// </summary>
     public virtual IEnumerator dialogo()
     {
-        PersonajeA3L2 controlador = (PersonajeA3L2)GetComponent("PersonajeA3L2");
         PersonajeA3L2.controlDialogo = false;
         iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
         yield return new WaitForSeconds(1f);

@@ -176,7 +176,6 @@ public class GalreroDialogController : MonoBehaviour {
 	/// Slides the panel in and sets the first line only after it has had 1 s to arrive.
 	/// </summary>
 	public IEnumerator dialogo(){
-		PersonajeA3L2 controlador = (PersonajeA3L2)GetComponent("PersonajeA3L2");
 		PersonajeA3L2.controlDialogo = false;
 			
 		iTween.MoveTo(referenciaFondo,iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0f,"speed",1500));

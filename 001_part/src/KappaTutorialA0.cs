@@ -264,7 +264,6 @@ public class KappaTutorialA0 : MonoBehaviour {
 			cambiarCamara("kappa");
 			objetoPausaA0 objPausa = (objetoPausaA0) GetComponent("objetoPausaA0");
 			objetoPausaA0.mostrar=false;
-			PersonajeA0 ocultarTiempo = (PersonajeA0) GetComponent("PersonajeA0");
 			PersonajeA0.mostrarTiempo=false;
 			PersonajeA0.desactivarPergamino();
 			personaje= (GameObject) GameObject.FindWithTag("Player");
@@ -296,7 +295,6 @@ public class KappaTutorialA0 : MonoBehaviour {
 	//metodo start personalizado que permite realizar el primer dialogo en el kappa tutorial
 	IEnumerator dialogo()
 	{
-		PersonajeA0 controlador = (PersonajeA0) GetComponent("PersonajeA0");
 		PersonajeA0.controlDialogo=false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0, "speed",1500));
 		yield return new WaitForSeconds(1);
@@ -309,7 +307,6 @@ public class KappaTutorialA0 : MonoBehaviour {
 	//metodo que se activa cuando se abandona el laberinto e indica que el personaje continua en la misma zona en la que estaba
 	IEnumerator dialogo2()
 	{
-		Personaje controlador2 = (Personaje) GetComponent("Personaje");
 		Personaje.controlDialogo=false;
 		yield return new WaitForSeconds(3);
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0, "speed",1500));

@@ -113,7 +113,6 @@ public class Level1LoadingScreen : MonoBehaviour
 		}
 		Porcentaje porcentaje = (Porcentaje)GetComponent("Porcentaje");
 		Porcentaje.mostrarPor = false;
-		PlayerScript playerScript = (PlayerScript)GetComponent("PlayerScript");
 		PlayerScript.activar();
 		// The coroutine starts before ancho and alto are set, but its first yield waits 2 s, so
 		// OnGUI sees both values before the splash is drawn.
@@ -157,7 +156,6 @@ public class Level1LoadingScreen : MonoBehaviour
 		DesbloqueoMurosA0.comenzarDestruir = true;
 		yield return new WaitForSeconds(6f);
 		DesbloqueoMurosA0L1.mostrarSecuencia = true;
-		DesbloqueoMurosA0L1 desbloqueoMurosA0L = (DesbloqueoMurosA0L1)GetComponent("DesbloqueoMurosA0L1");
 		DesbloqueoMurosA0L1.comenzarDestruir = true;
 	}
 

@@ -107,7 +107,6 @@ public class Level2LoadingScreen : MonoBehaviour
 		cargando = false;
 		// The player is enabled and allowed to move only after the wait, so no input is taken
 		// while the splash is shown.
-		PlayerScript playerScript = (PlayerScript)GetComponent("PlayerScript");
 		PlayerScript.activar();
 		PlayerScript.moverse();
 		Porcentaje porcentaje = (Porcentaje)GetComponent("Porcentaje");

@@ -64,7 +64,6 @@ public class Level3LoadingScreen : MonoBehaviour
 		cargando = true;
 		Porcentaje porcentaje = (Porcentaje)GetComponent("Porcentaje");
 		Porcentaje.mostrarPor = false;
-		PlayerScript playerScript = (PlayerScript)GetComponent("PlayerScript");
 		PlayerScript.activar();
 		StartCoroutine_Auto(carga());
 		ancho = Screen.width;

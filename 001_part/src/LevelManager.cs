@@ -504,7 +504,6 @@ public virtual void Objeto2() {
 public virtual void OnGUI() {
 
 	//asignar aspecto grafico a los objetos que lo necesiten pej el cronometro
-	Batalla MiComponenteComunicacion = (Batalla)GetComponent("Batalla");
 
 		if(controlDialogo){
 			//dibujo de los iconos en la hud de los recolectables transparentes y en caso de estár opacos, dibujo normal

@@ -116,7 +116,6 @@ public class Macaco : MonoBehaviour {
 		{
 			objetoPausaA3 objPausa = (objetoPausaA3) GetComponent("objetoPausaA3");
 			objetoPausaA3.mostrar=false;
-			PersonajeA3 ocultarTiempo = (PersonajeA3) GetComponent("PersonajeA3");
 			PersonajeA3.mostrarTiempo=false;
 			audio.PlayOneShot(sonido_kappa);
 			contamos=false;

@@ -154,10 +154,8 @@ public GUISkin aspecto, aspecto2;
 				PlayerScript.activar();
 				PersonajeA3.activarPergamino();
 				
-				objetoPausaA3 codPausa2 = (objetoPausaA3)GetComponent("objetoPausaA3");
 				objetoPausaA3.mostrar  = true;
 				
-				PersonajeA3 muestraTiempo2 = (PersonajeA3)GetComponent("PersonajeA3");
 				PersonajeA3.controlDialogo = true;
 				
 				info = null;
@@ -225,7 +223,6 @@ public GUISkin aspecto, aspecto2;
 	/// </summary>
 	public virtual IEnumerator dialogo (){
 		
-		PersonajeA3 controlador = (PersonajeA3)GetComponent("PersonajeA3");
 		PersonajeA3.controlDialogo = false;
 			
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0f,"speed",1500));

@@ -1056,7 +1056,6 @@ public class Personaje : MonoBehaviour
 	{
 		if (!desactivarEsto)
 		{
-			Batalla batalla = (Batalla)GetComponent("Batalla");
 			if (controlDialogo)
 			{
 				if (llavesNivel > 0)

@@ -199,7 +199,6 @@ public class PersonajeA0 : MonoBehaviour {
 	
 		//VALORES DEFAULT
 		usarPoderes = true;
-		refMuerte qq = (refMuerte) this.GetComponent("refMuerte");
 		refMuerte.suena = false;
 		pulsadoTiempo = false;
 	    numPulsaciones = 0;
@@ -757,7 +756,6 @@ public class PersonajeA0 : MonoBehaviour {
 	 // desactivarEsto is static and shared, so pausing from any instance or through
 	 // desactivarPergamino hides this whole GUI.
 	 if(!desactivarEsto){//SI ESTA ACTIVO EL BUTTON Y SUS CONTENIDOS 
-        Batalla g = (Batalla) this.GetComponent("Batalla");  
           if (controlDialogo){
 		     //LLAVES
 		      if(llavesNivel>0){

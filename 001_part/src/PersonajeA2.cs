@@ -429,7 +429,6 @@ public class PersonajeA2 : MonoBehaviour {
 		
 		//POR SI EL JUGADOR INTENTA PASAR DE FORMA ABUSIVA LLAMANDO A OnMouseEnter, ESTO NO FUNCIONARA
 		//PORQUE SE HABRÁ CAMBIADO LA CONDICION DE usarPoderes A false
-		refMuerteA2 referencia_uno= (refMuerteA2)GetComponent("refMuerteA2");
 		// The static flag on refMuerteA2 is reset here, so a value left from a previous level does
 		// not carry over.
 		refMuerteA2.suena=false;
@@ -957,7 +956,6 @@ public class PersonajeA2 : MonoBehaviour {
 		// desactivarEsto hides the whole GUI, for example while paused.
 		if(!desactivarEsto) {
 			
-			Batallaboss2 referenciaBatalla = (Batallaboss2) GetComponent("Batallaboss2");
 			Debug.Log(Batallaboss2.dialogoBatalla);
 			
 			// 		ABRIR DIALOGO	
@@ -1263,7 +1261,6 @@ public class PersonajeA2 : MonoBehaviour {
 			Debug.Log("pauso el juego");
 			
 			referenciaPausar = GameObject.FindWithTag("Pausa");
-			objetoPausaA2 referenciaObjetoPausaA2 = (objetoPausaA2) GetComponent("objetoPausaA2");
 			objetoPausaA2.pulsado = true;
 			pausarA2 referencia2 = (pausarA2) referenciaPausar.GetComponent("pausarA2");
 			

@@ -1149,7 +1149,6 @@ public class PersonajeA2L3 : MonoBehaviour
 		if(desactivarEsto==false) 
 		{
 			// comprobación del minijuego
-			Batallaboss2 refBatallaboss2 = (Batallaboss2)GetComponent("Batallaboss2");
 			Debug.Log(Batallaboss2.dialogoBatalla);
 
 			//GUI de las llaves (cartel con fondo transparente)

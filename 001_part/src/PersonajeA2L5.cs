@@ -829,7 +829,6 @@ public class PersonajeA2L5 : MonoBehaviour {
 		
   if(!desactivarEsto){
 				
-				Batalla auxBatalla = (Batalla) GetComponent("Batalla");
 			
 				if (Batallaboss2.dialogoBatalla){
 			
@@ -1082,7 +1081,6 @@ public class PersonajeA2L5 : MonoBehaviour {
 				
 				referenciaPausar = GameObject.FindWithTag("Pausa"); 
 
-				objetoPausaA2L5 objetoPausa = (objetoPausaA2L5) GetComponent("objetoPausaA2L5");
 				objetoPausaA2L5.pulsado = true;
 				
 				pausarA2L5 pausa = (pausarA2L5) referenciaPausar.GetComponent("pausarA2L5");

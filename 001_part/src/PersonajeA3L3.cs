@@ -501,7 +501,6 @@ public class PersonajeA3L3 : MonoBehaviour
 		Debug.Log("Huecos "+PlayerPrefs.GetInt("huecos"));
 		
 		
-		refMuerteA3 refMuerte = (refMuerteA3)GetComponent("refMuerteA3");
 		refMuerteA3.suena=false;
 		
 		
@@ -1155,7 +1154,6 @@ public class PersonajeA3L3 : MonoBehaviour
 		if(desactivarEsto==false){
 		
 			
-		Batallaboss3 batallaboss3 = (Batallaboss3)gameObject.GetComponent(typeof(Batallaboss3)) as Batallaboss3;
 		Debug.Log(Batallaboss3.dialogoBatalla);
 		
 		/*
@@ -1481,7 +1479,6 @@ public class PersonajeA3L3 : MonoBehaviour
 
 				referenciaPausar = (GameObject) GameObject.FindWithTag("Pausa");
 			
-				objetoPausaA3L3 refpause = (objetoPausaA3L3)gameObject.GetComponent(typeof(objetoPausaA3L3)) as objetoPausaA3L3;
 				objetoPausaA3L3.pulsado=true;
 				//activo script de pausar
 				pausarA3L3 pausarScript = (pausarA3L3) referenciaPausar.GetComponent("pausarA3L3");

@@ -1051,7 +1051,6 @@ public void Objeto2()
 		// until activarPergamino runs.
 		if(!desactivarEsto)
 		{
-			BatallaBossA4 b = (BatallaBossA4) GetComponent("BatallaBossA4");
 
 				if(controlDialogo)
 				{
@@ -1332,7 +1331,6 @@ public void Update ()
 			
 				Debug.Log ("pauso el juego");
 				referenciaPausar = GameObject.FindWithTag("Pausa");
-				objetoPausaA3L4 pauseObjeto = (objetoPausaA3L4)GetComponent("objetoPausaA3L4");
 
 				objetoPausaA3L4.pulsado = true;
 

@@ -876,7 +876,6 @@ public GameObject batalla;
 	        	startPulsado = false;
 	        	Debug.Log("pauso el juego");
 	            referenciaPausar = GameObject.FindWithTag("Pausa");
-	            objetoPausaA3L6 pausa = (objetoPausaA3L6)GetComponent("objetoPausaA3L6");
 	            objetoPausaA3L6.pulsado = true;
 	                        
 	            pausarA3L6 pause = (pausarA3L6)referenciaPausar.GetComponent("pausarA3L6");

@@ -102,7 +102,6 @@ public class PersonajeMenu : MonoBehaviour
 		}
 		Porcentaje porcentaje = (Porcentaje)GetComponent("Porcentaje");
 		Porcentaje.mostrarPor = false;
-		PlayerScript playerScript = (PlayerScript)GetComponent("PlayerScript");
 		PlayerScript.activar();
 		StartCoroutine_Auto(carga());
 		ancho = Screen.width;

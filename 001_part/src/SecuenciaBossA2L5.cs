@@ -169,7 +169,6 @@ public class SecuenciaBossA2L5 : MonoBehaviour
 	{
 		PlayerScript.desactivar();
 		Porcentaje.mostrarPor = false;
-		Personaje controlador2 = (Personaje) this.GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		//Desplazamos el fondo de la informacion.
 		iTween.MoveTo(this.referenciaFondo, iTween.Hash(new object[]{"y", this.entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500}));

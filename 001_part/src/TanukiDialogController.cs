@@ -138,7 +138,6 @@ public class TanukiDialogController : MonoBehaviour {
 	/// Waits 1 s for the panel slide before showing the first line.
 	/// </summary>
 	public IEnumerator dialogo(){
-		PersonajeA2 controlador = (PersonajeA2)GetComponent("PersonajeA2");
 		PersonajeA2.controlDialogo = false;
 			
 		iTween.MoveTo(referenciaFondo,iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0f,"speed",1500));

@@ -136,7 +136,6 @@ public class VigilanteA0 : MonoBehaviour {
       texturaOld = referenciaTeViArriba.renderer.material.GetTexture ("_MainTex");
       texturaOld2 = referenciaTeViAbajo.renderer.material.GetTexture ("_MainTex");
       //Desactivo al personaje    
-      PlayerScript mover3 = (PlayerScript)GetComponent("PlayerScript");
       // Freezes the player for the 2 s pause.
       PlayerScript.desactivar ();
       controlador = (PlayMakerFSM)transform.GetComponent (typeof(PlayMakerFSM));

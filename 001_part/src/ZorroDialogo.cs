@@ -268,7 +268,6 @@ public class ZorroDialogo : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator dialogo()
     {
-        PersonajeA3L2 controlador = (PersonajeA3L2)(base.GetComponent("PersonajeA3L2"));
         PersonajeA3L2.controlDialogo = false;
         iTween.MoveTo(this.referenciaFondo, iTween.Hash(new object[]
         {

@@ -241,9 +241,7 @@ public class ZorroDialogoA3 : MonoBehaviour
     {
         if (hit.gameObject.tag == "Player")
         {
-            objetoPausaA3 objetoPausaA = (objetoPausaA3)(base.GetComponent("objetoPausaA3"));
             objetoPausaA3.mostrar = true;
-            PersonajeA3 personajeA = (PersonajeA3)(base.GetComponent("PersonajeA3"));
             PersonajeA3.mostrarTiempo = true;
             iTween.MoveTo(this.referenciaFondo, iTween.Hash(new object[]
             {
@@ -267,7 +265,6 @@ public class ZorroDialogoA3 : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator dialogo()
     {
-        PersonajeA3 controlador = (PersonajeA3)(base.GetComponent("PersonajeA3"));
         PersonajeA3.controlDialogo = false;
         iTween.MoveTo(this.referenciaFondo, iTween.Hash(new object[]
         {

@@ -176,7 +176,6 @@ public class bossAlpha : MonoBehaviour
 			audio.PlayOneShot(bomba);
 			audio.PlayOneShot(dolor);
 			yield return new WaitForSeconds(4);
-			BatallaBossA4 cod = (BatallaBossA4)gameObject.GetComponent("BatallabossA4");	
 			// Sets the battle state to 3 after the roughly 5.4 second explosion sequence.
 			BatallaBossA4.estado = 3;
 		}

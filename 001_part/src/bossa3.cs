@@ -139,7 +139,6 @@ public class bossa3 : MonoBehaviour {
 			BoxOne.renderer.material.SetTexture("_MainTex", manosIwaVida0);
 			BoxTwo.renderer.material.SetTexture("_MainTex", manosIwaVida0);
 			Instantiate(muerte, transform.position, transform.rotation);
-				Batallaboss3 cod = (Batallaboss3)gameObject.GetComponent("Batallaboss3");
 				Batallaboss3.estado = 3;
               Destroy(this);
 		}	              	

@@ -138,7 +138,6 @@ public class bossa4 : MonoBehaviour {
 				audio.PlayOneShot(dolor);
               	Instantiate(muerte, transform.position, transform.rotation);	
 				audio.PlayOneShot(dolor);
-				BatallaBossA4 cod = (BatallaBossA4)gameObject.GetComponent("BatallabossA4");
 				BatallaBossA4.estado = 5;
 				BatallaBossA4.aparecerAlpha = true;
               Destroy(this);

@@ -246,7 +246,6 @@ public class dialogoNinio : MonoBehaviour
     public virtual IEnumerator dialogo()
     {
         this.botonDialogo = true;
-        PersonajeA3 controlador = (PersonajeA3)this.GetComponent("PersonajeA3");
         PersonajeA3.controlDialogo = false;
         Porcentaje.mostrarPor = false;
         iTween.MoveTo(this.referenciaFondo, iTween.Hash("y", this.entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
@@ -257,7 +256,6 @@ public class dialogoNinio : MonoBehaviour
     }
     public virtual IEnumerator dialogo2()
     {
-        Personaje controlador2 = (Personaje)this.GetComponent("Personaje");
         Personaje.controlDialogo = false;
         yield return new WaitForSeconds(1);
         iTween.MoveTo(this.referenciaFondo, iTween.Hash("y", this.entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));

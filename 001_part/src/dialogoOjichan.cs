@@ -409,7 +409,6 @@ public class dialogoOjichan : MonoBehaviour {
 		
 		botonDialogo=true;
 		
-		PersonajeA3 controlador = (PersonajeA3) GetComponent("PersonajeA3");
 		PersonajeA3.controlDialogo=false;
 		
 		Porcentaje.mostrarPor=false;
@@ -431,7 +430,6 @@ public class dialogoOjichan : MonoBehaviour {
 	/// </summary>
 	public virtual IEnumerator dialogo2() {		
 		
-		Personaje controlador2 = (Personaje) GetComponent("Personaje");
 		Personaje.controlDialogo=false;
 		yield return new WaitForSeconds(1);
 		

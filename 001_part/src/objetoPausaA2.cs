@@ -152,7 +152,6 @@ public class objetoPausaA2 : MonoBehaviour {
 	
 	public virtual void  Update () {
 		
-		 pausarA2 levelPausa = GetComponent<pausarA2>();
 		 // Once set, the texture is reassigned every frame and never switched back here.
 		 if (pausarA2.playPulsado == true) {
 		 	texturaPausa= pausita;

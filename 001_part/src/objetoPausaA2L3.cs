@@ -152,7 +152,6 @@ public class objetoPausaA2L3 : MonoBehaviour {
 	
 	public virtual void  Update () {
 		
-		 pausarA2L3 levelPausa = GetComponent<pausarA2L3>();
 		 // Once set, the texture is reassigned every frame and never switched back here.
 		 if (pausarA2L3.playPulsado == true) {
 		 	texturaPausa= pausita;

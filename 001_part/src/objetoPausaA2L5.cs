@@ -152,7 +152,6 @@ public class objetoPausaA2L5 : MonoBehaviour {
 	
 	public virtual void  Update () {
 		
-		 pausarA2L5 levelPausa = GetComponent<pausarA2L5>();
 		 // Once set, the texture is reassigned every frame and never switched back here.
 		 if (pausarA2L5.playPulsado == true) {
 		 	texturaPausa= pausita;

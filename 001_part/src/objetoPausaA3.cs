@@ -154,7 +154,6 @@ public class objetoPausaA3 : MonoBehaviour {
 	
 	public virtual void  Update () {
 		
-		 pausarA3 levelPausa = GetComponent<pausarA3>();
 		 // Once set, the texture is reassigned every frame and never switched back here.
 		 if (pausarA3.playPulsado == true) {
 		 	texturaPausa= pausita;

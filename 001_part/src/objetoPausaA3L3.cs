@@ -152,7 +152,6 @@ public class objetoPausaA3L3 : MonoBehaviour {
 	
 	public virtual void  Update () {
 		
-		 pausarA3L3 levelPausa = GetComponent<pausarA3L3>();
 		 // Once set, the texture is reassigned every frame and never switched back here.
 		 if (pausarA3L3.playPulsado == true) {
 		 	texturaPausa= pausita;

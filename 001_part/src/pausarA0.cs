@@ -374,7 +374,6 @@ public class pausarA0 : MonoBehaviour{
 					
 					
 					
-					objetoPausaA0 scriptPausing = (objetoPausaA0)GetComponent("objetoPausaA0");
 					objetoPausaA0.pulsado = false;
 
 

@@ -348,7 +348,6 @@ public class pausarA1 : MonoBehaviour{
 					
 					
 					
-					objetoPausa scriptPausing = (objetoPausa)GetComponent("objetoPausa");
 					objetoPausa.pulsado = false;
 
 

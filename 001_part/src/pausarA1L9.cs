@@ -229,7 +229,6 @@ public class pausarA1L9 : MonoBehaviour{
 					PersonajeA1L9.activarPergamino ();
 					
 					
-					objetoPausaA1L9 key = (objetoPausaA1L9)GetComponent("objetoPausaA1L9");
 					objetoPausaA1L9.pulsado = false;
 
 		}
@@ -342,7 +341,6 @@ public class pausarA1L9 : MonoBehaviour{
 					
 					
 					
-					objetoPausaA1L9 scriptPausing = (objetoPausaA1L9)GetComponent("objetoPausaA1L9");
 					objetoPausaA1L9.pulsado = false;
 
 

@@ -156,7 +156,6 @@ public class pausarA2 : UnityEngine.MonoBehaviour
 			referencia = UnityEngine.GameObject.FindWithTag("Player");
 			PersonajeA2 referencia3 = (PersonajeA2)referencia.GetComponent("PersonajeA2");
 			PersonajeA2.activarPergamino();
-			objetoPausaA2 referencia4 = (objetoPausaA2)this.GetComponent("objetoPausaA2");
 			objetoPausaA2.pulsado = false;
 		}
 		if( UnityEngine.Input.GetButton("Fire2") && pauseHabilitado )

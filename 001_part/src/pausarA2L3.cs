@@ -156,7 +156,6 @@ public class pausarA2L3 : UnityEngine.MonoBehaviour
 			referencia = UnityEngine.GameObject.FindWithTag("Player");
 			PersonajeA2L3 referencia3 = (PersonajeA2L3)referencia.GetComponent("PersonajeA2L3");
 			PersonajeA2L3.activarPergamino();
-			objetoPausaA2L3 referencia4 = (objetoPausaA2L3)this.GetComponent("objetoPausaA2L3");
 			objetoPausaA2L3.pulsado = false;
 		}
 		if( UnityEngine.Input.GetButton("Fire2") && pauseHabilitado )

@@ -156,7 +156,6 @@ public class pausarA2L5 : UnityEngine.MonoBehaviour
 			referencia = UnityEngine.GameObject.FindWithTag("Player");
 			PersonajeA2L5 referencia3 = (PersonajeA2L5)referencia.GetComponent("PersonajeA2L5");
 			PersonajeA2L5.activarPergamino();
-			objetoPausaA2L5 referencia4 = (objetoPausaA2L5)this.GetComponent("objetoPausaA2L5");
 			objetoPausaA2L5.pulsado = false;
 		}
 		if( UnityEngine.Input.GetButton("Fire2") && pauseHabilitado )

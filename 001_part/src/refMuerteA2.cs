@@ -333,7 +333,6 @@ public partial class refMuerteA2 : MonoBehaviour
 		camara.transform.parent = null;
 		// PlayOneShot needs an AudioSource on this object.
 		audio.PlayOneShot (explosionRayo);
-		BolaDemonios bola = (BolaDemonios)GetComponent("BolaDemonios");
 		BolaDemonios.reproducir=true;
 	PlayerScript mover = (PlayerScript)prota.GetComponent("PlayerScript");
 		PlayerScript.desactivar();

@@ -293,7 +293,6 @@ public partial class refMuerteA3L4 : MonoBehaviour
 	{
 		camara.transform.parent = null;
 		GetComponent<AudioSource>().PlayOneShot(explosionRayo);
-		BolaDemonios bola= (BolaDemonios)GetComponent("BolaDemonios");
 		BolaDemonios.reproducir=true;
   		PlayerScript mover= (PlayerScript)prota.GetComponent("PlayerScript");
   		PlayerScript.desactivar ();

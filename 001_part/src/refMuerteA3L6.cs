@@ -384,7 +384,6 @@ public partial class refMuerteA3L6: MonoBehaviour {
 	public virtual IEnumerator matar2(){
 		camara.transform.parent = null;
 		audio.PlayOneShot(explosionRayo);
-		BolaDemonios bola = (BolaDemonios)  GetComponent("BolaDemonios");  
 		BolaDemonios.reproducir = true;
 		PlayerScript mover;
 		mover = (PlayerScript) prota.GetComponent("PlayerScript");

@@ -243,7 +243,6 @@ public class triggerAltar : MonoBehaviour
 
 	public virtual IEnumerator dialogo2()
 	{
-		Personaje controlador = (Personaje)GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));
 		yield return new WaitForSeconds(1);

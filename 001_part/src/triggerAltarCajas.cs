@@ -305,7 +305,6 @@ public class triggerAltarCajas : MonoBehaviour {
 	/* Dialogo */
 	public IEnumerator dialogo2() {  
 		
-		Personaje controlador2 = GetComponent<Personaje>() as Personaje;
 		Personaje.controlDialogo = false;
 		
 		// The scroll slides in first; the text appears one second later, and until then info is

@@ -215,7 +215,6 @@ public class triggerAltarSinBarrera : MonoBehaviour {
 	/* Dialogo */
 	public IEnumerator dialogo2() {  
 		
-		Personaje controlador2 = GetComponent<Personaje>() as Personaje;
 		Personaje.controlDialogo = false;
 		
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y", entrarFondo, "easeType", "easeOutBack", "delay", 0f, "speed", 1500));

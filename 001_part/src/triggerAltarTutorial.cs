@@ -275,7 +275,6 @@ public class triggerAltarTutorial : MonoBehaviour {
 	/* Dialogo */
 	public IEnumerator dialogo2() {  
 		
-		Personaje controlador2 = GetComponent<Personaje>() as Personaje;
 		Personaje.controlDialogo = false;
 		
 		// The text appears one second after the slide begins; until then the label shows nothing.

@@ -219,7 +219,6 @@ public class triggerGalrero : MonoBehaviour
 	
 	IEnumerator dialogo2()
 	{
-		Personaje controlador2 = (Personaje) GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y" , entrarFondo, "easeType", "easeOutBack", "delay", 0,"speed", 1500));
 		

@@ -198,7 +198,6 @@ public class triggerGalreroA0L2 : MonoBehaviour
 	
 	IEnumerator dialogo2()
 	{
-		Personaje controlador2 = (Personaje) GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		iTween.MoveTo(referenciaFondo, iTween.Hash("y" , entrarFondo, "easeType", "easeOutBack", "delay", 0,"speed", 1500));
 		

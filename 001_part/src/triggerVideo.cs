@@ -207,7 +207,6 @@ public class triggerVideo : MonoBehaviour
 	/// </summary>
 	public IEnumerator dialogo2()
 	{
-		Personaje controlador2 = (Personaje)GetComponent("Personaje");
 		Personaje.controlDialogo = false;
 		yield return new WaitForSeconds(1);
 		iTween.MoveTo(referenciaFondo,iTween.Hash("y",entrarFondo,"easeType","easeOutBack","delay",0f,"speed",1500));
