@@ -462,8 +462,8 @@ public class Personaje : MonoBehaviour
 				}
 			}
 		}
-		// The arsenal flag gates all three arsenal items. Each item is placed at most once per
-		// load, whatever count is stored under its own key.
+		// The arsenal flag gates all three arsenal items. Each item is placed only if the
+		// count stored under its own key is exactly 1.
 		if (PlayerPrefs.GetInt("Arsenal") == 1)
 		{
 			if (PlayerPrefs.GetInt("ArsenalBallesta") == 1)

@@ -361,8 +361,8 @@ public class PersonajeA2 : MonoBehaviour {
 		if(PlayerPrefs.GetInt("Arsenal")==1) {
 			
 		
-			// Arsenal weapons load only while the "Arsenal" flag is 1, and only one copy each,
-			// whatever the saved count.
+			// Arsenal weapons load only while the "Arsenal" flag is 1, and only while its saved
+			// count is exactly 1.
 			if(PlayerPrefs.GetInt("ArsenalBallesta")==1) {
 				if(slot1Cont=="null") {
 					slot1Cont="ArsenalBallesta";

@@ -337,8 +337,8 @@ public class PersonajeA2L5 : MonoBehaviour {
 			}
 		}
 		
-		// Arsenal items are placed only while the "Arsenal" flag is 1. Each one takes at most one
-		// slot, even if its saved count is higher.
+		// Arsenal items are placed only while the "Arsenal" flag is 1. Each one takes a slot only
+		// if its own count is exactly 1.
 		if(PlayerPrefs.GetInt("Arsenal") == 1){
 
 			if(PlayerPrefs.GetInt("ArsenalBallesta") == 1) {

@@ -390,8 +390,8 @@ public class PersonajeA3L2 : MonoBehaviour
 		
 		
 		
-		// The arsenal items are only looked at while "Arsenal" is 1. Each one takes at most one
-		// slot, whatever its stored count.
+		// The arsenal items are only looked at while "Arsenal" is 1. Each one takes a slot only
+		// if its stored count is exactly 1.
 		if(PlayerPrefs.GetInt("Arsenal") == 1)
 		{
 			if(PlayerPrefs.GetInt("ArsenalBallesta") == 1)

@@ -310,8 +310,8 @@ public class PersonajeA3L5: MonoBehaviour
 				}
 			}
 		}
-		// Arsenal powers are only loaded while the "Arsenal" flag is 1. Each arsenal key adds at
-		// most one slot, whatever count it holds.
+		// Arsenal powers are only loaded while the "Arsenal" flag is 1. Each arsenal key adds a
+		// slot only if its count is exactly 1.
 		if(PlayerPrefs.GetInt("Arsenal")== 1){
 			if(PlayerPrefs.GetInt("ArsenalBallesta") == 1){
 				if(slot1Cont == "null"){
