@@ -84,7 +84,7 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
         }
     }
     public virtual void OnTriggerEnter(UnityEngine.Collider hit) {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         if (hit.gameObject.tag == "Player") {
             {
                 // Only nivel 10 and 11 arm the key start in Update; for other nivel values
@@ -117,7 +117,7 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
     /// in which case the matching dialogue is shown; values outside 0 to 11 do nothing.
     /// </summary>
     public virtual System.Collections.IEnumerator cambiarNivel() {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         yield return new UnityEngine.WaitForSeconds(1.5f);
         {
             switch (nivel) {
@@ -191,14 +191,14 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
             // Story branch: stops the animation on the object named Arriba, disables the player,
             // starts the light fade and slides the menu away instead of showing the cover.
             if (UnityEngine.PlayerPrefs.GetInt("secuencia") != 7 && UnityEngine.PlayerPrefs.GetInt("secuencia") != 13) {
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN IF");
+                UnityEngine.Debug.Log("ENTRAMOS EN IF");
                 mostrarTrans = true;
             }
             else {
                 // Find returns null when no object is named Arriba, and the animation call would
                 // then throw.
                 UnityEngine.GameObject.Find("Arriba").animation.Stop();
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN ELSE");
+                UnityEngine.Debug.Log("ENTRAMOS EN ELSE");
                 PlayerScript.desactivar();
                 decrementarLuz = true;
                 Porcentaje.mostrarPor = false;
@@ -224,12 +224,12 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
         // holds that nivel and is passed on to pick the scene.
         if (UnityEngine.Input.GetButtonDown("Fire2") && posicionado == 10) {
             if (UnityEngine.PlayerPrefs.GetInt("secuencia") != 7 && UnityEngine.PlayerPrefs.GetInt("secuencia") != 13) {
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN IF");
+                UnityEngine.Debug.Log("ENTRAMOS EN IF");
                 mostrarTrans = true;
             }
             else {
                 UnityEngine.GameObject.Find("Arriba").animation.Stop();
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN ELSE");
+                UnityEngine.Debug.Log("ENTRAMOS EN ELSE");
                 PlayerScript.desactivar();
                 decrementarLuz = true;
                 Porcentaje.mostrarPor = false;
@@ -243,12 +243,12 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
         }
         if (UnityEngine.Input.GetButtonDown("Fire2") && posicionado == 11) {
             if (UnityEngine.PlayerPrefs.GetInt("secuencia") != 7 && UnityEngine.PlayerPrefs.GetInt("secuencia") != 13) {
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN IF");
+                UnityEngine.Debug.Log("ENTRAMOS EN IF");
                 mostrarTrans = true;
             }
             else {
                 UnityEngine.GameObject.Find("Arriba").animation.Stop();
-                UnityEngine.Debug.Log((object)"ENTRAMOS EN ELSE");
+                UnityEngine.Debug.Log("ENTRAMOS EN ELSE");
                 PlayerScript.desactivar();
                 decrementarLuz = true;
                 Porcentaje.mostrarPor = false;
@@ -263,7 +263,7 @@ public class AccesoCinematicasA1 : UnityEngine.MonoBehaviour {
     /// Duplicates the cambiarNivel table; any new scene must be added to both switches.
     /// </summary>
     public virtual System.Collections.IEnumerator cambiarNivel2(int cargarNivel) {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         yield return new UnityEngine.WaitForSeconds(1.5f);
         {
             switch (cargarNivel) {

@@ -143,7 +143,7 @@ public class TitleMenu : UnityEngine.MonoBehaviour {
     /// s before showing the text; an exit during those waits can be overtaken by the later steps.
     /// </summary>
     public virtual System.Collections.IEnumerator OnTriggerEnter(UnityEngine.Collider hit) {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         if (hit.gameObject.tag == "Player") {
             Porcentaje.mostrarPor = false;
             Porcentaje estrella = (Porcentaje)player.GetComponent("Porcentaje");
@@ -187,7 +187,7 @@ public class TitleMenu : UnityEngine.MonoBehaviour {
     /// outside 0 to 3 loads nothing.
     /// </summary>
     public virtual System.Collections.IEnumerator cambiarNivel() {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         yield return new UnityEngine.WaitForSeconds(1.5f);
         {
             switch (nivel) {
@@ -245,7 +245,7 @@ public class TitleMenu : UnityEngine.MonoBehaviour {
     /// Same scene table as cambiarNivel but keyed by the argument instead of nivel.
     /// </summary>
     public virtual System.Collections.IEnumerator cambiarNivel2(int cargarNivel) {
-        UnityEngine.Debug.Log((object)nivel);
+        UnityEngine.Debug.Log(nivel);
         yield return new UnityEngine.WaitForSeconds(1.5f);
         {
             switch (cargarNivel) {
