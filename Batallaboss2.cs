@@ -233,26 +233,26 @@ public class Batallaboss2 : MonoBehaviour
 		// ancho/4 − ancho/8 equals ancho/8. For example, a width of 1280 gives x = 160.
 		float num = (float)ancho / 4f - (float)ancho / 8f;
 		Vector3 position = referenciaSkip.transform.position;
-		float num2 = position.x = num;
-		Vector3 vector2 = referenciaSkip.transform.position = position;
+		position.x = num;
+		referenciaSkip.transform.position = position;
 		// The skip button starts above the top edge of the screen, one texture height plus 20 px
 		// up, so it can slide in.
 		int num3 = -Skip.height - 20;
 		Vector3 position2 = referenciaSkip.transform.position;
-		float num4 = position2.y = num3;
-		Vector3 vector4 = referenciaSkip.transform.position = position2;
+		position2.y = num3;
+		referenciaSkip.transform.position = position2;
 		// The panel is 10/16 of the width and 3/16 of the height. At 1280×720 that is 800×135. It
 		// starts hidden at y = −135.
 		tamFondox = (float)ancho * 10f / 16f;
 		tamFondoy = (float)alto * 3f / 16f;
 		float num5 = (float)ancho / 4f - (float)ancho / 8f;
 		Vector3 position3 = referenciaFondo.transform.position;
-		float num6 = position3.x = num5;
-		Vector3 vector6 = referenciaFondo.transform.position = position3;
+		position3.x = num5;
+		referenciaFondo.transform.position = position3;
 		float num7 = 0f - tamFondoy;
 		Vector3 position4 = referenciaFondo.transform.position;
-		float num8 = position4.y = num7;
-		Vector3 vector8 = referenciaFondo.transform.position = position4;
+		position4.y = num7;
+		referenciaFondo.transform.position = position4;
 		// The panel's shown y is 1/16 of the height, for example 45 at 720.
 		entrarFondo = (float)alto / 16f;
 		salirFondo = 0f - tamFondoy;
@@ -277,8 +277,8 @@ public class Batallaboss2 : MonoBehaviour
 			tamSkip = 0.8f;
 			float num9 = (float)ancho / 4f - (float)ancho / 8f - (float)ancho / 64f;
 			Vector3 position5 = referenciaFondo.transform.position;
-			float num10 = position5.x = num9;
-			Vector3 vector10 = referenciaFondo.transform.position = position5;
+			position5.x = num9;
+			referenciaFondo.transform.position = position5;
 		}
 		cambiarCamara("juego");
 		estado = 0;

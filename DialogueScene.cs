@@ -81,17 +81,13 @@ public class DialogueScene : MonoBehaviour
         Vector3 vector;
         float num3;
         Vector3 vector2;
-        float x;
-        position.x = x = num;
-        Vector3 vector3;
-        referenciaFondo.transform.position = vector3 = position;
+        position.x = num;
+        referenciaFondo.transform.position = position;
         // Park the panel one panel-height above the top edge so it starts hidden.
         num2 = 0f - tamFondoy;
         vector = referenciaFondo.transform.position;
-        float y;
-        vector.y = y = num2;
-        Vector3 vector4;
-        referenciaFondo.transform.position = vector4 = vector;
+        vector.y = num2;
+        referenciaFondo.transform.position = vector;
         // Shown position is height/16 from the top, e.g. 45 at 720 high.
         entrarFondo = alto / 16;
         salirFondo = 0f - tamFondoy;
@@ -105,10 +101,8 @@ public class DialogueScene : MonoBehaviour
             // Shifts left by width/64 more, e.g. 1024 gives 128 - 16 = 112.
             num3 = ancho / 4 - ancho / 8 - ancho / 64;
             vector2 = referenciaFondo.transform.position;
-            float x2;
-            vector2.x = x2 = num3;
-            Vector3 vector5;
-            referenciaFondo.transform.position = vector5 = vector2;
+            vector2.x = num3;
+            referenciaFondo.transform.position = vector2;
             tamFontInfo = 36;
 
         }

@@ -64,16 +64,12 @@ public class Kappa : MonoBehaviour
         Vector3 vector;
         float num3;
         Vector3 vector2;
-        float x;
-        position.x = x = num;
-        Vector3 vector3;
-        referenciaFondo.transform.position = vector3 = position;
+        position.x = num;
+        referenciaFondo.transform.position = position;
         num2 = 0f - tamFondoy;
         vector = referenciaFondo.transform.position;
-        float y;
-        vector.y = y = num2;
-        Vector3 vector4;
-        referenciaFondo.transform.position = vector4 = vector;
+        vector.y = num2;
+        referenciaFondo.transform.position = vector;
         entrarFondo = alto / 16;
         salirFondo = 0f - tamFondoy;
         tamFontInfo = 42;
@@ -86,10 +82,8 @@ public class Kappa : MonoBehaviour
 
             num3 = ancho / 4 - ancho / 8 - ancho / 64;
             vector2 = referenciaFondo.transform.position;
-            float x2;
-            vector2.x = x2 = num3;
-            Vector3 vector5;
-            referenciaFondo.transform.position = vector5 = vector2;
+            vector2.x = num3;
+            referenciaFondo.transform.position = vector2;
             tamFontInfo = 36;
 
         }

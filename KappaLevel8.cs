@@ -33,17 +33,13 @@ public class KappaLevel8 : MonoBehaviour
         Vector3 position = referenciaFondo.transform.position;
         int num2;
         Vector3 vector;
-        float num3;
-        position.x = num3 = num;
-        Vector3 vector2;
-        referenciaFondo.transform.position = vector2 = position;
+        position.x = num;
+        referenciaFondo.transform.position = position;
         // Starts far above the screen so the panel is hidden until the first entry.
         num2 = -1000;
         vector = referenciaFondo.transform.position;
-        float y;
-        vector.y = y = num2;
-        Vector3 vector3;
-        referenciaFondo.transform.position = vector3 = vector;
+        vector.y = num2;
+        referenciaFondo.transform.position = vector;
         entrado = false;
     }
 

@@ -86,12 +86,12 @@ public class ZorroDialogo : MonoBehaviour
         // transform.position is a struct copy, so the edited copy must be assigned back for the
         // move to stick.
         position = this.referenciaFondo.transform.position; float x = position.x = num;
-        Vector3 vector = this.referenciaFondo.transform.position = position;
+        this.referenciaFondo.transform.position = position;
         // Parks the box just above the top edge, hidden by its own height.
         float num2 = -this.tamFondoy;
         Vector3 position2;
         position2 = this.referenciaFondo.transform.position; float y = position2.y = num2;
-        Vector3 vector2 = this.referenciaFondo.transform.position = position2;
+        this.referenciaFondo.transform.position = position2;
         // Visible position sits height/16 from the top, e.g. 45 for 720.
         this.entrarFondo = this.alto / 16;
         this.salirFondo = -this.tamFondoy;
@@ -112,7 +112,7 @@ public class ZorroDialogo : MonoBehaviour
             float num3 = this.ancho / 4 - this.ancho / 8 - this.ancho / 64;
             Vector3 position3;
             position3 = this.referenciaFondo.transform.position; float x2 = position3.x = num3;
-            Vector3 vector3 = this.referenciaFondo.transform.position = position3;
+            this.referenciaFondo.transform.position = position3;
             this.tamFontInfo = 36;
         }
     }

@@ -74,11 +74,11 @@ public class ZorroDialogoA3 : MonoBehaviour
         float num = this.ancho / 4 - this.ancho / 8;
         Vector3 position;
         position = this.referenciaFondo.transform.position; float x = position.x = num;
-        Vector3 vector = this.referenciaFondo.transform.position = position;
+        this.referenciaFondo.transform.position = position;
         float num2 = -this.tamFondoy;
         Vector3 position2;
         position2 = this.referenciaFondo.transform.position; float y = position2.y = num2;
-        Vector3 vector2 = this.referenciaFondo.transform.position = position2;
+        this.referenciaFondo.transform.position = position2;
         this.entrarFondo = this.alto / 16;
         this.salirFondo = -this.tamFondoy;
         this.tamFontInfo = 42;
@@ -96,7 +96,7 @@ public class ZorroDialogoA3 : MonoBehaviour
             float num3 = this.ancho / 4 - this.ancho / 8 - this.ancho / 64;
             Vector3 position3;
             position3 = this.referenciaFondo.transform.position; float x2 = position3.x = num3;
-            Vector3 vector3 = this.referenciaFondo.transform.position = position3;
+            this.referenciaFondo.transform.position = position3;
             this.tamFontInfo = 36;
         }
     }

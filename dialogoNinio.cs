@@ -76,18 +76,14 @@ public class dialogoNinio : MonoBehaviour
         Vector3 v3;
         float n3;
         Vector3 v4;
-        float n4;
-        v0.x = n4 = x0;
-        Vector3 v5;
-        this.referenciaFondo.transform.position = v5 = v0;
+        v0.x = x0;
+        this.referenciaFondo.transform.position = v0;
         // The background starts one panel height above the top edge (negative GUI y), hidden until
         // it is tweened to entrarFondo.
         n0 = -this.tamFondoy;
         v1 = this.referenciaFondo.transform.position;
-        float n5;
-        v1.y = n5 = n0;
-        Vector3 v6;
-        this.referenciaFondo.transform.position = v6 = v1;
+        v1.y = n0;
+        this.referenciaFondo.transform.position = v1;
         this.entrarFondo = this.alto / 16;
         this.salirFondo = -this.tamFondoy;
         // Texture width/2 is integer division, and it is scaled by screen/texture width. For a
@@ -99,18 +95,14 @@ public class dialogoNinio : MonoBehaviour
         this.yComenzar = this.texturaBotonComenzar.height / 2 * this.pyComenzar;
         n1 = this.ancho;
         v2 = this.referenciaBotonComenzar.transform.position;
-        float n6;
         // The start button is parked at x = screen width, just off the right edge, until the
         // player enters the trigger.
-        v2.x = n6 = n1;
-        Vector3 v7;
-        this.referenciaBotonComenzar.transform.position = v7 = v2;
+        v2.x = n1;
+        this.referenciaBotonComenzar.transform.position = v2;
         n2 = this.alto / 2;
         v3 = this.referenciaBotonComenzar.transform.position;
-        float n7;
-        v3.y = n7 = n2;
-        Vector3 v8;
-        this.referenciaBotonComenzar.transform.position = v8 = v3;
+        v3.y = n2;
+        this.referenciaBotonComenzar.transform.position = v3;
         Debug.Log("refComenzar (x,y) = (" + this.referenciaBotonComenzar.transform.position.x + "," + this.referenciaBotonComenzar.transform.position.y + ") -- tamX-tamY = " + this.xComenzar + "-" + this.yComenzar);
         // Font size is 32 below 900 wide, 62 above 1500 wide and 42 in between.
         this.tamFontInfo = 42;
@@ -122,10 +114,8 @@ public class dialogoNinio : MonoBehaviour
         {
             n3 = this.ancho / 4 - this.ancho / 8 - this.ancho / 64;
             v4 = this.referenciaFondo.transform.position;
-            float n8;
-            v4.x = n8 = n3;
-            Vector3 v9;
-            this.referenciaFondo.transform.position = v9 = v4;
+            v4.x = n3;
+            this.referenciaFondo.transform.position = v4;
             this.tamFontInfo = 36;
         }
     }
