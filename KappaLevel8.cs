@@ -25,8 +25,6 @@ public class KappaLevel8 : MonoBehaviour
 
     private bool entrado;
 
-    private int salidas;
-
     public virtual void Start()
     {
         int num = 30;
@@ -47,22 +45,13 @@ public class KappaLevel8 : MonoBehaviour
     {
         if (hit.gameObject.tag == "Player")
         {
-            int salida = salidas;
             GetComponent<AudioSource>().PlayOneShot(sonido_kappa);
             kappa.GetComponent<UnityEngine.Animation>().Play();
             yield return new WaitForSeconds(0.3f);
-            if (salida != salidas)
-            {
-                yield break;
-            }
             // Shown y is 650 px above the bottom edge, e.g. 430 on a 1080-high screen, and
             // negative on screens under 650 px high.
             iTween.MoveTo(referenciaFondo, iTween.Hash("y", Screen.height - 650, "easeType", "easeOutBack", "delay", 0, "speed", 1500));
             yield return new WaitForSeconds(0.3f);
-            if (salida != salidas)
-            {
-                yield break;
-            }
             info = mensaje;
             entrado = true;
         }
@@ -72,7 +61,7 @@ public class KappaLevel8 : MonoBehaviour
     {
         if (hit.gameObject.tag == "Player")
         {
-            salidas++;
+            StopAllCoroutines();
             iTween.MoveTo(referenciaFondo, iTween.Hash("y", -750, "easeType", "easeInBack", "delay", 0.09f, "speed", 1500));
             info = string.Empty;
             entrado = false;
