@@ -154,7 +154,7 @@ public class Batalla: MonoBehaviour
 			PlayerScript playerScript = (PlayerScript) personaje.GetComponent("PlayerScript");
 			PlayerScript.desactivar();
 			estado= 1;
-			StartCoroutine( dialogo());
+			StartCoroutine("dialogo");
 			
 		}
 	}
@@ -473,9 +473,10 @@ public class Batalla: MonoBehaviour
 		aspecto2.label.fontSize= tamFontInfo;
 		GUI.skin = aspecto2;
 		// The "Label" style draws the Skip texture as a button with no frame. A click, or "Start"
-		// while a dialogue is open, skips straight to the fight and sets estado to 2.
-		if(GUI.Button(new Rect(referenciaSkip.transform.position.x,referenciaSkip.transform.position.y,Skip.width*tamSkip,Skip.height*tamSkip),Skip,"Label")||(Input.GetButtonDown("Start")&&botonDialogo)) {
+		// while the opening dialogue is open, skips straight to the fight and sets estado to 2.
+		if(GUI.Button(new Rect(referenciaSkip.transform.position.x,referenciaSkip.transform.position.y,Skip.width*tamSkip,Skip.height*tamSkip),Skip,"Label")||(Input.GetButtonDown("Start")&&botonDialogo&&estado==1)) {
 			
+			StopCoroutine("dialogo");
 			StartCoroutine(esperarDialogo());
 			PersonajeA1L9.activarPergamino();
 			botonDialogo = false;

@@ -114,8 +114,7 @@ public class BossTests : Scene
 		}
 	}
 
-	[Fact]
-	public void KabukiDiesOfThreeHitsAndTheClickedClosingLinesEndTheLevel ()
+	Batalla Kabuki ()
 	{
 		player = Obj ("Galrero", "Player");
 		Batalla kabuki = Obj ("batalla").AddComponent<Batalla> ();
@@ -132,6 +131,13 @@ public class BossTests : Scene
 		PersonajeA1L9.habilitarBotonFire1 = false;
 		Run ();
 		Enter (kabuki.gameObject, player);
+		return kabuki;
+	}
+
+	[Fact]
+	public void KabukiDiesOfThreeHitsAndTheClickedClosingLinesEndTheLevel ()
+	{
+		Batalla kabuki = Kabuki ();
 		Seconds (4.1f);
 		Advance (6);
 		Assert.Equal (2, Batalla.estado);
@@ -141,11 +147,26 @@ public class BossTests : Scene
 		Assert.Equal (4, Batalla.estado);
 		Assert.True (muerteboss.muerto);
 		Seconds (7.1f);
+		Input.Press ("Start");
+		Run ();
 		Advance (2);
 		Assert.Equal (11, PlayerPrefs.GetInt ("secuencia"));
 		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
 		Seconds (4.1f);
 		Assert.True (PersonajeA1L9.habilitarBotonFire1);
+	}
+
+	[Fact]
+	public void StartDuringTheOpeningWaitSkipsToTheFightAndTheBoxStaysAway ()
+	{
+		Batalla kabuki = Kabuki ();
+		Seconds (1);
+		Input.Press ("Start");
+		Run ();
+		Assert.Equal (2, Batalla.estado);
+		Seconds (4);
+		Assert.True (kabuki.referenciaFondo.transform.position.y < 0);
+		Assert.DoesNotContain (GUI.Drawn, i => i.text == "Sensei...");
 	}
 
 	[Theory]
