@@ -567,14 +567,15 @@ public class BatallaBad : MonoBehaviour {
 		aspecto2.label.fontSize = tamFontInfo; //Cargo el tamaño de la fuente
 		GUI.skin = aspecto2; 
 		//Todos estos if es parte de la parte nueva
-		if (GUI.Button(new Rect(referenciaSkip.transform.position.x,referenciaSkip.transform.position.y,Skip.width*tamSkip,Skip.height*tamSkip), Skip, "Label") || Input.GetButtonDown("Start") && botonDialogo) {
+		if (GUI.Button(new Rect(referenciaSkip.transform.position.x,referenciaSkip.transform.position.y,Skip.width*tamSkip,Skip.height*tamSkip), Skip, "Label") || Input.GetButtonDown("Start") && botonDialogo && estado < 2) {
+			StopCoroutine("dialogo");
 			StartCoroutine(esperarDialogo());
 			botonDialogo = false;
+			personaje = GameObject.FindWithTag ("Player");
 			personaje.GetComponent(typeof(AudioSource)).audio.Stop();
 			musica.active = true;
 			audio.PlayOneShot(sonidoFinal);
 			quitar = false;
-			personaje = GameObject.FindWithTag ("Player");
 			PersonajeBad.activarPergamino();
 			PlayerScript moverPlayer = (PlayerScript) personaje.GetComponent("PlayerScript");
 			PlayerScript.activar(); //puedo moverme
@@ -739,7 +740,7 @@ public class BatallaBad : MonoBehaviour {
 		}else yield break;
 		if (quitar){	
 			personaje = GameObject.FindWithTag ("Player");
-			StartCoroutine(dialogo());	
+			StartCoroutine("dialogo");	
 		}else yield break;
 	} 
 	

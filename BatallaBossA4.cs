@@ -161,7 +161,7 @@ public class BatallaBossA4 : MonoBehaviour {
 			PlayerScriptA3L4.desactivar ();
 			PlayerScriptA3L4.noautomatico ();
 			estado = 1;
-			StartCoroutine (dialogo ());
+			StartCoroutine ("dialogo");
 		}
 	}
 	/// <summary>
@@ -468,10 +468,12 @@ public class BatallaBossA4 : MonoBehaviour {
 		GUI.skin= aspecto2;
 		
 		// && binds tighter than ||, so a click on the skip image runs this branch regardless of
-		// botonDialogo. Only the Start button is gated by it.
-		if (GUI.Button(new Rect (referenciaSkip.transform.position.x, referenciaSkip.transform.position.y, Skip.width*tamSkip, Skip.height*tamSkip), Skip, "Label")|| Input.GetButtonDown("Start") && botonDialogo ){
+		// botonDialogo. Only the Start button is gated by it, and by the intro's phases (1, or 2
+		// once invocar has run), so the middle and closing dialogues are not skipped.
+		if (GUI.Button(new Rect (referenciaSkip.transform.position.x, referenciaSkip.transform.position.y, Skip.width*tamSkip, Skip.height*tamSkip), Skip, "Label")|| Input.GetButtonDown("Start") && botonDialogo && estado < 3 ){
 			// Skipping jumps straight to the end of the intro: it starts the music and summoning,
 			// returns control, shows the HUD and enables the Alpha trigger.
+			StopCoroutine("dialogo");
 			StartCoroutine(esperarDialogo());
 			botonDialogo = false;
 			PersonajeA3L4.activarPergamino();

@@ -295,7 +295,7 @@ public class Batallaboss2 : MonoBehaviour
 			PlayerScript playerScript = (PlayerScript)personaje.GetComponent("PlayerScript");
 			PlayerScript.desactivar();
 			estado = 1;
-			StartCoroutine_Auto(dialogo());
+			StartCoroutine("dialogo");
 		}
 	}
 
@@ -772,10 +772,11 @@ public class Batallaboss2 : MonoBehaviour
 		// at the end.
 		aspecto2.label.fontSize = tamFontInfo;
 		GUI.skin = aspecto2;
-		// Clicking the skip button works at any time. The Start button only counts while dialogue
-		// input is enabled. Both jump straight into the rock phase, estado 2.
-		if (GUI.Button(new Rect(referenciaSkip.transform.position.x, referenciaSkip.transform.position.y, Skip.width * tamSkip, Skip.height * tamSkip), Skip, "Label") || (Input.GetButtonDown("Start") && botonDialogo))
+		// Clicking the skip button works at any time. The Start button only counts while the opening
+		// dialogue's input is enabled. Both jump straight into the rock phase, estado 2.
+		if (GUI.Button(new Rect(referenciaSkip.transform.position.x, referenciaSkip.transform.position.y, Skip.width * tamSkip, Skip.height * tamSkip), Skip, "Label") || (Input.GetButtonDown("Start") && botonDialogo && estado == 1))
 		{
+			StopCoroutine("dialogo");
 			StartCoroutine_Auto(esperarDialogo());
 			botonDialogo = false;
 			PersonajeA2L5.activarPergamino();

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -201,6 +202,12 @@ public class BossTests : Scene
 		Input.Press ("Start");
 		Run ();
 		Assert.Equal (5, Batallaboss2.estado);
+		Batallaboss2.estado = 8;
+		Call (horiyoshi, "dialogo2");
+		Seconds (4.1f);
+		Input.Press ("Start");
+		Run ();
+		Assert.Equal (8, Batallaboss2.estado);
 	}
 
 	[Fact]
@@ -274,6 +281,8 @@ public class BossTests : Scene
 		Run ();
 		BatallaBossA4.estado = 10;
 		Seconds (4.1f);
+		Input.Press ("Start");
+		Run ();
 		Advance (4);
 		Assert.NotNull (GameObject.Find ("Salida(Clone)"));
 		Seconds (6.1f);
@@ -313,6 +322,8 @@ public class BossTests : Scene
 		BatallaBad bad = BadGuy ();
 		BatallaBad.estado = 4;
 		Seconds (4.1f);
+		Input.Press ("Start");
+		Run ();
 		Advance (4, clicked);
 		Assert.Equal (5, BatallaBad.estado);
 		BatallaBad.estado = 6;
@@ -326,6 +337,18 @@ public class BossTests : Scene
 		Assert.False (bad.camaraBatalla.active);
 		Seconds (6.1f);
 		Assert.True (PersonajeBad.habilitarBotonFire1);
+	}
+
+	[Fact]
+	public void SkipClickedBeforeTheTriggerStartsTheFight ()
+	{
+		PlayerPrefs.SetInt ("UsoResucitar", 0);
+		BadGuy ();
+		Seconds (1);
+		GUI.Click (GUI.Drawn.First (i => i.kind == "Button" && i.rect.width == 100).rect.center);
+		Run ();
+		Assert.Equal (2, BatallaBad.estado);
+		Assert.DoesNotContain (UnityEngine.StandIn.Engine.Events, e => e.StartsWith ("[error]"));
 	}
 
 	[Fact]
