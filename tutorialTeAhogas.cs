@@ -345,6 +345,7 @@ public class tutorialTeAhogas : MonoBehaviour {
 					// Re-parenting only after the return move has finished keeps the camera from
 					// jumping mid-lerp.
 					camTutorial.transform.parent = personaje.transform;
+					LerpVuelta = false;
 				}
 			}
 			

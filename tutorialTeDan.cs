@@ -257,9 +257,12 @@ public class tutorialTeDan : MonoBehaviour
 			{
 				camTutorial.gameObject.transform.position = Vector3.Lerp(endPoint,startPoint,Mathf.SmoothStep(0,1,(Time.time-toIn)/duracionVuelta));
 				// Once the return finishes the camera is reparented to the player so it follows
-				// again.
+				// again, and the return stops.
 				if((Time.time-toIn)/duracionVuelta >= 1)
+				{
 					camTutorial.transform.parent = personaje.transform;
+					LerpVuelta = false;
+				}
 			}
 			
 			

@@ -245,9 +245,13 @@ public class tutorialTeVen : MonoBehaviour
 			if(LerpVuelta)
 			{
 				camTutorial.gameObject.transform.position = Vector3.Lerp(endPoint,startPoint,Mathf.SmoothStep(0,1,(Time.time-toIn)/duracionVuelta));
-				// After duracionVuelta seconds the camera reattaches to the player.
+				// After duracionVuelta seconds the camera reattaches to the player and the return
+				// stops.
 				if((Time.time-toIn)/duracionVuelta >= 1)
+				{
 					camTutorial.transform.parent = personaje.transform;
+					LerpVuelta = false;
+				}
 			}
 			
 			

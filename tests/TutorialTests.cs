@@ -114,6 +114,9 @@ public class TutorialTests : Scene
 		Seconds (1.1f);
 		Assert.True (muerte.activeSelf);
 		Assert.True (fondo.transform.position.y < 0);
+		camTutorial.transform.position = new Vector3 (8, 2, -4);
+		Run ();
+		Assert.Equal (new Vector3 (8, 2, -4), camTutorial.transform.position);
 	}
 
 	[Fact]
