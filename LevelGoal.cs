@@ -24,6 +24,7 @@ public class LevelGoal : MonoBehaviour {
 	
 	//cositas para fin de nivel
 	private int tiempo,tiempoSeg,tiempoMin;
+	public int tiempoObjetivo=3; //Minutos
 	private string informacion;
 	private bool enTiempo=true,conseguidoTiempo,conseguidoAbanico,conseguidoCajas;
 	private Texture texturaMensajeEmergente;
@@ -135,6 +136,9 @@ public class LevelGoal : MonoBehaviour {
 			case "fin":
 				fin=true;
 				//TIEMPO
+				tiempo=(int)Time.timeSinceLevelLoad;
+				tiempoMin=tiempo/60;
+				enTiempo=tiempoMin<tiempoObjetivo;
 				if(enTiempo)
 					conseguidoTiempo=true;
 				

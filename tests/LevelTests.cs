@@ -274,11 +274,13 @@ public class LevelTests : Scene
 
 		Object.Destroy (llave);
 		Run ();
+		Seconds (180);
 		Enter (goal.gameObject, player);
 		Run ();
 		Assert.Equal ("A3", Application.loadedLevelName);
 		Assert.Equal (4, PlayerPrefs.GetInt ("A3"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("Ma3l5"));
+		Assert.False (PlayerPrefs.HasKey ("a1l1t"));
 	}
 
 	[Fact]
