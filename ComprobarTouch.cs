@@ -53,17 +53,10 @@ public class ComprobarTouch : MonoBehaviour {
 						}
 					} 
 					
+					// The exit leaves the shop for the scene saved under "Escena", as SalirDeTienda does.
 					if(impacto.transform.tag== "BSalir"){
 						mensaje = mensaje + ", salir";
-						if(MostrarObjeto.posicion+3<MostrarObjeto.longitudObjetos-1){
-							MostrarObjeto.posicion+=3;
-							pagina.GetComponent<TextMesh> ().text = (MostrarObjeto.posicion+3) + "/30";
-						}else
-						{
-							MostrarObjeto.posicion=0;
-							pagina.GetComponent<TextMesh> ().text = "3/30";
-						}
-						
+						Application.LoadLevel(PlayerPrefs.GetString("Escena"));
 					}
 				}
 				

@@ -183,6 +183,22 @@ public class ShopTests : Scene
 	}
 
 	[Fact]
+	public void TouchingTheExitLeavesTheShopForTheSavedLevel ()
+	{
+		Shop (0, 3);
+		PlayerPrefs.SetString ("Escena", "A2L3");
+		Obj ("Camara", "MainCamera").AddComponent<Camera> ();
+		GameObject salir = Obj ("BotonSalir", "BSalir");
+		salir.transform.position = new Vector3 (0, 0, 5);
+		salir.AddComponent<BoxCollider> ();
+		Obj ("Touch").AddComponent<ComprobarTouch> ().pagina = pagina;
+		Input.AddTouch (new Vector2 (Screen.width / 2, Screen.height / 2));
+		Run ();
+		Assert.Equal ("A2L3", Application.loadedLevelName);
+		Assert.Equal (0, MostrarObjeto.posicion);
+	}
+
+	[Fact]
 	public void CoinPackGoesToTheStoreAndStaysUnpaid ()
 	{
 		Shop (0, 3);
