@@ -246,8 +246,9 @@ public class descargas : MonoBehaviour
 	
 	private void ProgressChanged10(object sender, DownloadProgressChangedEventArgs e)
 	{
-		// Last step: at 100% it marks the content downloaded and loads A1.
-		if(e.ProgressPercentage>=100)
+		// Last step: at 100% it marks the content downloaded and loads A1, unless this screen has
+		// already gone and the player is in A1.
+		if(e.ProgressPercentage>=100 && this != null)
 		{
 			PlayerPrefs.SetInt("descargados", 1);
 			Application.LoadLevel("A1");
@@ -426,8 +427,8 @@ public class descargas : MonoBehaviour
 		
 		}
 		
-		// Marks the content downloaded and asks for A1 before starting the A4S1 download;
-		// Completed9 does the same again when that download ends, with or without error.
+		// Marks the content downloaded and asks for A1 before starting the A4S1 download, whose
+		// callbacks then find this screen gone and leave the player where he is.
 		if(descargando10 == true)
 		{
 			descargando10 = false;
@@ -482,18 +483,18 @@ public class descargas : MonoBehaviour
     private void Completed9(object sender, AsyncCompletedEventArgs e)
     {
 
-        // Both outcomes set "descargados" and load A1, so a failed last file does not hold the
-        // player on this screen.
+        // Both outcomes set "descargados" and load A1 while this screen is still up, so a failed
+        // last file does not hold the player on it.
         if ((e.Error != null))
         {
 				PlayerPrefs.SetInt("descargados", 1);
-				Application.LoadLevel("A1");
+				if(this != null) Application.LoadLevel("A1");
             Debug.Log("ERROR EN LA DESCARGA");
         }
         else
         {
             PlayerPrefs.SetInt("descargados", 1);
-			Application.LoadLevel("A1");
+			if(this != null) Application.LoadLevel("A1");
             Debug.Log("No hay errores");
         }
 

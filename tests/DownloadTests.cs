@@ -1,6 +1,8 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.StandIn;
@@ -58,6 +60,12 @@ public class DownloadTests : Scene
 		Assert.StartsWith ("Downloading content", d.texto.GetComponent<TextMesh> ().text);
 		RunUntil (() => Count ("[log] Completado") == 8, 20);
 		Assert.True (Printed ("[server] GET http://www.videocontent.example/descargas/A3S3_EN.mp4 HTTP/1.1"));
+		Run ();
+		// The last file's callback, arriving once the player is in A1, leaves him there.
+		int loads = Count ("[load] A1");
+		typeof (descargas).GetMethod ("Completed9", BindingFlags.NonPublic | BindingFlags.Instance).Invoke (d, new object[] { null, new AsyncCompletedEventArgs (null, false, null) });
+		Run ();
+		Assert.Equal (loads, Count ("[load] A1"));
 		Assert.Equal ("A1", Application.loadedLevelName);
 		Assert.Equal (1, PlayerPrefs.GetInt ("descargados"));
 		Assert.False (Printed ("[log] ERROR EN LA DESCARGA"));
