@@ -387,6 +387,12 @@ public class DialogoLadron : MonoBehaviour {
 			personaje = GameObject.FindWithTag("Player");
 			PlayerScript.activar();
 
+			//Activamos la posibildad de pedir dialogo a kaminaKun
+			PersonajeA3.controlDialogo = true;
+			
+			//Variable para mostrar el pausa del gnomo (boton dinamico)
+			objetoPausaA0.mostrar = true;
+
 			//Reactivamos el valor del paso de meta
 			Porcentaje.mostrarPor = true;
 
@@ -567,7 +573,7 @@ public class DialogoLadron : MonoBehaviour {
 			
 			//Buscamos en escena y guardamos la referencia del personaje en la variable
 			personaje = GameObject.FindWithTag("Player");
-			// Unlike the Fire2 No path, this click path also restores controlDialogo and the pause
+			// As the Jump No path, this click path also restores controlDialogo and the pause
 			// button.
 			var controles = (PlayerScript)personaje.GetComponent("PlayerScript");
 			PlayerScript.activar();

@@ -232,8 +232,7 @@ public class DialogoLadronA2 : MonoBehaviour {
 				PlayerPrefs.SetString ("Escena", nivel);
 					Application.LoadLevel("tienda8");
 		}
-		// Jump declines; it mirrors the No button in OnGUI but leaves controlDialogo and the pause
-		// object untouched.
+		// Jump declines; it mirrors the No button in OnGUI.
 		if(Input.GetButtonDown("Jump") && botonesSioNo	==	true){
 				espero			=	true;
 				botonesSioNo	=	false;
@@ -248,6 +247,10 @@ public class DialogoLadronA2 : MonoBehaviour {
 					//Aqui activo el otro personaje porque estoy harto de indicaciones
 					PlayerScript movimientoO	=	(PlayerScript)personaje.GetComponent ("PlayerScript");
 					PlayerScript.activar();
+					
+					PersonajeA3.controlDialogo			=	true;
+					
+					objetoPausaA0.mostrar				=	true;
 					
 					Porcentaje.mostrarPor		=	true;
 					

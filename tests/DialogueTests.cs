@@ -105,6 +105,20 @@ public class DialogueTests : Scene
 		Assert.Equal ("", Application.loadedLevelName);
 	}
 
+	[Theory]
+	[InlineData (false)]
+	[InlineData (true)]
+	public void DecliningWithJumpGivesTheHudBackAsTheNoButtonDoes (bool a2)
+	{
+		if (a2) { Merchant<DialogoLadronA2> (); Fire2 (2.5f); }
+		else { Merchant<DialogoLadron> (); Click ("comenzar"); Seconds (1.2f); Click ("fondo"); Seconds (0.1f); Fire2 (2.5f); }
+		Assert.False (PersonajeA3.controlDialogo);
+		Input.Press ("Jump");
+		Run ();
+		Assert.True (PersonajeA3.controlDialogo);
+		Assert.True (PlayerMovement.movernos);
+	}
+
 	[Fact]
 	public void TheKidsTalkHidesTheA0ClockAndLeavingGivesItBack ()
 	{
