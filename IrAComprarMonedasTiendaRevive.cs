@@ -13,11 +13,13 @@ public class IrAComprarMonedasTiendaRevive : MonoBehaviour {
 		
 	}
 	/// <summary>
-	/// Jumps to the last three revive-shop entries. Only the first slot's posicion is set here.
+	/// Jumps to the last three revive-shop entries, one a slot, as IrAComprarMonedas does.
 	/// </summary>
 	void OnMouseDown(){
 		audio.PlayOneShot(clickamos);
 		MostrarObjetoTiendaRevive.posicion=MostrarObjetoTiendaRevive.nombreObjetos.Length-3;
+		MostrarObjeto2TiendaRevive.posicion=MostrarObjetoTiendaRevive.nombreObjetos.Length-2;
+		MostrarObjeto3TiendaRevive.posicion=MostrarObjetoTiendaRevive.nombreObjetos.Length-1;
 		pagina.GetComponent<TextMesh> ().text = MostrarObjetoTiendaRevive.nombreObjetos.Length+"/30";
 	}
 }

@@ -235,6 +235,12 @@ public class ShopTests : Scene
 		Press ("L", 2);
 		Assert.Equal (0, MostrarObjetoTiendaRevive.posicion);
 		Assert.DoesNotContain (UnityEngine.StandIn.Engine.Events, e => e.StartsWith ("[error]"));
+		GameObject irAMonedas = Obj ("IrAMonedas");
+		irAMonedas.AddComponent<AudioSource> ();
+		IrAComprarMonedasTiendaRevive ir = irAMonedas.AddComponent<IrAComprarMonedasTiendaRevive> ();
+		ir.pagina = pagina;
+		Call (ir, "OnMouseDown");
+		Assert.Equal (new[] { 3, 4, 5 }, new[] { MostrarObjetoTiendaRevive.posicion, MostrarObjeto2TiendaRevive.posicion, MostrarObjeto3TiendaRevive.posicion });
 	}
 
 	[Fact]
